@@ -1,0 +1,1165 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using WeightSysDB.WeightSysDBClass;
+
+namespace WeightSysDB
+{
+    public partial class Frm_DataUploadCloudDiskServer : Form
+    {
+        /// <summary>
+        /// Shared helper for the local database side; this form itself only uses it to encode
+        /// settings before they are written to the INI file.
+        /// </summary>
+        WeightSysDB.WeightSysDBClass.DBOperate operate = new WeightSysDB.WeightSysDBClass.DBOperate();
+        /// <summary>
+        /// Local database connection. Only the local T_Record / T_Transfer reads use it; every
+        /// remote step builds its own SqlConnection from GlobalDefination.RKSCon_str.
+        /// </summary>
+        SqlConnection conn = DBConnection.MyConnection();
+        //本地数据库连接串
+        #region 读写INI文件 WritePrivateProfileString函数的定义　　
+        [System.Runtime.InteropServices.DllImport("kernel32")]
+
+        private static extern long WritePrivateProfileString(string section, string key,
+
+                string val, string filePath);
+        #endregion
+
+        /// <summary>
+        /// Holds the INSERT text of the row currently being uploaded. It is rebuilt for every row,
+        /// so its contents between clicks are only the last row's statement.
+        /// </summary>
+        string sqlupdateload = "";
+        /// <summary>
+        /// Literal text for the tag columns of the current row, e.g. "1,0,1,0,0" for purchase
+        /// records or "1" for transfers. It is spliced straight into the VALUES list, not passed as
+        /// a parameter, so it must only ever hold the 0/1 digits built below.
+        /// </summary>
+        string sqlflag = "";
+        /// <summary>
+        /// Sum of the net-weight column over the remote rows already present for the chosen day. It
+        /// is reset at the start of each upload click and shown in the "cannot re-upload" message.
+        /// </summary>
+        public int kqzl = 0;
+        /// <summary>
+        /// Sum of ActualAmount over the remote purchase rows for the chosen day. Only the purchase
+        /// upload sets it, and it is reset at the start of that click.
+        /// </summary>
+        public double jsje = 0;
+        public Frm_DataUploadCloudDiskServer()
+        {
+            InitializeComponent();
+           
+        }
+
+        /// <summary>
+        /// Loads the remote database settings from WeightSysDB.ini next to the executable, rebuilds
+        /// the shared remote connection string and fills the region list. The upload buttons rely
+        /// on RKSCon_str being set here before either of them is clicked.
+        /// </summary>
+        private void Frm_DataUploadCloudDiskServer_Load(object sender, EventArgs e)
+        {
+            // Missing keys come back as the "" default, so a fresh install gives a connection
+            // string with empty server, database, user and password.
+            GlobalDefination.RstrServer = DBOperate.GetIniFileString("RemoteConfigDataBase", "RServer", "", Application.StartupPath + "\\WeightSysDB.ini");
+            GlobalDefination.RstrUser = DBOperate.GetIniFileString("RemoteConfigDataBase", "RUser", "", Application.StartupPath + "\\WeightSysDB.ini");
+            GlobalDefination.RstrPass = DBOperate.GetIniFileString("RemoteConfigDataBase", "RPass", "", Application.StartupPath + "\\WeightSysDB.ini");
+            GlobalDefination.RstrDB = DBOperate.GetIniFileString("RemoteConfigDataBase", "RSDB", "", Application.StartupPath + "\\WeightSysDB.ini");
+            // SQL Server connection-string syntax. Each value is concatenated as is, so a value
+            // containing ';' would split into extra keywords.
+            GlobalDefination.RKSCon_str = "Data Source=" + GlobalDefination.RstrServer + ";"
+                                  + "Initial Catalog=" + GlobalDefination.RstrDB + ";"
+                                  + "User ID=" + GlobalDefination.RstrUser + ";"
+                                  + "Password=" + GlobalDefination.RstrPass;
+            txtIP.Text = GlobalDefination.RstrServer;
+            txtUser.Text = GlobalDefination.RstrUser;
+            txtPass.Text = GlobalDefination.RstrPass;
+            txtDB.Text = GlobalDefination.RstrDB;
+            // The combo box shows RegionName, but every upload query below filters by
+            // cmbRegion.Text, the displayed name, not by the ID value.
+            string sql = "SELECT * FROM T_RegionClass";
+            cmbRegion.DisplayMember = "RegionName";
+            cmbRegion.ValueMember = "ID";
+            // publ.getcombo runs the query; the returned source becomes the list the DropDownList
+            // combo box is restricted to.
+            cmbRegion.DataSource = publ.getcombo(sql);
+        }
+
+        /// <summary>
+        /// Saves the four remote settings to the [RemoteConfigDataBase] section of the INI file,
+        /// then reloads them so the in-memory connection string matches what was written.
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            // Each value is trimmed and passed through operate.ConvertBase64("ASCII", ...) before
+            // writing. The values read back below therefore come from the INI file after that
+            // conversion, not from the text boxes.
+            WritePrivateProfileString("RemoteConfigDataBase", "RServer", operate.ConvertBase64("ASCII", txtIP.Text.Trim()), Application.StartupPath + "\\WeightSysDB.ini");
+            WritePrivateProfileString("RemoteConfigDataBase", "RSDB", operate.ConvertBase64("ASCII", txtDB.Text.Trim()), Application.StartupPath + "\\WeightSysDB.ini");
+            WritePrivateProfileString("RemoteConfigDataBase", "RUser", operate.ConvertBase64("ASCII", txtUser.Text.Trim()), Application.StartupPath + "\\WeightSysDB.ini");
+            WritePrivateProfileString("RemoteConfigDataBase", "RPass", operate.ConvertBase64("ASCII", txtPass.Text.Trim()), Application.StartupPath + "\\WeightSysDB.ini");
+            // The success message is shown unconditionally; the return value of
+            // WritePrivateProfileString is not checked.
+            MessageBox.Show("保存配置成功!", "提示信息");
+            // Re-reading from the file, rather than copying the text boxes, keeps GlobalDefination
+            // identical to what the Load handler would produce on the next start.
+            GlobalDefination.RstrServer = DBOperate.GetIniFileString("RemoteConfigDataBase", "RServer", "", Application.StartupPath + "\\WeightSysDB.ini");
+            GlobalDefination.RstrUser = DBOperate.GetIniFileString("RemoteConfigDataBase", "RUser", "", Application.StartupPath + "\\WeightSysDB.ini");
+            GlobalDefination.RstrPass = DBOperate.GetIniFileString("RemoteConfigDataBase", "RPass", "", Application.StartupPath + "\\WeightSysDB.ini");
+            GlobalDefination.RstrDB = DBOperate.GetIniFileString("RemoteConfigDataBase", "RSDB", "", Application.StartupPath + "\\WeightSysDB.ini");
+            // Same connection-string layout as in the Load handler; both places must stay in step
+            // if the keywords change.
+            GlobalDefination.RKSCon_str = "Data Source=" + GlobalDefination.RstrServer + ";"
+                                  + "Initial Catalog=" + GlobalDefination.RstrDB + ";"
+                                  + "User ID=" + GlobalDefination.RstrUser + ";"
+                                  + "Password=" + GlobalDefination.RstrPass;
+        }
+
+        /// <summary>
+        /// Test-connection button. It opens a fresh connection with the current RKSCon_str and
+        /// reports the result. Any exception, including a malformed connection string, ends in the
+        /// failure message.
+        /// </summary>
+        private void button2_Click(object sender, EventArgs e)
+        {
+            // A newly constructed SqlConnection is always Closed, so the Open call below is the
+            // branch that actually runs.
+            SqlConnection RKSConn = new SqlConnection(GlobalDefination.RKSCon_str);
+            try
+            {
+                if (RKSConn.State == ConnectionState.Open)
+                {
+                    ;
+                }
+                else
+                {
+                    RKSConn.Open();
+                }
+                
+                // The connection is left open here. It is not closed or disposed in this handler.
+                MessageBox.Show("连接成功!", "提示信息");
+            }
+            catch
+            {
+                // The message shows the connection state, which after a failed Open is normally
+                // Closed, not the exception text.
+                MessageBox.Show("连接失败!" + RKSConn.State);
+                return;
+            }
+       
+        }
+
+        /// <summary>
+        /// Purchase upload ("收购上传"). It uploads the local T_Record rows for the selected date,
+        /// region and the current company (GlobalDefination.DWMC). It is a first upload when the
+        /// remote side has no rows for that day, and a delete-then-reinsert when it does and
+        /// T_UploadAuth grants upload_auth=1.
+        /// </summary>
+        private void button4_Click(object sender, EventArgs e)
+        {
+            // Totals are accumulated per click; without this reset a second click would add to the
+            // previous figures.
+            kqzl = 0;
+            jsje = 0;
+            // One remote connection object is reused for every step of this click. Each step below
+            // does its work only in the branch where the connection is not Open and closes it
+            // again afterwards. Any step that left it open would make every following step skip
+            // its work silently.
+            SqlConnection RKSConn = new SqlConnection(GlobalDefination.RKSCon_str);
+            // The date is passed to every query as tm.ToString("d"), the current culture's short
+            // date text. The local and remote Date columns are compared against that text, so both
+            // sides must accept the same format.
+            DateTime tm = dateTimePicker1.Value;
+
+            // Looks up the authorization row for this region and company. The row is created on
+            // first use so the remote administrator has a row to set upload_auth / Tune_auth on.
+            string sqlaut = "select * from T_UploadAuth where RegionName=@RegionName and CompanyName=@CompanyName";
+            try
+            {
+                if (RKSConn.State == ConnectionState.Open)
+                {
+                    ;
+                }
+                else
+                {
+                    RKSConn.Open();
+                    SqlDataAdapter da = new SqlDataAdapter(sqlaut, RKSConn);
+                    AddParam(da.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
+                    AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                    DataTable DT = new DataTable();
+                    da.Fill(DT);
+                    // An existing row is left untouched; only the connection is closed, ready for
+                    // the next step.
+                    if (DT.Rows.Count > 0)
+                    {
+                        RKSConn.Close();
+                    }
+                    else
+                    {
+                        // A new row only gets RegionName and CompanyName. Any upload_date or
+                        // authorization flags are left to the remote table's defaults or to the
+                        // remote administrator.
+                        string sqljgl = "Insert Into T_UploadAuth(RegionName,CompanyName) values (@RegionName,@CompanyName)";
+                        SqlCommand cmdjgl = new SqlCommand(sqljgl, RKSConn);
+                        AddParam(cmdjgl, "@RegionName", cmbRegion.Text.ToString());
+                        AddParam(cmdjgl, "@CompanyName", GlobalDefination.DWMC);
+                        int myresult = cmdjgl.ExecuteNonQuery();
+                        RKSConn.Close();
+                    }
+                }
+                
+            }
+            catch
+            {
+                // A failure here only shows a message. Execution continues to the local query, and
+                // the remote steps below will try to open the connection again.
+                MessageBox.Show("连接失败!" + RKSConn.State);
+            }
+
+            //上传地磅过来的数据
+            string sqlquery = "select * from T_Record Where " +
+          "TagBalance=1 and Date=@Date and Region=@Region and CompanyName=@CompanyName";
+            // The local read uses the form-level local connection. Only rows with TagBalance=1 are
+            // candidates for upload, while the remote check below counts every row for the day.
+            SqlDataAdapter da1 = new SqlDataAdapter(sqlquery, conn);
+            // These three filters define "one day's batch". The remote delete and remote existence
+            // check use the same three values, so they must stay identical to this query.
+            AddParam(da1.SelectCommand, "@Date", tm.ToString("d"));
+            AddParam(da1.SelectCommand, "@Region", cmbRegion.Text.ToString());
+            AddParam(da1.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+            DataTable dt11 = new DataTable();
+            da1.Fill(dt11);
+            // With no local rows, nothing on the remote side is touched and the "no records for
+            // this day" message is shown.
+            if (dt11.Rows.Count > 0)
+            {
+                // Remote existence check without the TagBalance filter. Any remote row for the
+                // date, region and company makes this a re-upload.
+                string sqlquery1 = "select * from T_Record Where " +
+         "Date=@Date and Region=@Region and CompanyName=@CompanyName";
+                try
+                {
+                    if (RKSConn.State == ConnectionState.Open)
+                    {
+                        ;
+                    }
+                    else
+                    {
+                        RKSConn.Open();
+                        SqlDataAdapter da = new SqlDataAdapter(sqlquery1, RKSConn);
+                        AddParam(da.SelectCommand, "@Date", tm.ToString("d"));
+                        AddParam(da.SelectCommand, "@Region", cmbRegion.Text.ToString());
+                        AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                        DataTable dt11s = new DataTable();
+                        da.Fill(dt11s);
+
+                        // Remote rows already exist: compute their totals for the message and
+                        // require authorization before replacing them.
+                        if (dt11s.Rows.Count > 0)
+                        {
+                            for (int i = 0; i < dt11s.Rows.Count; i++)
+                            {
+                                // JingZhong must be whole-number text and ActualAmount numeric
+                                // text in the current culture. Other text throws, which lands in
+                                // the outer catch and shows the connection-failure message
+                                // instead.
+                                kqzl = kqzl + int.Parse(dt11s.Rows[i]["JingZhong"].ToString());
+                                jsje = jsje + double.Parse(dt11s.Rows[i]["ActualAmount"].ToString());
+                            }
+                            // Re-upload is allowed only when the remote administrator has set
+                            // upload_auth=1 on the row for this region, company and exact date
+                            // text.
+                            string sqltun = "select * from T_UploadAuth Where " +
+                            "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and upload_auth=1";
+                            SqlDataAdapter da11 = new SqlDataAdapter(sqltun, RKSConn);
+                            AddParam(da11.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
+                            AddParam(da11.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("d"));
+                            DataTable dt111 = new DataTable();
+                            da11.Fill(dt111);
+                            if (dt111.Rows.Count > 0)
+                            {
+                                // The count shown is the local batch size (dt11), not the number
+                                // of remote rows about to be deleted (dt11s).
+                                if (MessageBox.Show("要重新上传的记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                                {
+
+                                    //先删除远程服务器
+                                    string sqldel = "delete  from T_Record Where " +
+                                    "Date=@Date and Region=@Region and CompanyName=@CompanyName";
+                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn);
+                                    AddParam(cmdss, "@Date", tm.ToString("d"));
+                                    AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
+                                    AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
+                                    int ds = cmdss.ExecuteNonQuery();
+                                    // Closing here is required so that each per-row insert below
+                                    // finds the connection closed and enters its Open branch.
+                                    RKSConn.Close();
+                                    // Minimum stays at its default 0 and Maximum equals the row
+                                    // count, which is at least 1 here, so the percentage never
+                                    // divides by zero.
+                                    pgBar1.Maximum = dt11.Rows.Count;
+                                    pgBar1.Value = 0;
+                                    for (int i = 0; i < dt11.Rows.Count; i++)
+                                    {
+                                        pgBar1.Value = i + 1;
+                                        //显示进度条的百分比信息  
+                                        int percent = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
+                                        // The label is updated inside the loop on the UI thread
+                                        // without repainting, so it may only visibly change when
+                                        // the loop ends.
+                                        label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
+                                        // bool.Parse needs the text "True" or "False". A DBNull
+                                        // value gives "", which throws and is caught by the outer
+                                        // catch, abandoning the rest of the batch after the remote
+                                        // delete has already happened.
+                                        if (bool.Parse(dt11.Rows[i]["TagBalance"].ToString()) == true)
+                                        {
+                                            sqlflag = "1";
+                                        }
+                                        else
+                                        {
+                                            sqlflag = "0";
+                                        }
+                                        // The five tags are appended in the fixed order
+                                        // TagBalance, TagInv, TagPrint, TagPay, TagRefused. This
+                                        // must match the column order in the INSERT list. Example:
+                                        // balanced and printed only gives "1,0,1,0,0".
+                                        if (bool.Parse(dt11.Rows[i]["TagInv"].ToString()) == true)
+                                        {
+                                            sqlflag = sqlflag + ",1";
+                                        }
+                                        else
+                                        {
+                                            sqlflag = sqlflag + ",0";
+                                        }
+                                        if (bool.Parse(dt11.Rows[i]["TagPrint"].ToString()) == true)
+                                        {
+                                            sqlflag = sqlflag + ",1";
+                                        }
+                                        else
+                                        {
+                                            sqlflag = sqlflag + ",0";
+                                        }
+                                        if (bool.Parse(dt11.Rows[i]["TagPay"].ToString()) == true)
+                                        {
+                                            sqlflag = sqlflag + ",1";
+                                        }
+                                        else
+                                        {
+                                            sqlflag = sqlflag + ",0";
+                                        }
+                                        if (bool.Parse(dt11.Rows[i]["TagRefused"].ToString()) == true)
+                                        {
+                                            sqlflag = sqlflag + ",1";
+                                        }
+                                        else
+                                        {
+                                            sqlflag = sqlflag + ",0";
+                                        }
+
+                                        // A new list per row is required. NewParam names
+                                        // parameters @p0, @p1, ... from the list's current count,
+                                        // so reusing a list would continue numbering from the
+                                        // previous row and duplicate values.
+                                        List<SqlParameter> ps = new List<SqlParameter>();
+                                        // Each NewParam call appends a parameter and returns its
+                                        // name in the same order as the column list. The sqlflag
+                                        // text fills the five Tag columns between CreateDate and
+                                        // BeiZhu without using parameters. This re-upload
+                                        // statement has no freeitem/nfreeitem columns. Every value
+                                        // is sent as a string, and CompanyName is always the
+                                        // current company, not the row's value.
+                                        sqlupdateload = "insert into T_Record(id,Barcode,Date,SID,VehicleNo,MailzeFrom," +
+                                        "RongZhong,DengJi,MaoZhong,PiZhong,DQTY_EWai,JingZhong,ShuiFen,DQTY_ShuiFen,ZaZhi,DQTY_ZaZhi," +
+                                        "MeiBian,DQTY_MeiBian,HongShang,DQTY_HongShang,BuWanShan,PoSun,DQTY_heji,Net_JingZhong," +
+                                        "Price,Amount,UnloadExpense,ActualAmount,Region,House,InsTime,Inspector,InfoTime,InfoPerson,xxdPrtTimes," +
+                                        "InTime,InBalance,InPerson,OutTime,OutBalance,OutPerson,InvTime,InvPerson,InvPrtTimes,Seller,CerType,CerNo," +
+                                        "Address,PayTime,PayPerson,QTY_ShuiFen,QTY_ZaZhi,QTY_MeiBian,QTY_HongShang,QTY_Posun,QTY_JueGan,ProductName," +
+                                        "ProductType,WorkGroup,Model,CreateDate,TagBalance,TagInv,TagPrint,TagPay,TagRefused,BeiZhu,Status,Allowed,WriteFlag,CompanyName)" +
+                                         "values("
+                                        + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["SID"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["RongZhong"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["DengJi"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["MaoZhong"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["PiZhong"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["DQTY_EWai"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["JingZhong"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["ShuiFen"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["DQTY_ShuiFen"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["ZaZhi"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["DQTY_ZaZhi"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["MeiBian"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["DQTY_MeiBian"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["HongShang"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["DQTY_HongShang"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["BuWanShan"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["PoSun"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["DQTY_heji"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Net_JingZhong"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["UnloadExpense"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["ActualAmount"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Region"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["House"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InsTime"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Inspector"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InfoTime"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InfoPerson"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["xxdPrtTimes"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InTime"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InPerson"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["OutTime"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["OutBalance"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["OutPerson"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InvTime"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InvPerson"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["InvPrtTimes"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Seller"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["CerType"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["CerNo"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Address"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["PayTime"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["PayPerson"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["QTY_ShuiFen"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["QTY_ZaZhi"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["QTY_MeiBian"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["QTY_HongShang"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["QTY_Posun"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["QTY_JueGan"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["ProductName"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["ProductType"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["WorkGroup"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Model"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["CreateDate"].ToString()) + ","
+                                        + sqlflag + ","
+                                        + NewParam(ps, dt11.Rows[i]["BeiZhu"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Status"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["Allowed"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["WriteFlag"].ToString()) + ","
+                                        + NewParam(ps, GlobalDefination.DWMC) + ")";
+                                        //每插入一行数据就记录下来   
+                                        try
+                                        {
+                                            // Per-row open/insert/close. A failed row shows a
+                                            // message and the loop moves on to the next row, so a
+                                            // batch can finish with some rows missing on the
+                                            // remote side.
+                                            if (RKSConn.State == ConnectionState.Open)
+                                            {
+                                                ;
+                                            }
+                                            else
+                                            {
+                                                RKSConn.Open();
+                                                SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
+                                                cmd.Parameters.AddRange(ps.ToArray());
+                                                // The row count returned by the insert is not
+                                                // checked.
+                                                int myresult = cmd.ExecuteNonQuery();
+                                                RKSConn.Close();
+                                            }
+                                        }
+                                        catch
+                                        {
+                                            MessageBox.Show("连接失败!" + RKSConn.State);
+                                        }
+                                    }
+                                    // Shown after the loop whatever the individual inserts
+                                    // returned.
+                                    MessageBox.Show("数据上传成功!!!", "提示信息");
+                                    pgBar1.Value = 0;
+                                    label5.Text = "数据上传：";
+                                    //更新权限表
+                                    string sqltun1 = "update T_UploadAuth Set upload_auth=0  Where " +
+                                 "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and upload_auth=1";
+                                    try
+                                    {
+                                        if (RKSConn.State == ConnectionState.Open)
+                                        {
+                                            ;
+                                        }
+                                        else
+                                        {
+                                            RKSConn.Open();
+                                            SqlCommand cmd = new SqlCommand(sqltun1, RKSConn);
+                                            AddParam(cmd, "@RegionName", cmbRegion.Text.ToString());
+                                            AddParam(cmd, "@CompanyName", GlobalDefination.DWMC);
+                                            AddParam(cmd, "@UploadDate", tm.ToString("d"));
+                                            int myresult = cmd.ExecuteNonQuery();
+                                            RKSConn.Close();
+                                        }
+                                    }
+                                    catch
+                                    {
+                                        MessageBox.Show("连接失败!" + RKSConn.State);
+                                        // Returning here leaves the authorization still set, so
+                                        // the administrator's grant remains usable for another
+                                        // attempt.
+                                        return;
+                                    }
+
+                                }
+                            }
+                            else
+                            {
+                                // Without authorization, nothing remote is changed. The message
+                                // reports the remote row count and the kqzl / jsje totals computed
+                                // above.
+                                MessageBox.Show("远程数据库端存在" + tm.ToString("d") + "数据，记录条数为：" + dt11s.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg 结算金额：" + jsje.ToString() + "元，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
+                                RKSConn.Close();
+                                return;
+                            }
+                        }
+                        else
+                        {
+                            // No remote rows for the day: close first so each per-row insert finds
+                            // the connection closed and opens it itself.
+                            RKSConn.Close();
+                            // Cancelling skips the upload; the close after this block runs either
+                            // way.
+                            if (MessageBox.Show("要上传的记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                            {
+
+                                // Same progress setup as the re-upload path. The row count is at
+                                // least 1 here, so the percentage denominator is never zero.
+                                pgBar1.Maximum = dt11.Rows.Count;
+                                pgBar1.Value = 0;
+                                for (int i = 0; i < dt11.Rows.Count; i++)
+                                {
+                                    pgBar1.Value = i + 1;
+                                    //显示进度条的百分比信息  
+                                    int percent = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
+                                    label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
+                                    // Same tag building and ordering rules as in the re-upload
+                                    // branch: TagBalance, TagInv, TagPrint, TagPay, TagRefused.
+                                    if (bool.Parse(dt11.Rows[i]["TagBalance"].ToString()) == true)
+                                    {
+                                        sqlflag = "1";
+                                    }
+                                    else
+                                    {
+                                        sqlflag = "0";
+                                    }
+                                    if (bool.Parse(dt11.Rows[i]["TagInv"].ToString()) == true)
+                                    {
+                                        sqlflag = sqlflag + ",1";
+                                    }
+                                    else
+                                    {
+                                        sqlflag = sqlflag + ",0";
+                                    }
+                                    if (bool.Parse(dt11.Rows[i]["TagPrint"].ToString()) == true)
+                                    {
+                                        sqlflag = sqlflag + ",1";
+                                    }
+                                    else
+                                    {
+                                        sqlflag = sqlflag + ",0";
+                                    }
+                                    if (bool.Parse(dt11.Rows[i]["TagPay"].ToString()) == true)
+                                    {
+                                        sqlflag = sqlflag + ",1";
+                                    }
+                                    else
+                                    {
+                                        sqlflag = sqlflag + ",0";
+                                    }
+                                    if (bool.Parse(dt11.Rows[i]["TagRefused"].ToString()) == true)
+                                    {
+                                        sqlflag = sqlflag + ",1";
+                                    }
+                                    else
+                                    {
+                                        sqlflag = sqlflag + ",0";
+                                    }
+                                    // A fresh parameter list per row keeps @p numbering starting
+                                    // at @p0.
+                                    List<SqlParameter> ps = new List<SqlParameter>();
+                                    // The first-upload statement also carries freeitem01–10 and
+                                    // nfreeitem01–05. The column list and the NewParam calls must
+                                    // stay in the same order, with the literal sqlflag digits
+                                    // filling the five Tag columns.
+                                    sqlupdateload = "insert into T_Record(id,Barcode,Date,SID,VehicleNo,MailzeFrom," +
+                                    "RongZhong,DengJi,MaoZhong,PiZhong,DQTY_EWai,JingZhong,ShuiFen,DQTY_ShuiFen,ZaZhi,DQTY_ZaZhi," +
+                                    "MeiBian,DQTY_MeiBian,HongShang,DQTY_HongShang,BuWanShan,PoSun,DQTY_heji,Net_JingZhong," +
+                                    "Price,Amount,UnloadExpense,ActualAmount,Region,House,InsTime,Inspector,InfoTime,InfoPerson,xxdPrtTimes," +
+                                    "InTime,InBalance,InPerson,OutTime,OutBalance,OutPerson,InvTime,InvPerson,InvPrtTimes,Seller,CerType,CerNo," +
+                                    "Address,PayTime,PayPerson,QTY_ShuiFen,QTY_ZaZhi,QTY_MeiBian,QTY_HongShang,QTY_Posun,QTY_JueGan,ProductName," +
+                                    "ProductType,WorkGroup,Model,CreateDate,TagBalance,TagInv,TagPrint,TagPay,TagRefused,BeiZhu,Status,Allowed,WriteFlag,freeitem01,"
+                                +"freeitem02,freeitem03,freeitem04,freeitem05,freeitem06,freeitem07,freeitem08,freeitem09,freeitem10,"
+                                +"nfreeitem01,nfreeitem02,nfreeitem03,nfreeitem04,nfreeitem05,CompanyName)" +
+                                        "values("
+                                    + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["SID"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["RongZhong"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["DengJi"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["MaoZhong"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["PiZhong"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["DQTY_EWai"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["JingZhong"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["ShuiFen"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["DQTY_ShuiFen"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["ZaZhi"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["DQTY_ZaZhi"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["MeiBian"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["DQTY_MeiBian"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["HongShang"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["DQTY_HongShang"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["BuWanShan"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["PoSun"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["DQTY_heji"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Net_JingZhong"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["UnloadExpense"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["ActualAmount"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Region"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["House"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InsTime"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Inspector"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InfoTime"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InfoPerson"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["xxdPrtTimes"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InTime"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InPerson"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["OutTime"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["OutBalance"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["OutPerson"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InvTime"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InvPerson"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["InvPrtTimes"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Seller"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["CerType"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["CerNo"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Address"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["PayTime"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["PayPerson"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["QTY_ShuiFen"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["QTY_ZaZhi"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["QTY_MeiBian"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["QTY_HongShang"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["QTY_Posun"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["QTY_JueGan"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["ProductName"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["ProductType"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["WorkGroup"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Model"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["CreateDate"].ToString()) + ","
+                                    + sqlflag + ","
+                                    + NewParam(ps, dt11.Rows[i]["BeiZhu"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Status"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["Allowed"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["WriteFlag"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem01"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem02"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem03"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem04"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem05"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem06"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem07"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem08"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem09"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["freeitem10"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["nfreeitem01"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["nfreeitem02"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["nfreeitem03"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["nfreeitem04"].ToString()) + ","
+                                    + NewParam(ps, dt11.Rows[i]["nfreeitem05"].ToString()) + ","
+                                    + NewParam(ps, GlobalDefination.DWMC) + ")";
+                                    //每插入一行数据就记录下来   
+                                    textBox1.Text = sqlupdateload;                                    
+                                    
+                                    // Same per-row open/insert/close pattern as above. A failure
+                                    // shows a message and continues with the next row.
+                                    try
+                                    {
+                                        if (RKSConn.State == ConnectionState.Open)
+                                        {
+                                            ;
+                                        }
+                                        else
+                                        {
+                                            RKSConn.Open();
+                                            SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
+                                            cmd.Parameters.AddRange(ps.ToArray());
+                                            int myresult = cmd.ExecuteNonQuery();
+                                            RKSConn.Close();
+                                        }
+                                    }
+                                    catch
+                                    {
+                                        MessageBox.Show("连接失败!" + RKSConn.State);
+                                    }
+                                }
+                                // Shown after the loop regardless of individual row results. No
+                                // authorization flag is touched on a first upload.
+                                MessageBox.Show("数据上传成功!!!", "提示信息");
+                                pgBar1.Value = 0;
+                                label5.Text = "数据上传：";
+                            }
+                            // Closing an already closed connection is allowed, so this is harmless
+                            // after the per-row closes.
+                            RKSConn.Close();
+
+
+                        }
+                    }
+                    
+                }
+                catch
+                {
+                    // Any exception in the remote section ends here, including parse errors in the
+                    // totals or tags. At that point a re-upload may already have deleted the
+                    // remote day's rows.
+                    MessageBox.Show("连接失败!" + RKSConn.State);
+                    return;
+                }
+
+            }
+            else
+            {
+                // Only reached when the local day has no TagBalance=1 rows.
+                MessageBox.Show("该日无要上传的记录!!!", "提示信息");
+            }
+
+        }
+
+        /// <summary>
+        /// Transfer upload ("发出上传"). It follows the same flow as the purchase upload but uses
+        /// T_Transfer, TagsInBalance, NetWeight and the Tune_auth flag. Only kqzl is reset here;
+        /// jsje keeps its last value.
+        /// </summary>
+        private void button5_Click(object sender, EventArgs e)
+        {
+            kqzl = 0;
+            // Same single-connection rule as the purchase upload: every step works only when it
+            // finds the connection closed, and closes it afterwards.
+            SqlConnection RKSConn = new SqlConnection(GlobalDefination.RKSCon_str);
+            DateTime tm = dateTimePicker1.Value;
+            // Ensures an authorization row exists for this region and company, the same way as in
+            // the purchase upload.
+            string sqlaut = "select * from T_UploadAuth where RegionName=@RegionName and CompanyName=@CompanyName";
+                try
+                {
+                    if (RKSConn.State == ConnectionState.Open)
+                    {
+                        ;
+                    }
+                    else
+                    {
+                        RKSConn.Open();
+                        SqlDataAdapter da = new SqlDataAdapter(sqlaut, RKSConn);
+                        AddParam(da.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
+                        AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                        DataTable DT = new DataTable();
+                        da.Fill(DT);
+                    if (DT.Rows.Count > 0)
+                    {
+                        RKSConn.Close();
+                    }
+                    else
+                    {
+                        string sqljgl = "Insert Into T_UploadAuth(RegionName,CompanyName) values (@RegionName,@CompanyName)";
+                        SqlCommand cmdjgl = new SqlCommand(sqljgl, RKSConn);
+                        AddParam(cmdjgl, "@RegionName", cmbRegion.Text.ToString());
+                        AddParam(cmdjgl, "@CompanyName", GlobalDefination.DWMC);
+                        int myresult = cmdjgl.ExecuteNonQuery();
+                        RKSConn.Close();
+                    }
+                }
+        }
+                catch
+                {
+                    // A failure here only shows a message; the local query still runs.
+                    MessageBox.Show("连接失败!" + RKSConn.State);
+                }
+
+            //调拔记录上传
+
+            string sqlquery = "select * from T_Transfer Where " +
+            "TagsInBalance=1 and Date=@Date AND Region=@Region and CompanyName=@CompanyName";
+            SqlDataAdapter da1 = new SqlDataAdapter(sqlquery, conn);
+            AddParam(da1.SelectCommand, "@Date", tm.ToString("d"));
+            AddParam(da1.SelectCommand, "@Region", cmbRegion.Text.Trim());
+            AddParam(da1.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+            DataTable dt11 = new DataTable();
+            da1.Fill(dt11);
+            if (dt11.Rows.Count > 0)
+            {
+                // Any remote transfer row for the day, whatever its flag, makes this a re-upload.
+                string sqlquery1 = "select * from T_Transfer Where " +
+         "Date=@Date AND Region=@Region and CompanyName=@CompanyName";
+                try
+                {
+                    if (RKSConn.State == ConnectionState.Open)
+                    {
+                        ;
+                    }
+                    else
+                    {
+                        RKSConn.Open();
+                        SqlDataAdapter da = new SqlDataAdapter(sqlquery1, RKSConn);
+                        AddParam(da.SelectCommand, "@Date", tm.ToString("d"));
+                        AddParam(da.SelectCommand, "@Region", cmbRegion.Text.Trim());
+                        AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                        DataTable dt11s = new DataTable();
+                        da.Fill(dt11s);
+
+                        if (dt11s.Rows.Count > 0)
+                        {
+                            for (int i = 0; i < dt11s.Rows.Count; i++)
+                            {
+                                // NetWeight must be whole-number text; other text throws into the
+                                // outer catch.
+                                kqzl = kqzl + int.Parse(dt11s.Rows[i]["NetWeight"].ToString());
+                            }
+                            // Transfer re-upload uses its own flag, Tune_auth, so purchase and
+                            // transfer authorizations are granted independently for the same date.
+                            string sqltun = "select * from T_UploadAuth Where " +
+                            "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and Tune_auth=1";
+                            SqlDataAdapter da11 = new SqlDataAdapter(sqltun, RKSConn);
+                            AddParam(da11.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
+                            AddParam(da11.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("d"));
+                            DataTable dt111 = new DataTable();
+                            da11.Fill(dt111);
+                            if (dt111.Rows.Count > 0)
+                            {
+                                if (MessageBox.Show("要重新上传的调拔记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                                {
+
+                                    //先删除远程服务器
+                                    string sqldel = "delete  from T_Transfer Where " +
+                                    "Date=@Date and Region=@Region and CompanyName=@CompanyName";
+                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn);
+                                    AddParam(cmdss, "@Date", tm.ToString("d"));
+                                    AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
+                                    AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
+                                    int ds = cmdss.ExecuteNonQuery();
+                                    // Must close so the per-row inserts below enter their Open
+                                    // branch.
+                                    RKSConn.Close();
+                                    pgBar1.Maximum = dt11.Rows.Count;
+                                    pgBar1.Value = 0;
+                                    for (int i = 0; i < dt11.Rows.Count; i++)
+                                    {
+                                        pgBar1.Value = i + 1;
+                                        //显示进度条的百分比信息  
+                                        int percent = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
+                                        label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
+                                        // Only one tag here, so sqlflag is just "1" or "0",
+                                        // filling the TagsInBalance column.
+                                        if (bool.Parse(dt11.Rows[i]["TagsInBalance"].ToString()) == true)
+                                        {
+                                            sqlflag = "1";
+                                        }
+                                        else
+                                        {
+                                            sqlflag = "0";
+                                        }
+                                        // A fresh list per row keeps parameter names starting at
+                                        // @p0.
+                                        List<SqlParameter> ps = new List<SqlParameter>();
+                                        // The column order must match the NewParam calls one for
+                                        // one, with sqlflag in the TagsInBalance position. Region
+                                        // and CompanyName come from the form, not from the row.
+                                        // InInspector and OutInspector are trimmed before sending.
+                                        sqlupdateload = "insert into T_Transfer(ID, BarCode, SID, VehicleNo, [Date], Intime, OutTime, InBalance, MailzeFrom,"
+                                                    + "Water, Inpurity, Grade, PureRate, Mildew, WHLoc, Deduct, GrossWeight, Weight,"
+                                                    + "NetWeight, WaterDeduct, InpurityDeduct, MildewDeduct, DryDeduct, MildewQTY,"
+                                                    + "NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,"
+                                                    + "sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,"
+                                                    + "CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region,CompanyName)"
+                                                    + "    values (" + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Sid"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Intime"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Outtime"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Water"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Inpurity"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Grade"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["PureRate"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Mildew"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["WHLoc"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Deduct"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["GrossWeight"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Weight"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["NetWeight"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["WaterDeduct"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["InpurityDeduct"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["MildewDeduct"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["DryDeduct"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["MildewQTY"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["NetTotal"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["InQty"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["DryQty"].ToString()) + ","
+                                                    + sqlflag + ","
+                                                    + NewParam(ps, dt11.Rows[i]["InInspector"].ToString().Trim()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["OutInspector"].ToString().Trim()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["create_date"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["sample_man"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["dry_injure"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["product_name"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["product_type"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["beizhu"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["JINCHEZHONGLIANG"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["CHUCHEZHONGLIANG"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["ReceUnit"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Freight"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["FreightAmount"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Sendreceive"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
+                                                    + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
+                                                    + NewParam(ps, cmbRegion.Text.Trim()) + ","
+                                                     + NewParam(ps, GlobalDefination.DWMC) + ")";
+                                        //每插入一行数据就记录下来   
+                                        try
+                                        {
+                                            // Per-row insert. A failure shows a message and the
+                                            // loop continues with the next row.
+                                            if (RKSConn.State == ConnectionState.Open)
+                                            {
+                                                ;
+                                            }
+                                            else
+                                            {
+                                                RKSConn.Open();
+                                                SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
+                                                cmd.Parameters.AddRange(ps.ToArray());
+                                                int myresult = cmd.ExecuteNonQuery();
+                                                RKSConn.Close();
+                                            }
+                                        }
+                                        catch
+                                        {
+                                            MessageBox.Show("连接失败!" + RKSConn.State);
+                                        }
+                                    }
+                                    // Shown after the loop whatever the per-row results were.
+                                    MessageBox.Show("数据上传成功!!!", "提示信息");
+                                    pgBar1.Value = 0;
+                                    label5.Text = "数据上传：";
+                                    //更新权限表
+                                    string sqltun1 = "update T_UploadAuth Set Tune_auth=0  Where " +
+                                 "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and Tune_auth=1";
+                                    try
+                                    {
+                                        if (RKSConn.State == ConnectionState.Open)
+                                        {
+                                            ;
+                                        }
+                                        else
+                                        {
+                                            RKSConn.Open();
+                                            SqlCommand cmd = new SqlCommand(sqltun1, RKSConn);
+                                            AddParam(cmd, "@RegionName", cmbRegion.Text.ToString());
+                                            AddParam(cmd, "@CompanyName", GlobalDefination.DWMC);
+                                            AddParam(cmd, "@UploadDate", tm.ToString("d"));
+                                            int myresult = cmd.ExecuteNonQuery();
+                                            RKSConn.Close();
+                                        }
+                                    }
+                                    catch
+                                    {
+                                        MessageBox.Show("连接失败!" + RKSConn.State);
+                                        // Returning leaves Tune_auth set, so the grant stays
+                                        // usable.
+                                        return;
+                                    }
+
+                                }
+                            }
+                            else
+                            {
+                                // Without Tune_auth nothing remote changes. The message reports
+                                // the remote row count and the NetWeight total.
+                                MessageBox.Show("远程数据库端存在" + tm.ToString("d") + "数据，记录条数为：" + dt11s.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
+                                RKSConn.Close();
+                                return;
+                            }
+                        }
+                        else
+                        {
+                            // First upload: close so each per-row insert opens the connection
+                            // itself.
+                            RKSConn.Close();
+                            if (MessageBox.Show("要上传的调拔记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                            {
+
+                                // The row count is at least 1, so the percentage denominator is
+                                // never zero.
+                                pgBar1.Maximum = dt11.Rows.Count;
+                                pgBar1.Value = 0;
+                                for (int i = 0; i < dt11.Rows.Count; i++)
+                                {
+                                    pgBar1.Value = i + 1;
+                                    //显示进度条的百分比信息  
+                                    int percent = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
+                                    label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
+                                    if (bool.Parse(dt11.Rows[i]["TagsInBalance"].ToString()) == true)
+                                    {
+                                        sqlflag = "1";
+                                    }
+                                    else
+                                    {
+                                        sqlflag = "0";
+                                    }
+                                    // A fresh list per row keeps parameter names starting at @p0.
+                                    List<SqlParameter> ps = new List<SqlParameter>();
+                                    // Same statement layout as the transfer re-upload: column
+                                    // order must match the NewParam order, with sqlflag as
+                                    // TagsInBalance.
+                                    sqlupdateload = "insert into T_Transfer(ID, BarCode, SID, VehicleNo, [Date], Intime, OutTime, InBalance, MailzeFrom,"
+                                                + "Water, Inpurity, Grade, PureRate, Mildew, WHLoc, Deduct, GrossWeight, Weight,"
+                                                + "NetWeight, WaterDeduct, InpurityDeduct, MildewDeduct, DryDeduct, MildewQTY,"
+                                                + "NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,"
+                                                + "sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,"
+                                                + "CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region,CompanyName)"
+                                                + "values (" + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Sid"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Intime"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Outtime"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Water"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Inpurity"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Grade"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["PureRate"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Mildew"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["WHLoc"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Deduct"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["GrossWeight"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Weight"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["NetWeight"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["WaterDeduct"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["InpurityDeduct"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["MildewDeduct"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["DryDeduct"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["MildewQTY"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["NetTotal"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["InQty"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["DryQty"].ToString()) + ","
+                                                + sqlflag + ","
+                                                + NewParam(ps, dt11.Rows[i]["InInspector"].ToString().Trim()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["OutInspector"].ToString().Trim()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["create_date"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["sample_man"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["dry_injure"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["product_name"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["product_type"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["beizhu"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["JINCHEZHONGLIANG"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["CHUCHEZHONGLIANG"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["ReceUnit"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Freight"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["FreightAmount"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Sendreceive"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
+                                                + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
+                                                + NewParam(ps, cmbRegion.Text.Trim()) + ","
+                                                + NewParam(ps, GlobalDefination.DWMC) + ")";
+                                    //每插入一行数据就记录下来   
+                                    try
+                                    {
+                                        // Per-row open/insert/close. A failed row is reported and
+                                        // skipped.
+                                        if (RKSConn.State == ConnectionState.Open)
+                                        {
+                                            ;
+                                        }
+                                        else
+                                        {
+                                            RKSConn.Open();
+                                            SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
+                                            cmd.Parameters.AddRange(ps.ToArray());
+                                            int myresult = cmd.ExecuteNonQuery();
+                                            RKSConn.Close();
+                                        }
+                                    }
+                                    catch
+                                    {
+                                        MessageBox.Show("连接失败!" + RKSConn.State);
+                                    }
+                                }
+                                // Shown whatever the individual inserts returned. No authorization
+                                // flag is touched on a first upload.
+                                MessageBox.Show("数据上传成功!!!", "提示信息");
+                                pgBar1.Value = 0;
+                                label5.Text = "数据上传：";
+                            }
+                            RKSConn.Close();
+                        }
+
+                
+            }
+            
+            }
+            catch
+            {
+                // Catches every failure in the remote section, including parse errors. By then a
+                // re-upload may already have deleted the remote rows.
+                MessageBox.Show("连接失败!" + RKSConn.State);
+                return;
+            }
+
+            }
+            else
+            {
+                // Only reached when the local day has no TagsInBalance=1 transfers.
+                MessageBox.Show("该日无要上传的记录!!!", "提示信息");
+            }
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void groupBox2_Enter(object sender, EventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Adds a named parameter, substituting "" for null. Every value therefore goes to SQL
+        /// Server as a string, and a null becomes an empty string, not DBNull.
+        /// </summary>
+        private static void AddParam(SqlCommand cmd, string name, string value)
+        {
+            cmd.Parameters.AddWithValue(name, value ?? "");
+        }
+
+        private static string NewParam(List<SqlParameter> ps, string value)
+        {
+            string name = "@p" + ps.Count;
+            // A null value is stored as "", so columns never receive DBNull through this path.
+            ps.Add(new SqlParameter(name, value ?? ""));
+            return name;
+        }
+        
+    }
+}
