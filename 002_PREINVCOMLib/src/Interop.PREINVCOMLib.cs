@@ -31,8 +31,8 @@ namespace PREINVCOMLib {
         ///Releases resources held by the event sink helpers that were created by this event provider instance.
         ///</summary>
         public void Dispose() {
-            Finalize();
-            // Cleanup already ran through Finalize, so the runtime need not finalize this object
+            Cleanup();
+            // Cleanup already ran, so the runtime need not finalize this object
             // again.
             GC.SuppressFinalize(this);
         }

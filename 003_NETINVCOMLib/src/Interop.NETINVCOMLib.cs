@@ -47,8 +47,8 @@ namespace NETINVCOMLib {
         /// Implements IDisposable::Dispose
         /// </summary>
         public void Dispose() {
-            this.Finalize();
-            // Cleanup already ran in Finalize, so the finalizer must not repeat it.
+            this.Cleanup();
+            // Cleanup already ran, so the finalizer must not repeat it.
             System.GC.SuppressFinalize(this);
         }
         
