@@ -51,6 +51,7 @@ namespace WeightSysDB
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;
             document.Load(newpath);
+            jls = 0;
             foreach (XmlNode node in document.ChildNodes)
             {
 

@@ -557,7 +557,7 @@ namespace WeightSysDB
                                 }
                                 if (attribute.Name == "nfreeitem02")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString()) + "'";
+                                    sql = sql + (GlobalDefination.MidDeductPriceFlag == "1" ? "','" + EscapeSql(attribute.InnerText.ToString()) : "") + "'";
                                 }
                             }
                             string strSQL = "";

@@ -170,9 +170,8 @@ namespace WeightSysDB
             // again afterwards. Any step that left it open would make every following step skip
             // its work silently.
             SqlConnection RKSConn = new SqlConnection(GlobalDefination.RKSCon_str);
-            // The date is passed to every query as tm.ToString("d"), the current culture's short
-            // date text. The local and remote Date columns are compared against that text, so both
-            // sides must accept the same format.
+            // The date is passed to every query as yyyy-MM-dd text, the form in which the screens
+            // store the Date columns (and upload_date) that it is compared against.
             DateTime tm = dateTimePicker1.Value;
 
             // Looks up the authorization row for this region and company. The row is created on
@@ -228,7 +227,7 @@ namespace WeightSysDB
             SqlDataAdapter da1 = new SqlDataAdapter(sqlquery, conn);
             // These three filters define "one day's batch". The remote delete and remote existence
             // check use the same three values, so they must stay identical to this query.
-            AddParam(da1.SelectCommand, "@Date", tm.ToString("d"));
+            AddParam(da1.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
             AddParam(da1.SelectCommand, "@Region", cmbRegion.Text.ToString());
             AddParam(da1.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
             DataTable dt11 = new DataTable();
@@ -251,7 +250,7 @@ namespace WeightSysDB
                     {
                         RKSConn.Open();
                         SqlDataAdapter da = new SqlDataAdapter(sqlquery1, RKSConn);
-                        AddParam(da.SelectCommand, "@Date", tm.ToString("d"));
+                        AddParam(da.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
                         AddParam(da.SelectCommand, "@Region", cmbRegion.Text.ToString());
                         AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
                         DataTable dt11s = new DataTable();
@@ -278,7 +277,7 @@ namespace WeightSysDB
                             SqlDataAdapter da11 = new SqlDataAdapter(sqltun, RKSConn);
                             AddParam(da11.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
                             AddParam(da11.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("d"));
+                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("yyyy-MM-dd"));
                             DataTable dt111 = new DataTable();
                             da11.Fill(dt111);
                             if (dt111.Rows.Count > 0)
@@ -292,7 +291,7 @@ namespace WeightSysDB
                                     string sqldel = "delete  from T_Record Where " +
                                     "Date=@Date and Region=@Region and CompanyName=@CompanyName";
                                     SqlCommand cmdss = new SqlCommand(sqldel, RKSConn);
-                                    AddParam(cmdss, "@Date", tm.ToString("d"));
+                                    AddParam(cmdss, "@Date", tm.ToString("yyyy-MM-dd"));
                                     AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
                                     AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
                                     int ds = cmdss.ExecuteNonQuery();
@@ -496,7 +495,7 @@ namespace WeightSysDB
                                             SqlCommand cmd = new SqlCommand(sqltun1, RKSConn);
                                             AddParam(cmd, "@RegionName", cmbRegion.Text.ToString());
                                             AddParam(cmd, "@CompanyName", GlobalDefination.DWMC);
-                                            AddParam(cmd, "@UploadDate", tm.ToString("d"));
+                                            AddParam(cmd, "@UploadDate", tm.ToString("yyyy-MM-dd"));
                                             int myresult = cmd.ExecuteNonQuery();
                                             RKSConn.Close();
                                         }
@@ -796,7 +795,7 @@ namespace WeightSysDB
             string sqlquery = "select * from T_Transfer Where " +
             "TagsInBalance=1 and Date=@Date AND Region=@Region and CompanyName=@CompanyName";
             SqlDataAdapter da1 = new SqlDataAdapter(sqlquery, conn);
-            AddParam(da1.SelectCommand, "@Date", tm.ToString("d"));
+            AddParam(da1.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
             AddParam(da1.SelectCommand, "@Region", cmbRegion.Text.Trim());
             AddParam(da1.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
             DataTable dt11 = new DataTable();
@@ -816,7 +815,7 @@ namespace WeightSysDB
                     {
                         RKSConn.Open();
                         SqlDataAdapter da = new SqlDataAdapter(sqlquery1, RKSConn);
-                        AddParam(da.SelectCommand, "@Date", tm.ToString("d"));
+                        AddParam(da.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
                         AddParam(da.SelectCommand, "@Region", cmbRegion.Text.Trim());
                         AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
                         DataTable dt11s = new DataTable();
@@ -837,7 +836,7 @@ namespace WeightSysDB
                             SqlDataAdapter da11 = new SqlDataAdapter(sqltun, RKSConn);
                             AddParam(da11.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
                             AddParam(da11.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("d"));
+                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("yyyy-MM-dd"));
                             DataTable dt111 = new DataTable();
                             da11.Fill(dt111);
                             if (dt111.Rows.Count > 0)
@@ -849,7 +848,7 @@ namespace WeightSysDB
                                     string sqldel = "delete  from T_Transfer Where " +
                                     "Date=@Date and Region=@Region and CompanyName=@CompanyName";
                                     SqlCommand cmdss = new SqlCommand(sqldel, RKSConn);
-                                    AddParam(cmdss, "@Date", tm.ToString("d"));
+                                    AddParam(cmdss, "@Date", tm.ToString("yyyy-MM-dd"));
                                     AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
                                     AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
                                     int ds = cmdss.ExecuteNonQuery();
@@ -975,7 +974,7 @@ namespace WeightSysDB
                                             SqlCommand cmd = new SqlCommand(sqltun1, RKSConn);
                                             AddParam(cmd, "@RegionName", cmbRegion.Text.ToString());
                                             AddParam(cmd, "@CompanyName", GlobalDefination.DWMC);
-                                            AddParam(cmd, "@UploadDate", tm.ToString("d"));
+                                            AddParam(cmd, "@UploadDate", tm.ToString("yyyy-MM-dd"));
                                             int myresult = cmd.ExecuteNonQuery();
                                             RKSConn.Close();
                                         }

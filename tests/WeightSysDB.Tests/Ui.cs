@@ -92,6 +92,8 @@ namespace WeightSysDB.Tests
             {
                 foreach (Form form in new List<Form>(ExtraForms()))
                 {
+                    if (form.GetType().Name == "DialogForm" && form.Visible && Path != null)
+                        ChoosePath(form);
                     if (form.GetType().Name != "MessageBoxForm" || !form.Visible)
                         continue;
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -100,6 +102,23 @@ namespace WeightSysDB.Tests
                 }
             };
             timer.Start();
+        }
+
+        // While set, open/save/folder dialogs are answered with this path (typed in and confirmed).
+        public string Path;
+
+        private void ChoosePath(Form form)
+        {
+            const BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+            object dialog = form.GetType().GetField("owner", hidden).GetValue(form);
+            if (dialog is FolderBrowserDialog)
+            {
+                ((FolderBrowserDialog)dialog).SelectedPath = Path;
+                form.DialogResult = DialogResult.OK;
+                return;
+            }
+            ((Control)typeof(FileDialog).GetField("fileNameComboBox", hidden).GetValue(dialog)).Text = Path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", hidden).GetValue(dialog)).PerformClick();
         }
 
         private static IEnumerable<Form> ExtraForms()

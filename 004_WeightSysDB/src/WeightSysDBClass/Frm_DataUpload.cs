@@ -111,7 +111,7 @@ namespace WeightSysDB.WeightSysDBClass
 
             string sqlselect = "select * from T_Record Where TagBalance=1 and Date=@Date and Region=@Region";//读取计量表本日记录中结算的车
             SqlDataAdapter da = new SqlDataAdapter(sqlselect, conn);
-            da.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+            da.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
             da.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
             DataTable dt = new DataTable();
             da.Fill(dt);
@@ -124,7 +124,7 @@ namespace WeightSysDB.WeightSysDBClass
                     {
                         RkConn.Open();
                         SqlDataAdapter datable = new SqlDataAdapter(sqlverfied, RkConn);
-                        datable.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                        datable.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                         datable.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
                         DataTable dtable = new DataTable();
                         datable.Fill(dtable);
@@ -137,7 +137,7 @@ namespace WeightSysDB.WeightSysDBClass
                             string sqlupdate = "select * from T_UploadAuth Where RegionName=@RegionName and upload_date=@Date and upload_auth=1";
                             SqlDataAdapter daupdate = new SqlDataAdapter(sqlupdate, RkConn);
                             daupdate.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                             DataTable dtupdate = new DataTable();
                             daupdate.Fill(dtupdate);
                             if (dtupdate.Rows.Count > 0)//如果B服务器的区域中为这天的开放授权。
@@ -146,7 +146,7 @@ namespace WeightSysDB.WeightSysDBClass
                                 {
                                     string delete = "delete  from T_RecordGD Where Date=@Date and Region=@Region";
                                     SqlCommand dagd = new SqlCommand(delete, RkConn);
-                                    dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                                    dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                                     dagd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
                                     int resultgd = dagd.ExecuteNonQuery();
                                     RkConn.Close();//执行insert前要求关闭连接，插入记录
@@ -226,7 +226,7 @@ namespace WeightSysDB.WeightSysDBClass
                                             RkConn.Open();
                                             SqlCommand updatet = new SqlCommand(sqlupdatet, RkConn);
                                             updatet.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                                            updatet.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                                            updatet.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                                             int retest = updatet.ExecuteNonQuery();
                                             RkConn.Close();
                                         }
@@ -371,7 +371,7 @@ namespace WeightSysDB.WeightSysDBClass
             }
             string sqlselect = "select * from T_Transfer Where TagsInBalance=1 and Date=@Date";
             SqlDataAdapter da = new SqlDataAdapter(sqlselect, conn);
-            da.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+            da.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
             DataTable dt = new DataTable();
             da.Fill(dt);
             if (dt.Rows.Count > 0)
@@ -383,7 +383,7 @@ namespace WeightSysDB.WeightSysDBClass
                     {
                         RkConn.Open();
                         SqlDataAdapter datable = new SqlDataAdapter(sqlverfied, RkConn);
-                        datable.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                        datable.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                         datable.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
                         DataTable dtable = new DataTable();
                         datable.Fill(dtable);
@@ -396,7 +396,7 @@ namespace WeightSysDB.WeightSysDBClass
                             string sqlupdate = "select * from T_UploadAuth Where RegionName=@RegionName and upload_date=@Date and Tune_auth=1";
                             SqlDataAdapter daupdate = new SqlDataAdapter(sqlupdate, RkConn);
                             daupdate.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                             DataTable dtupdate = new DataTable();
                             daupdate.Fill(dtupdate);
                             if (dtupdate.Rows.Count > 0)//如果B服务器的日期中开放授权。
@@ -405,7 +405,7 @@ namespace WeightSysDB.WeightSysDBClass
                                 {
                                     string delete = "delete  from T_TransferGD Where Date=@Date and Region=@Region";
                                     SqlCommand dagd = new SqlCommand(delete, RkConn);
-                                    dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                                    dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                                     dagd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
                                     int resultgd = dagd.ExecuteNonQuery();
                                     RkConn.Close();
@@ -427,7 +427,7 @@ namespace WeightSysDB.WeightSysDBClass
                                         }
 
                                         sqlupdateload = "insert into T_TransferGD(ID, BarCode, SID, VehicleNo, [Date], Intime, OutTime, InBalance, MailzeFrom,Water, Inpurity, Grade, PureRate, Mildew, WHLoc, Deduct, GrossWeight, Weight,NetWeight, WaterDeduct, InpurityDeduct, MildewDeduct, DryDeduct, MildewQTY,NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region)"
-                                          + "    values (" + dt.Rows[i]["ID"].ToString() + ",'" + dt.Rows[i]["Barcode"].ToString() + "'," + dt.Rows[i]["Sid"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "','" + dt.Rows[i]["Intime"].ToString() + "','" + dt.Rows[i]["Outtime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["Water"].ToString() + "," + dt.Rows[i]["Inpurity"].ToString() + ",'" + dt.Rows[i]["Grade"].ToString() + "'," + dt.Rows[i]["PureRate"].ToString() + "," + dt.Rows[i]["Mildew"].ToString() + ",'" + dt.Rows[i]["WHLoc"].ToString() + "'," + dt.Rows[i]["Deduct"].ToString() + "," + dt.Rows[i]["GrossWeight"].ToString() + "," + dt.Rows[i]["Weight"].ToString() + "," + dt.Rows[i]["NetWeight"].ToString() + "," + dt.Rows[i]["WaterDeduct"].ToString() + "," + dt.Rows[i]["InpurityDeduct"].ToString() + "," + dt.Rows[i]["MildewDeduct"].ToString() + "," + dt.Rows[i]["DryDeduct"].ToString() + "," + dt.Rows[i]["MildewQTY"].ToString() + "," + dt.Rows[i]["NetTotal"].ToString() + "," + dt.Rows[i]["InQty"].ToString() + "," + dt.Rows[i]["DryQty"].ToString() + "," + sqlflag + ",'" + dt.Rows[i]["InInspector"].ToString().Trim() + "','" + dt.Rows[i]["OutInspector"].ToString().Trim() + "','" + dt.Rows[i]["create_date"].ToString() + "','" + dt.Rows[i]["sample_man"].ToString() + "','" + dt.Rows[i]["dry_injure"].ToString() + "','" + dt.Rows[i]["product_name"].ToString() + "','" + dt.Rows[i]["product_type"].ToString() + "','" + dt.Rows[i]["beizhu"].ToString() + "'," + dt.Rows[i]["JINCHEZHONGLIANG"].ToString() + "," + dt.Rows[i]["CHUCHEZHONGLIANG"].ToString() + ",'" + dt.Rows[i]["ReceUnit"].ToString() + "'," + dt.Rows[i]["Freight"].ToString() + "," + dt.Rows[i]["FreightAmount"].ToString() + ",'" + dt.Rows[i]["Sendreceive"].ToString() + "'," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["Price"].ToString() + ",'" + GlobalDefination.RegionName + "')";
+                                          + "    values (" + dt.Rows[i]["ID"].ToString() + ",'" + dt.Rows[i]["Barcode"].ToString() + "'," + dt.Rows[i]["Sid"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "','" + dt.Rows[i]["Intime"].ToString() + "','" + dt.Rows[i]["Outtime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["Water"].ToString() + "," + dt.Rows[i]["Inpurity"].ToString() + ",'" + dt.Rows[i]["Grade"].ToString() + "'," + dt.Rows[i]["PureRate"].ToString() + "," + dt.Rows[i]["Mildew"].ToString() + ",'" + dt.Rows[i]["WHLoc"].ToString() + "'," + dt.Rows[i]["Deduct"].ToString() + "," + dt.Rows[i]["GrossWeight"].ToString() + "," + dt.Rows[i]["Weight"].ToString() + "," + dt.Rows[i]["NetWeight"].ToString() + "," + dt.Rows[i]["WaterDeduct"].ToString() + "," + dt.Rows[i]["InpurityDeduct"].ToString() + "," + dt.Rows[i]["MildewDeduct"].ToString() + "," + dt.Rows[i]["DryDeduct"].ToString() + "," + dt.Rows[i]["MildewQTY"].ToString() + "," + dt.Rows[i]["NetTotal"].ToString() + "," + dt.Rows[i]["InQty"].ToString() + "," + dt.Rows[i]["DryQty"].ToString() + "," + sqlflag + ",'" + dt.Rows[i]["InInspector"].ToString().Trim() + "','" + dt.Rows[i]["OutInspector"].ToString().Trim() + "','" + dt.Rows[i]["create_date"].ToString() + "','" + dt.Rows[i]["sample_man"].ToString() + "','" + dt.Rows[i]["dry_injure"].ToString() + "','" + dt.Rows[i]["product_name"].ToString() + "','" + dt.Rows[i]["product_type"].ToString() + "','" + dt.Rows[i]["beizhu"].ToString() + "'," + dt.Rows[i]["JINCHEZHONGLIANG"].ToString() + "," + dt.Rows[i]["CHUCHEZHONGLIANG"].ToString() + ",'" + dt.Rows[i]["ReceUnit"].ToString() + "'," + dt.Rows[i]["Freight"].ToString() + "," + dt.Rows[i]["FreightAmount"].ToString() + ",'" + dt.Rows[i]["Sendreceive"].ToString() + "'," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["Price"].ToString() + ",'" + this.cmbRegion.Text.ToString() + "')";
                                         try
                                         {
                                             if (RkConn.State != ConnectionState.Open)
@@ -454,7 +454,7 @@ namespace WeightSysDB.WeightSysDBClass
                                             RkConn.Open();
                                             SqlCommand updatet = new SqlCommand(sqlupdatet, RkConn);
                                             updatet.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                                            updatet.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("d"));
+                                            updatet.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                                             int retest = updatet.ExecuteNonQuery();
                                             RkConn.Close();
                                         }
@@ -493,7 +493,7 @@ namespace WeightSysDB.WeightSysDBClass
                                 }
 
                                 sqlupdateload = "insert into T_TransferGD(ID, BarCode, SID, VehicleNo, [Date], Intime, OutTime, InBalance, MailzeFrom,Water, Inpurity, Grade, PureRate, Mildew, WHLoc, Deduct, GrossWeight, Weight,NetWeight, WaterDeduct, InpurityDeduct, MildewDeduct, DryDeduct, MildewQTY,NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region)"
-                                          + "values (" + dt.Rows[i]["ID"].ToString() + ",'" + dt.Rows[i]["Barcode"].ToString() + "'," + dt.Rows[i]["Sid"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "','" + dt.Rows[i]["Intime"].ToString() + "','" + dt.Rows[i]["Outtime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["Water"].ToString() + "," + dt.Rows[i]["Inpurity"].ToString() + ",'" + dt.Rows[i]["Grade"].ToString() + "'," + dt.Rows[i]["PureRate"].ToString() + "," + dt.Rows[i]["Mildew"].ToString() + ",'" + dt.Rows[i]["WHLoc"].ToString() + "'," + dt.Rows[i]["Deduct"].ToString() + "," + dt.Rows[i]["GrossWeight"].ToString() + "," + dt.Rows[i]["Weight"].ToString() + "," + dt.Rows[i]["NetWeight"].ToString() + "," + dt.Rows[i]["WaterDeduct"].ToString() + "," + dt.Rows[i]["InpurityDeduct"].ToString() + "," + dt.Rows[i]["MildewDeduct"].ToString() + "," + dt.Rows[i]["DryDeduct"].ToString() + "," + dt.Rows[i]["MildewQTY"].ToString() + "," + dt.Rows[i]["NetTotal"].ToString() + "," + dt.Rows[i]["InQty"].ToString() + "," + dt.Rows[i]["DryQty"].ToString() + "," + sqlflag + ",'" + dt.Rows[i]["InInspector"].ToString().Trim() + "','" + dt.Rows[i]["OutInspector"].ToString().Trim() + "','" + dt.Rows[i]["create_date"].ToString() + "','" + dt.Rows[i]["sample_man"].ToString() + "','" + dt.Rows[i]["dry_injure"].ToString() + "','" + dt.Rows[i]["product_name"].ToString() + "','" + dt.Rows[i]["product_type"].ToString() + "','" + dt.Rows[i]["beizhu"].ToString() + "'," + dt.Rows[i]["JINCHEZHONGLIANG"].ToString() + "," + dt.Rows[i]["CHUCHEZHONGLIANG"].ToString() + ",'" + dt.Rows[i]["ReceUnit"].ToString() + "'," + dt.Rows[i]["Freight"].ToString() + "," + dt.Rows[i]["FreightAmount"].ToString() + ",'" + dt.Rows[i]["Sendreceive"].ToString() + "'," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["Price"].ToString() + ",'" + GlobalDefination.RegionName + "')";
+                                          + "values (" + dt.Rows[i]["ID"].ToString() + ",'" + dt.Rows[i]["Barcode"].ToString() + "'," + dt.Rows[i]["Sid"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "','" + dt.Rows[i]["Intime"].ToString() + "','" + dt.Rows[i]["Outtime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["Water"].ToString() + "," + dt.Rows[i]["Inpurity"].ToString() + ",'" + dt.Rows[i]["Grade"].ToString() + "'," + dt.Rows[i]["PureRate"].ToString() + "," + dt.Rows[i]["Mildew"].ToString() + ",'" + dt.Rows[i]["WHLoc"].ToString() + "'," + dt.Rows[i]["Deduct"].ToString() + "," + dt.Rows[i]["GrossWeight"].ToString() + "," + dt.Rows[i]["Weight"].ToString() + "," + dt.Rows[i]["NetWeight"].ToString() + "," + dt.Rows[i]["WaterDeduct"].ToString() + "," + dt.Rows[i]["InpurityDeduct"].ToString() + "," + dt.Rows[i]["MildewDeduct"].ToString() + "," + dt.Rows[i]["DryDeduct"].ToString() + "," + dt.Rows[i]["MildewQTY"].ToString() + "," + dt.Rows[i]["NetTotal"].ToString() + "," + dt.Rows[i]["InQty"].ToString() + "," + dt.Rows[i]["DryQty"].ToString() + "," + sqlflag + ",'" + dt.Rows[i]["InInspector"].ToString().Trim() + "','" + dt.Rows[i]["OutInspector"].ToString().Trim() + "','" + dt.Rows[i]["create_date"].ToString() + "','" + dt.Rows[i]["sample_man"].ToString() + "','" + dt.Rows[i]["dry_injure"].ToString() + "','" + dt.Rows[i]["product_name"].ToString() + "','" + dt.Rows[i]["product_type"].ToString() + "','" + dt.Rows[i]["beizhu"].ToString() + "'," + dt.Rows[i]["JINCHEZHONGLIANG"].ToString() + "," + dt.Rows[i]["CHUCHEZHONGLIANG"].ToString() + ",'" + dt.Rows[i]["ReceUnit"].ToString() + "'," + dt.Rows[i]["Freight"].ToString() + "," + dt.Rows[i]["FreightAmount"].ToString() + ",'" + dt.Rows[i]["Sendreceive"].ToString() + "'," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["Price"].ToString() + ",'" + this.cmbRegion.Text.ToString() + "')";
                                 try
                                 {
                                     if (RkConn.State != ConnectionState.Open)
