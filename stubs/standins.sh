@@ -17,7 +17,15 @@ start_sql() {
     sqlite3 "$2/WeightSysDBSingle.db" "UPDATE T_Balance SET CName='$(hostname)' WHERE CName='WEIGHBRIDGE-PC'"
 }
 
+# start_scale WEIGHTFILE: the weighbridge indicator on /dev/ttyUSB9 (XK3190 frames of the weight in WEIGHTFILE);
+# programs that read it run with LD_PRELOAD=$SCALE_PRELOAD.
+start_scale() {
+    SCALE_PID=$("$ROOT/stubs/scale/scale.sh" /dev/ttyUSB9 "$1" XK3190)
+    export SCALE_WEIGHT=$1 SCALE_PRELOAD=$ROOT/stubs/scale/bin/libptyioctl.so
+}
+
 stop_standins() {
     [ -n "$SQL_PID" ] && kill "$SQL_PID" 2>/dev/null
+    [ -n "$SCALE_PID" ] && kill "$SCALE_PID" 2>/dev/null
     return 0
 }

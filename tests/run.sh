@@ -10,8 +10,9 @@ cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$BIN/"
 DATA=$(mktemp -d)
 trap 'stop_standins; rm -rf "$DATA"' EXIT
 start_sql 14330 "$DATA/db"
+start_scale "$DATA/scale.weight"
 set +e
-(cd "$BIN" && MONO_IOMAP=all xvfb-run -a mono xunit.console.exe WeightSysDB.Tests.dll -noappdomain -xml "$DATA/result.xml")
+(cd "$BIN" && MONO_IOMAP=all LD_PRELOAD=$SCALE_PRELOAD xvfb-run -a mono xunit.console.exe WeightSysDB.Tests.dll -noappdomain -xml "$DATA/result.xml")
 python3 - "$DATA/result.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
