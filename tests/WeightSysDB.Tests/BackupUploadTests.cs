@@ -58,12 +58,12 @@ namespace WeightSysDB.Tests
             return Path.Combine(dir, from.ToString("yyyyMMdd") + "至" + to.ToString("yyyyMMdd") + "BackUp.xml");
         }
 
-        static string Edit(string file, Action<XmlDocument> change)
+        static string Edit(string file, string name, Action<XmlDocument> change)
         {
             var doc = new XmlDocument();
             doc.Load(file);
             change(doc);
-            string copy = file.Replace("BackUp", "Edited");
+            string copy = Path.Combine(Path.GetDirectoryName(file), name + ".xml");
             doc.Save(copy);
             return copy;
         }
@@ -111,8 +111,8 @@ namespace WeightSysDB.Tests
                 Assert.Equal("该日没有数据导出，请重新核实！！！", Click(f, "button1", null));
 
                 string file = Backup(f, new DateTime(2024, 10, 9), new DateTime(2024, 10, 9));
-                string other = Edit(file, d => d.DocumentElement.SetAttribute("DWMC", "别的粮库"));
-                string mid = Edit(file, d => d.DocumentElement["Record"]["nfreeitem02"].InnerText = "1.5");
+                string other = Edit(file, "other", d => d.DocumentElement.SetAttribute("DWMC", "别的粮库"));
+                string mid = Edit(file, "mid", d => d.DocumentElement["Record"]["nfreeitem02"].InnerText = "1.5");
                 int top = MaxId();
                 string flag = GlobalDefination.MidDeductPriceFlag;
                 try
@@ -139,7 +139,7 @@ namespace WeightSysDB.Tests
         {
             string file = null;
             Screen<Frm_BackupToXml>("备份数据到XML", f => file = Backup(f, new DateTime(2024, 10, 8), new DateTime(2024, 10, 8)));
-            file = Edit(file, d =>
+            file = Edit(file, "east", d =>
             {
                 d.DocumentElement.SetAttribute("RegionName", "东郊收购点");
                 d.DocumentElement.SetAttribute("DWMC", "东郊粮库");
