@@ -51,7 +51,10 @@ namespace WeightSysDB.Tests
 
         static string Backup(Frm_BackupToXml f, DateTime from, DateTime to)
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            string dir = Path.Combine(Path.GetTempPath(), "WeightSysDB.BackupUploadTests");
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
             Ui.Find<DateTimePicker>(f, "DTP1").Value = from;
             Ui.Find<DateTimePicker>(f, "DTP2").Value = to;
             Assert.Contains("BackUp.xml   成功", Click(f, "button1", dir));

@@ -104,8 +104,20 @@ namespace WeightSysDB.Tests
             timer.Start();
         }
 
-        // While set, open/save/folder dialogs are answered with this path (typed in and confirmed).
-        public string Path;
+        // While set, open/save/folder dialogs are answered with this path (typed in and confirmed). File dialogs
+        // open in its folder: Mono's file list makes image thumbnails on a thread that can deadlock with 打开.
+        private string path;
+        public string Path
+        {
+            get { return path; }
+            set
+            {
+                path = value;
+                if (value != null)
+                    typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public)
+                        .Invoke(null, new object[] { "FileDialog", "LastFolder", System.IO.Path.GetDirectoryName(value) });
+            }
+        }
 
         private void ChoosePath(Form form)
         {
