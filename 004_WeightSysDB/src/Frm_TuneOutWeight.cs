@@ -385,8 +385,8 @@ namespace WeightSysDB
                             lbJianJin.Text = zhongliang;
                         }
                         // A reading under 200 counts as the scale having been zeroed. ZSetting is
-                        // only ever set to true here, never cleared, and btnOther_Click checks it
-                        // when SS_ReSetBalance is on.
+                        // set to true here and cleared after each weighing (Frm_TuneOutWeightJC/CC),
+                        // and btnOther_Click checks it when SS_ReSetBalance is on.
                         if (int.Parse(zhongliang) < 200)
                         {
                             GlobalDefination.ZSetting = true;
