@@ -38,6 +38,7 @@ namespace WeightSysDB
             this.价格信息设置表ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.发货单位ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.质量水分统计表ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.调拨检斤ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -52,7 +53,8 @@ namespace WeightSysDB
             this.粮食收购总报表ToolStripMenuItem,
             this.价格信息设置表ToolStripMenuItem,
             this.发货单位ToolStripMenuItem,
-            this.质量水分统计表ToolStripMenuItem});
+            this.质量水分统计表ToolStripMenuItem,
+            this.调拨检斤ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1024, 25);
@@ -113,6 +115,12 @@ namespace WeightSysDB
             this.质量水分统计表ToolStripMenuItem.Text = "质量、水分统计表";
             this.质量水分统计表ToolStripMenuItem.Click += new System.EventHandler(this.质量水分统计表ToolStripMenuItem_Click);
             // 
+            // 调拨检斤ToolStripMenuItem
+            // 
+            this.调拨检斤ToolStripMenuItem.Name = "调拨检斤ToolStripMenuItem";
+            this.调拨检斤ToolStripMenuItem.Text = "调拨检斤";
+            this.调拨检斤ToolStripMenuItem.Click += new System.EventHandler(this.调拨检斤ToolStripMenuItem_Click);
+            // 
             // Frm_Main
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -144,5 +152,6 @@ namespace WeightSysDB
         private System.Windows.Forms.ToolStripMenuItem 价格信息设置表ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 发货单位ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 质量水分统计表ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 调拨检斤ToolStripMenuItem;
     }
 }

@@ -94,5 +94,10 @@ namespace WeightSysDB
         {
             ShowChild(new Frm_WaterSection());
         }
+
+        private void 调拨检斤ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowChild(new Frm_TuneOutWeight());
+        }
     }
 }
