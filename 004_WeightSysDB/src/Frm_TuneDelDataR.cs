@@ -9,8 +9,9 @@ namespace WeightSysDB
 {
     /// <summary>
     /// 撤销出车 (admin, Ctrl+Alt+Shift+R on Frm_TuneOutWeight): takes back the second weighing of a
-    /// done slip of this region and company. What Frm_TuneOutWeightCC wrote is cleared and the slip is
-    /// pending again (TagsInBalance=0), to be weighed out anew; the in-weighing stays.
+    /// done slip of this region and company. What Frm_TuneOutWeightCC wrote goes back to the values
+    /// of a new slip and the slip is pending again (TagsInBalance=0), to be weighed out anew; the
+    /// in-weighing and the warehouse stay.
     /// </summary>
     public class Frm_TuneDelDataR : Form
     {
@@ -59,9 +60,9 @@ namespace WeightSysDB
             {
                 return;
             }
-            string sql = "update T_Transfer set TagsInBalance=0,CHUCHEZHONGLIANG=null,outtime=null,OutBalance=null,OutInspector=null,"
-                + "GrossWeight=null,Weight=null,NetWeight=null,WaterDeduct=null,InpurityDeduct=null,MildewDeduct=null,DryDeduct=null,"
-                + "NetTotal=null,deduct=null where BarCode=@BarCode AND Region=@Region and CompanyName=@CompanyName and TagsInBalance=1";
+            string sql = "update T_Transfer set TagsInBalance=0,CHUCHEZHONGLIANG=0,outtime=null,OutBalance=null,OutInspector=null,"
+                + "GrossWeight=0,Weight=0,NetWeight=0,WaterDeduct=0,InpurityDeduct=0,MildewDeduct=0,DryDeduct=0,"
+                + "NetTotal=0,deduct=0 where BarCode=@BarCode AND Region=@Region and CompanyName=@CompanyName and TagsInBalance=1";
             SqlCommand cmd = new SqlCommand(sql, conn);
             cmd.Parameters.AddWithValue("@BarCode", barcode);
             cmd.Parameters.AddWithValue("@Region", GlobalDefination.RegionName ?? "");

@@ -277,7 +277,7 @@ namespace WeightSysDB
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(104, 19);
             this.label11.TabIndex = 20;
-            this.label11.Text = "扣 量 %：";
+            this.label11.Text = "扣    量：";
             // 
             // txtDeduct
             // 

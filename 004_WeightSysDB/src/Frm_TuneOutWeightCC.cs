@@ -14,9 +14,9 @@ namespace WeightSysDB
     public partial class Frm_TuneOutWeightCC : Form
     {
         SqlConnection conn = DBConnection.MyConnection();
+        DBOperate operate = new DBOperate();
         int GrossWeight = 0, Weight = 0, NetWeight = 0;
-        int WaterDeduct = 0, InpurityDeduct = 0, MildewDeduct = 0, DryDeduct = 0, NetTotal = 0;
-        decimal deduct = 0;
+        int WaterDeduct = 0, InpurityDeduct = 0, MildewDeduct = 0, DryDeduct = 0, deduct = 0, NetTotal = 0;
 
         public Frm_TuneOutWeightCC()
         {
@@ -31,8 +31,8 @@ namespace WeightSysDB
         /// (the default row first). For each reading above its standard (WaterSTD, InpSTD,
         /// MildewSTD, DrySTD) the rate is (reading - standard) x 扣量% (WaterDeductQTY,
         /// InpDeductQTY, MildewDeductQTY, DryDeductQTY) and the deduction is that percentage of the
-        /// net weight in whole kg. deduct (扣量) is the sum of the four rates in %, and NetTotal
-        /// (扣后净重) the net weight less the four deductions. Without such a row nothing is deducted.
+        /// net weight, rounded to whole kg. deduct (扣量) is the sum of the four deductions in kg and
+        /// NetTotal (扣后净重) the net weight less that sum. Without such a row nothing is deducted.
         /// </summary>
         private void Frm_TuneOutWeightCC_Load(object sender, EventArgs e)
         {
@@ -84,8 +84,8 @@ namespace WeightSysDB
             InpurityDeduct = Kg(inpurityRate);
             MildewDeduct = Kg(mildewRate);
             DryDeduct = Kg(dryRate);
-            deduct = waterRate + inpurityRate + mildewRate + dryRate;
-            NetTotal = NetWeight - WaterDeduct - InpurityDeduct - MildewDeduct - DryDeduct;
+            deduct = WaterDeduct + InpurityDeduct + MildewDeduct + DryDeduct;
+            NetTotal = NetWeight - deduct;
 
             txtBarCode.Text = GlobalDefination.OPXH;
             txtVehicleNo.Text = row["VehicleNo"].ToString();
@@ -115,7 +115,7 @@ namespace WeightSysDB
 
         private int Kg(decimal rate)
         {
-            return (int)Math.Round(NetWeight * rate / 100, MidpointRounding.AwayFromZero);
+            return (int)operate.GetSiSheWuRuNumber(NetWeight * (double)rate / 100, 0);
         }
 
         /// <summary>
