@@ -98,8 +98,8 @@ namespace WeightSysDB
         private void BackToWeighing()
         {
             Frm_TuneOutWeight Frm = new Frm_TuneOutWeight();
-            Frm.MdiParent = this.MdiParent;
             Frm.WindowState = FormWindowState.Maximized;
+            Frm.MdiParent = this.MdiParent;
             this.Close();
             Frm.Show();
         }

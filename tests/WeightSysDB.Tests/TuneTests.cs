@@ -12,8 +12,10 @@ namespace WeightSysDB.Tests
     // the admin forms delete a slip or undo its second weighing. Each test uses its own region.
     public class TuneTests
     {
+        // This computer's scale row, so the weighing screen each form goes back to opens the scale.
         private static void Login(string region)
         {
+            GlobalDefination.LoginCP = Environment.MachineName;
             GlobalDefination.RegionName = region;
             GlobalDefination.DWMC = "调拨测试公司";
             GlobalDefination.nBalance = "1号地磅";
@@ -73,6 +75,7 @@ namespace WeightSysDB.Tests
                 Sql("insert into T_SourcePrice(RegionName,MailzeFrom,Grade,WaterSTD,WaterDeductQTY,InpSTD,InpDeductQTY,MildewSTD,MildewDeductQTY,DrySTD,DryDeductQTY,DefaultFlag,WaterLow,WaterHigh)"
                     + " values(@p0,'散收','2',14,1.2,1,1,2,1,0.5,1,1,14,25)", GlobalDefination.RegionName);
                 Form main = new Form { IsMdiContainer = true };
+                main.Show();
                 using (Ui.Answer())
                 {
                     Weigh(main, "005000", "");
@@ -112,6 +115,7 @@ namespace WeightSysDB.Tests
                 Assert.Equal(460, D(slip, "Deduct"));
                 Assert.Equal(19540, D(slip, "NetTotal"));
                 Assert.Equal("1号地磅", slip["OutBalance"]);
+                main.Close();
             });
         }
 
@@ -123,6 +127,7 @@ namespace WeightSysDB.Tests
                 Login("调拨测试二区");
                 PendingSlip("T202410100002", "1号地磅", "2", "调入", 30000, 0);
                 Form main = new Form { IsMdiContainer = true };
+                main.Show();
                 using (Ui.Answer())
                 {
                     Weigh(main, "010000", "T202410100002");
@@ -133,6 +138,7 @@ namespace WeightSysDB.Tests
                 Assert.Equal(10000, D(slip, "Weight"));
                 Assert.Equal(20000, D(slip, "NetTotal"));
                 Assert.Equal(0, D(slip, "Deduct"));
+                main.Close();
             });
         }
 
@@ -144,6 +150,7 @@ namespace WeightSysDB.Tests
                 Login("调拨测试三区");
                 PendingSlip("T202410100003", "2号地磅", "2", "调出", 5000, 0);
                 Form main = new Form { IsMdiContainer = true };
+                main.Show();
                 using (Dialogs d = Ui.Answer())
                 {
                     Weigh(main, "020000", "T202410100003");
@@ -151,6 +158,7 @@ namespace WeightSysDB.Tests
                 }
                 Assert.Empty(main.MdiChildren.OfType<Frm_TuneOutWeightCC>());
                 Assert.False((bool)Slips().Rows[0]["TagsInBalance"]);
+                main.Close();
             });
         }
 
