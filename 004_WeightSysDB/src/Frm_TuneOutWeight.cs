@@ -341,6 +341,11 @@ namespace WeightSysDB
                     {
                         zhongliang = Bsj.Substring(BPosinew + 2, 6);
                         lbJianJin.Text = zhongliang;
+                        // A reading under 200 counts as the scale having been zeroed, as below.
+                        if (int.Parse(zhongliang) < 200)
+                        {
+                            GlobalDefination.ZSetting = true;
+                        }
                     }
                     else
                     {
@@ -385,8 +390,8 @@ namespace WeightSysDB
                             lbJianJin.Text = zhongliang;
                         }
                         // A reading under 200 counts as the scale having been zeroed. ZSetting is
-                        // set to true here and cleared after each weighing (Frm_TuneOutWeightJC/CC),
-                        // and btnOther_Click checks it when SS_ReSetBalance is on.
+                        // set to true here (and in the XK3106 branch) and cleared after each weighing
+                        // (Frm_TuneOutWeightJC/CC); btnOther_Click checks it when SS_ReSetBalance is on.
                         if (int.Parse(zhongliang) < 200)
                         {
                             GlobalDefination.ZSetting = true;

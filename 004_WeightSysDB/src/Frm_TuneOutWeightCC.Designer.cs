@@ -80,7 +80,7 @@ namespace WeightSysDB
             this.groupBox1.Font = new System.Drawing.Font("宋体", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.groupBox1.Location = new System.Drawing.Point(25, 32);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(760, 574);
+            this.groupBox1.Size = new System.Drawing.Size(760, 490);
             this.groupBox1.TabIndex = 0;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "出车信息";
@@ -106,7 +106,7 @@ namespace WeightSysDB
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(30, 78);
+            this.label2.Location = new System.Drawing.Point(30, 72);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(104, 19);
             this.label2.TabIndex = 2;
@@ -114,7 +114,7 @@ namespace WeightSysDB
             // 
             // txtVehicleNo
             // 
-            this.txtVehicleNo.Location = new System.Drawing.Point(160, 74);
+            this.txtVehicleNo.Location = new System.Drawing.Point(160, 68);
             this.txtVehicleNo.Name = "txtVehicleNo";
             this.txtVehicleNo.ReadOnly = true;
             this.txtVehicleNo.Size = new System.Drawing.Size(560, 29);
@@ -124,7 +124,7 @@ namespace WeightSysDB
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(30, 116);
+            this.label3.Location = new System.Drawing.Point(30, 104);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(104, 19);
             this.label3.TabIndex = 4;
@@ -132,7 +132,7 @@ namespace WeightSysDB
             // 
             // txtGrade
             // 
-            this.txtGrade.Location = new System.Drawing.Point(160, 112);
+            this.txtGrade.Location = new System.Drawing.Point(160, 100);
             this.txtGrade.Name = "txtGrade";
             this.txtGrade.ReadOnly = true;
             this.txtGrade.Size = new System.Drawing.Size(560, 29);
@@ -142,7 +142,7 @@ namespace WeightSysDB
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(30, 154);
+            this.label4.Location = new System.Drawing.Point(30, 136);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(104, 19);
             this.label4.TabIndex = 6;
@@ -150,7 +150,7 @@ namespace WeightSysDB
             // 
             // txtQuality
             // 
-            this.txtQuality.Location = new System.Drawing.Point(160, 150);
+            this.txtQuality.Location = new System.Drawing.Point(160, 132);
             this.txtQuality.Name = "txtQuality";
             this.txtQuality.ReadOnly = true;
             this.txtQuality.Size = new System.Drawing.Size(560, 29);
@@ -160,7 +160,7 @@ namespace WeightSysDB
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(30, 192);
+            this.label5.Location = new System.Drawing.Point(30, 168);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(104, 19);
             this.label5.TabIndex = 8;
@@ -168,7 +168,7 @@ namespace WeightSysDB
             // 
             // txtJCZL
             // 
-            this.txtJCZL.Location = new System.Drawing.Point(160, 188);
+            this.txtJCZL.Location = new System.Drawing.Point(160, 164);
             this.txtJCZL.Name = "txtJCZL";
             this.txtJCZL.ReadOnly = true;
             this.txtJCZL.Size = new System.Drawing.Size(200, 29);
@@ -179,7 +179,7 @@ namespace WeightSysDB
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(30, 230);
+            this.label6.Location = new System.Drawing.Point(30, 200);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(104, 19);
             this.label6.TabIndex = 10;
@@ -187,7 +187,7 @@ namespace WeightSysDB
             // 
             // txtCCZL
             // 
-            this.txtCCZL.Location = new System.Drawing.Point(160, 226);
+            this.txtCCZL.Location = new System.Drawing.Point(160, 196);
             this.txtCCZL.Name = "txtCCZL";
             this.txtCCZL.ReadOnly = true;
             this.txtCCZL.Size = new System.Drawing.Size(200, 29);
@@ -198,7 +198,7 @@ namespace WeightSysDB
             // label7
             // 
             this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(30, 268);
+            this.label7.Location = new System.Drawing.Point(30, 232);
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(104, 19);
             this.label7.TabIndex = 12;
@@ -206,7 +206,7 @@ namespace WeightSysDB
             // 
             // txtGross
             // 
-            this.txtGross.Location = new System.Drawing.Point(160, 264);
+            this.txtGross.Location = new System.Drawing.Point(160, 228);
             this.txtGross.Name = "txtGross";
             this.txtGross.ReadOnly = true;
             this.txtGross.Size = new System.Drawing.Size(200, 29);
@@ -217,7 +217,7 @@ namespace WeightSysDB
             // label8
             // 
             this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(30, 306);
+            this.label8.Location = new System.Drawing.Point(30, 264);
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(104, 19);
             this.label8.TabIndex = 14;
@@ -225,7 +225,7 @@ namespace WeightSysDB
             // 
             // txtTare
             // 
-            this.txtTare.Location = new System.Drawing.Point(160, 302);
+            this.txtTare.Location = new System.Drawing.Point(160, 260);
             this.txtTare.Name = "txtTare";
             this.txtTare.ReadOnly = true;
             this.txtTare.Size = new System.Drawing.Size(200, 29);
@@ -236,7 +236,7 @@ namespace WeightSysDB
             // label9
             // 
             this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(30, 344);
+            this.label9.Location = new System.Drawing.Point(30, 296);
             this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(104, 19);
             this.label9.TabIndex = 16;
@@ -244,7 +244,7 @@ namespace WeightSysDB
             // 
             // txtNet
             // 
-            this.txtNet.Location = new System.Drawing.Point(160, 340);
+            this.txtNet.Location = new System.Drawing.Point(160, 292);
             this.txtNet.Name = "txtNet";
             this.txtNet.ReadOnly = true;
             this.txtNet.Size = new System.Drawing.Size(200, 29);
@@ -255,7 +255,7 @@ namespace WeightSysDB
             // label10
             // 
             this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(30, 382);
+            this.label10.Location = new System.Drawing.Point(30, 328);
             this.label10.Name = "label10";
             this.label10.Size = new System.Drawing.Size(104, 19);
             this.label10.TabIndex = 18;
@@ -263,7 +263,7 @@ namespace WeightSysDB
             // 
             // txtDeducts
             // 
-            this.txtDeducts.Location = new System.Drawing.Point(160, 378);
+            this.txtDeducts.Location = new System.Drawing.Point(160, 324);
             this.txtDeducts.Name = "txtDeducts";
             this.txtDeducts.ReadOnly = true;
             this.txtDeducts.Size = new System.Drawing.Size(560, 29);
@@ -273,7 +273,7 @@ namespace WeightSysDB
             // label11
             // 
             this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(30, 420);
+            this.label11.Location = new System.Drawing.Point(30, 360);
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(104, 19);
             this.label11.TabIndex = 20;
@@ -281,7 +281,7 @@ namespace WeightSysDB
             // 
             // txtDeduct
             // 
-            this.txtDeduct.Location = new System.Drawing.Point(160, 416);
+            this.txtDeduct.Location = new System.Drawing.Point(160, 356);
             this.txtDeduct.Name = "txtDeduct";
             this.txtDeduct.ReadOnly = true;
             this.txtDeduct.Size = new System.Drawing.Size(200, 29);
@@ -292,7 +292,7 @@ namespace WeightSysDB
             // label12
             // 
             this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(30, 458);
+            this.label12.Location = new System.Drawing.Point(30, 392);
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(104, 19);
             this.label12.TabIndex = 22;
@@ -300,7 +300,7 @@ namespace WeightSysDB
             // 
             // txtNetTotal
             // 
-            this.txtNetTotal.Location = new System.Drawing.Point(160, 454);
+            this.txtNetTotal.Location = new System.Drawing.Point(160, 388);
             this.txtNetTotal.Name = "txtNetTotal";
             this.txtNetTotal.ReadOnly = true;
             this.txtNetTotal.Size = new System.Drawing.Size(200, 29);
@@ -311,7 +311,7 @@ namespace WeightSysDB
             // label13
             // 
             this.label13.AutoSize = true;
-            this.label13.Location = new System.Drawing.Point(30, 496);
+            this.label13.Location = new System.Drawing.Point(30, 424);
             this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(104, 19);
             this.label13.TabIndex = 24;
@@ -319,7 +319,7 @@ namespace WeightSysDB
             // 
             // txtWHLoc
             // 
-            this.txtWHLoc.Location = new System.Drawing.Point(160, 492);
+            this.txtWHLoc.Location = new System.Drawing.Point(160, 420);
             this.txtWHLoc.Name = "txtWHLoc";
             this.txtWHLoc.Size = new System.Drawing.Size(560, 29);
             this.txtWHLoc.TabIndex = 25;
@@ -327,7 +327,7 @@ namespace WeightSysDB
             // lblSTD
             // 
             this.lblSTD.AutoSize = true;
-            this.lblSTD.Location = new System.Drawing.Point(30, 534);
+            this.lblSTD.Location = new System.Drawing.Point(30, 456);
             this.lblSTD.Name = "lblSTD";
             this.lblSTD.Size = new System.Drawing.Size(104, 19);
             this.lblSTD.TabIndex = 26;
@@ -335,7 +335,7 @@ namespace WeightSysDB
             // 
             // btnSave
             // 
-            this.btnSave.Location = new System.Drawing.Point(160, 622);
+            this.btnSave.Location = new System.Drawing.Point(160, 540);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(106, 40);
             this.btnSave.TabIndex = 27;
@@ -345,7 +345,7 @@ namespace WeightSysDB
             // 
             // button4
             // 
-            this.button4.Location = new System.Drawing.Point(350, 622);
+            this.button4.Location = new System.Drawing.Point(350, 540);
             this.button4.Name = "button4";
             this.button4.Size = new System.Drawing.Size(106, 40);
             this.button4.TabIndex = 28;
