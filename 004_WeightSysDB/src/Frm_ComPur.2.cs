@@ -10,7 +10,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Web;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 using LEDdisplay;
 using WeightSysDB.WeightSysDBClass;
 

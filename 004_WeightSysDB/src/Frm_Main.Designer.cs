@@ -29,6 +29,7 @@ namespace WeightSysDB
         private void InitializeComponent()
         {
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.收购检斤ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.备份数据到XMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.外库数据导入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.收购数据上传管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -44,6 +45,7 @@ namespace WeightSysDB
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.收购检斤ToolStripMenuItem,
             this.备份数据到XMLToolStripMenuItem,
             this.外库数据导入ToolStripMenuItem,
             this.收购数据上传管理ToolStripMenuItem,
@@ -58,6 +60,12 @@ namespace WeightSysDB
             this.menuStrip1.Size = new System.Drawing.Size(1024, 25);
             this.menuStrip1.TabIndex = 0;
             this.menuStrip1.Text = "menuStrip1";
+            // 
+            // 收购检斤ToolStripMenuItem
+            // 
+            this.收购检斤ToolStripMenuItem.Name = "收购检斤ToolStripMenuItem";
+            this.收购检斤ToolStripMenuItem.Text = "收购检斤";
+            this.收购检斤ToolStripMenuItem.Click += new System.EventHandler(this.收购检斤ToolStripMenuItem_Click);
             // 
             // 备份数据到XMLToolStripMenuItem
             // 
@@ -135,6 +143,7 @@ namespace WeightSysDB
         #endregion
 
         private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem 收购检斤ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 备份数据到XMLToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 外库数据导入ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 收购数据上传管理ToolStripMenuItem;

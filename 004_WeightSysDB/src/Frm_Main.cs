@@ -50,6 +50,11 @@ namespace WeightSysDB
             child.Show();
         }
 
+        private void 收购检斤ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowChild(new Frm_ComPur());
+        }
+
         private void 备份数据到XMLToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowChild(new Frm_BackupToXml());

@@ -17,7 +17,7 @@ namespace WeightSysDB.WeightSysDBClass
         //  粮食价款 Amount = 扣后净重 × 单价；卸车费 UnloadExpense = 卸车费(元/吨) × min(扣前净重, 收费最高重量) / 1000
         //  扣整晒费 nfreeitem01 = 粮食价款 × 扣整晒费% / 100；结算价款 ActualAmount = 粮食价款 - 卸车费 - 扣整晒费
         //  QTY_ShuiFen、QTY_ZaZhi = 扣前净重 × 水分、杂质（报表以 QTY / JingZhong 求加权平均）
-        //重量、金额保留 2 位，单价 4 位，均四舍五入
+        //扣前净重取整公斤，扣量、金额保留 2 位，单价 4 位，均四舍五入
         public void CalcAmount(string barcode, string region)
         {
             SqlDataAdapter da = new SqlDataAdapter("select * from T_Record where Barcode=@Barcode and Region=@Region", conn);
@@ -47,7 +47,7 @@ namespace WeightSysDB.WeightSysDBClass
             //没有对应规则时各参数按 0 计：不扣量、单价为 0
             DataRow p = dtPrice.Rows.Count > 0 ? dtPrice.Rows[0] : null;
 
-            double jingZhong = GetSiSheWuRuNumber(Num(r["MaoZhong"]) - Num(r["PiZhong"]) - Num(r["DQTY_EWai"]), 2);
+            double jingZhong = GetSiSheWuRuNumber(Num(r["MaoZhong"]) - Num(r["PiZhong"]) - Num(r["DQTY_EWai"]), 0);
             double dShuiFen = DeductQty(jingZhong, shuiFen, Rule(p, "WaterSTD"), Rule(p, "WaterDeductQTY"), Rule(p, "WaterAddQTY"));
             double dZaZhi = DeductQty(jingZhong, zaZhi, Rule(p, "InpSTD"), Rule(p, "InpDeductQTY"), Rule(p, "InpAddQTY"));
             double dMeiBian = DeductQty(jingZhong, meiBian, Rule(p, "MildewSTD"), Rule(p, "MildewDeductQTY"), 0);
@@ -125,22 +125,22 @@ namespace WeightSysDB.WeightSysDBClass
         //抓拍照片存入照片库 T_SamplingPictures：A、B 毛重两台摄像机，C、D 皮重两台摄像机
         public void SaveImageA(string barcode, string jpgPath)
         {
-            SaveImage(barcode, jpgPath, "PictureA");
+            SaveImage(barcode, jpgPath, "ImageA");
         }
 
         public void SaveImageB(string barcode, string jpgPath)
         {
-            SaveImage(barcode, jpgPath, "PictureB");
+            SaveImage(barcode, jpgPath, "ImageB");
         }
 
         public void SaveImageC(string barcode, string jpgPath)
         {
-            SaveImage(barcode, jpgPath, "PictureC");
+            SaveImage(barcode, jpgPath, "ImageC");
         }
 
         public void SaveImageD(string barcode, string jpgPath)
         {
-            SaveImage(barcode, jpgPath, "PictureD");
+            SaveImage(barcode, jpgPath, "ImageD");
         }
 
         private void SaveImage(string barcode, string jpgPath, string column)
