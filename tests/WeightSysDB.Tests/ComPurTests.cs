@@ -14,6 +14,11 @@ namespace WeightSysDB.Tests
     {
         const string Rule = "检斤测试";   // pricing method of the rules these tests add
 
+        public ComPurTests()
+        {
+            Frm_Main.LoadLoginContext();      // region and company, read before a form opens
+        }
+
         [Fact]
         public void GrossWeighingOfANewTruckInsertsItsRecord()
         {
