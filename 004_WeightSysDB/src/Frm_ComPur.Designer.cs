@@ -105,7 +105,7 @@ namespace WeightSysDB
             this.lbJianJin.BackColor = System.Drawing.Color.Black;
             this.lbJianJin.Font = new System.Drawing.Font("宋体", 54F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.lbJianJin.ForeColor = System.Drawing.Color.Lime;
-            this.lbJianJin.Location = new System.Drawing.Point(20, 12);
+            this.lbJianJin.Location = new System.Drawing.Point(15, 12);
             this.lbJianJin.Name = "lbJianJin";
             this.lbJianJin.Size = new System.Drawing.Size(330, 86);
             this.lbJianJin.TabIndex = 100;
@@ -156,7 +156,7 @@ namespace WeightSysDB
             // 
             this.label2.AutoSize = true;
             this.label2.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label2.Location = new System.Drawing.Point(20, 119);
+            this.label2.Location = new System.Drawing.Point(15, 119);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(80, 16);
             this.label2.TabIndex = 202;
@@ -165,9 +165,9 @@ namespace WeightSysDB
             // txtAddress
             // 
             this.txtAddress.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtAddress.Location = new System.Drawing.Point(105, 115);
+            this.txtAddress.Location = new System.Drawing.Point(95, 115);
             this.txtAddress.Name = "txtAddress";
-            this.txtAddress.Size = new System.Drawing.Size(165, 26);
+            this.txtAddress.Size = new System.Drawing.Size(140, 26);
             this.txtAddress.TabIndex = 1;
             this.txtAddress.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAddress_KeyPress);
             // 
@@ -175,7 +175,7 @@ namespace WeightSysDB
             // 
             this.label3.AutoSize = true;
             this.label3.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label3.Location = new System.Drawing.Point(290, 119);
+            this.label3.Location = new System.Drawing.Point(265, 119);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(32, 16);
             this.label3.TabIndex = 203;
@@ -184,16 +184,16 @@ namespace WeightSysDB
             // textBox3
             // 
             this.textBox3.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox3.Location = new System.Drawing.Point(375, 115);
+            this.textBox3.Location = new System.Drawing.Point(345, 115);
             this.textBox3.Name = "textBox3";
-            this.textBox3.Size = new System.Drawing.Size(165, 26);
+            this.textBox3.Size = new System.Drawing.Size(140, 26);
             this.textBox3.TabIndex = 2;
             // 
             // label4
             // 
             this.label4.AutoSize = true;
             this.label4.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label4.Location = new System.Drawing.Point(560, 119);
+            this.label4.Location = new System.Drawing.Point(515, 119);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(32, 16);
             this.label4.TabIndex = 204;
@@ -202,16 +202,16 @@ namespace WeightSysDB
             // textBox8
             // 
             this.textBox8.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox8.Location = new System.Drawing.Point(645, 115);
+            this.textBox8.Location = new System.Drawing.Point(595, 115);
             this.textBox8.Name = "textBox8";
-            this.textBox8.Size = new System.Drawing.Size(165, 26);
+            this.textBox8.Size = new System.Drawing.Size(140, 26);
             this.textBox8.TabIndex = 3;
             // 
             // label5
             // 
             this.label5.AutoSize = true;
             this.label5.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label5.Location = new System.Drawing.Point(830, 119);
+            this.label5.Location = new System.Drawing.Point(765, 119);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(80, 16);
             this.label5.TabIndex = 205;
@@ -220,16 +220,17 @@ namespace WeightSysDB
             // dateTimePicker1
             // 
             this.dateTimePicker1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.dateTimePicker1.Location = new System.Drawing.Point(915, 115);
+            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dateTimePicker1.Location = new System.Drawing.Point(845, 115);
             this.dateTimePicker1.Name = "dateTimePicker1";
-            this.dateTimePicker1.Size = new System.Drawing.Size(165, 26);
+            this.dateTimePicker1.Size = new System.Drawing.Size(140, 26);
             this.dateTimePicker1.TabIndex = 32;
             // 
             // label6
             // 
             this.label6.AutoSize = true;
             this.label6.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label6.Location = new System.Drawing.Point(20, 155);
+            this.label6.Location = new System.Drawing.Point(15, 155);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(80, 16);
             this.label6.TabIndex = 206;
@@ -238,9 +239,9 @@ namespace WeightSysDB
             // txtSeller
             // 
             this.txtSeller.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtSeller.Location = new System.Drawing.Point(105, 151);
+            this.txtSeller.Location = new System.Drawing.Point(95, 151);
             this.txtSeller.Name = "txtSeller";
-            this.txtSeller.Size = new System.Drawing.Size(165, 26);
+            this.txtSeller.Size = new System.Drawing.Size(140, 26);
             this.txtSeller.TabIndex = 4;
             this.txtSeller.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSeller_KeyPress);
             // 
@@ -248,7 +249,7 @@ namespace WeightSysDB
             // 
             this.label7.AutoSize = true;
             this.label7.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label7.Location = new System.Drawing.Point(290, 155);
+            this.label7.Location = new System.Drawing.Point(265, 155);
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(80, 16);
             this.label7.TabIndex = 207;
@@ -257,9 +258,9 @@ namespace WeightSysDB
             // txtCerNo
             // 
             this.txtCerNo.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtCerNo.Location = new System.Drawing.Point(375, 151);
+            this.txtCerNo.Location = new System.Drawing.Point(345, 151);
             this.txtCerNo.Name = "txtCerNo";
-            this.txtCerNo.Size = new System.Drawing.Size(165, 26);
+            this.txtCerNo.Size = new System.Drawing.Size(140, 26);
             this.txtCerNo.TabIndex = 5;
             this.txtCerNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCerNo_KeyPress);
             // 
@@ -267,7 +268,7 @@ namespace WeightSysDB
             // 
             this.label8.AutoSize = true;
             this.label8.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label8.Location = new System.Drawing.Point(560, 155);
+            this.label8.Location = new System.Drawing.Point(515, 155);
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(80, 16);
             this.label8.TabIndex = 208;
@@ -276,9 +277,9 @@ namespace WeightSysDB
             // textBox2
             // 
             this.textBox2.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox2.Location = new System.Drawing.Point(645, 151);
+            this.textBox2.Location = new System.Drawing.Point(595, 151);
             this.textBox2.Name = "textBox2";
-            this.textBox2.Size = new System.Drawing.Size(165, 26);
+            this.textBox2.Size = new System.Drawing.Size(140, 26);
             this.textBox2.MaxLength = 11;
             this.textBox2.TabIndex = 14;
             // 
@@ -286,7 +287,7 @@ namespace WeightSysDB
             // 
             this.label9.AutoSize = true;
             this.label9.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label9.Location = new System.Drawing.Point(830, 155);
+            this.label9.Location = new System.Drawing.Point(765, 155);
             this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(80, 16);
             this.label9.TabIndex = 209;
@@ -296,16 +297,16 @@ namespace WeightSysDB
             // 
             this.comboBox1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Location = new System.Drawing.Point(915, 151);
+            this.comboBox1.Location = new System.Drawing.Point(845, 151);
             this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new System.Drawing.Size(165, 24);
+            this.comboBox1.Size = new System.Drawing.Size(140, 24);
             this.comboBox1.TabIndex = 15;
             // 
             // label10
             // 
             this.label10.AutoSize = true;
             this.label10.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label10.Location = new System.Drawing.Point(20, 191);
+            this.label10.Location = new System.Drawing.Point(15, 191);
             this.label10.Name = "label10";
             this.label10.Size = new System.Drawing.Size(80, 16);
             this.label10.TabIndex = 210;
@@ -316,9 +317,9 @@ namespace WeightSysDB
             this.cmbGrade.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbGrade.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cmbGrade.FormattingEnabled = true;
-            this.cmbGrade.Location = new System.Drawing.Point(105, 187);
+            this.cmbGrade.Location = new System.Drawing.Point(95, 187);
             this.cmbGrade.Name = "cmbGrade";
-            this.cmbGrade.Size = new System.Drawing.Size(165, 24);
+            this.cmbGrade.Size = new System.Drawing.Size(140, 24);
             this.cmbGrade.TabIndex = 6;
             this.cmbGrade.Click += new System.EventHandler(this.cmbGrade_Click);
             this.cmbGrade.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbGrade_KeyPress);
@@ -328,7 +329,7 @@ namespace WeightSysDB
             // 
             this.label11.AutoSize = true;
             this.label11.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label11.Location = new System.Drawing.Point(290, 191);
+            this.label11.Location = new System.Drawing.Point(265, 191);
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(80, 16);
             this.label11.TabIndex = 211;
@@ -337,16 +338,16 @@ namespace WeightSysDB
             // txtRongZhong
             // 
             this.txtRongZhong.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtRongZhong.Location = new System.Drawing.Point(375, 187);
+            this.txtRongZhong.Location = new System.Drawing.Point(345, 187);
             this.txtRongZhong.Name = "txtRongZhong";
-            this.txtRongZhong.Size = new System.Drawing.Size(165, 26);
+            this.txtRongZhong.Size = new System.Drawing.Size(140, 26);
             this.txtRongZhong.TabIndex = 7;
             // 
             // label12
             // 
             this.label12.AutoSize = true;
             this.label12.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label12.Location = new System.Drawing.Point(560, 191);
+            this.label12.Location = new System.Drawing.Point(515, 191);
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(72, 16);
             this.label12.TabIndex = 212;
@@ -355,9 +356,9 @@ namespace WeightSysDB
             // txtZaZhi
             // 
             this.txtZaZhi.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtZaZhi.Location = new System.Drawing.Point(645, 187);
+            this.txtZaZhi.Location = new System.Drawing.Point(595, 187);
             this.txtZaZhi.Name = "txtZaZhi";
-            this.txtZaZhi.Size = new System.Drawing.Size(165, 26);
+            this.txtZaZhi.Size = new System.Drawing.Size(140, 26);
             this.txtZaZhi.TabIndex = 8;
             this.txtZaZhi.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtZaZhi_KeyPress);
             // 
@@ -365,7 +366,7 @@ namespace WeightSysDB
             // 
             this.label14.AutoSize = true;
             this.label14.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label14.Location = new System.Drawing.Point(830, 191);
+            this.label14.Location = new System.Drawing.Point(765, 191);
             this.label14.Name = "label14";
             this.label14.Size = new System.Drawing.Size(72, 16);
             this.label14.TabIndex = 214;
@@ -374,9 +375,9 @@ namespace WeightSysDB
             // txtShuiFen
             // 
             this.txtShuiFen.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtShuiFen.Location = new System.Drawing.Point(915, 187);
+            this.txtShuiFen.Location = new System.Drawing.Point(845, 187);
             this.txtShuiFen.Name = "txtShuiFen";
-            this.txtShuiFen.Size = new System.Drawing.Size(165, 26);
+            this.txtShuiFen.Size = new System.Drawing.Size(140, 26);
             this.txtShuiFen.TabIndex = 9;
             this.txtShuiFen.TextChanged += new System.EventHandler(this.txtShuiFen_TextChanged);
             this.txtShuiFen.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtShuiFen_KeyPress);
@@ -385,7 +386,7 @@ namespace WeightSysDB
             // 
             this.label15.AutoSize = true;
             this.label15.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label15.Location = new System.Drawing.Point(20, 227);
+            this.label15.Location = new System.Drawing.Point(15, 227);
             this.label15.Name = "label15";
             this.label15.Size = new System.Drawing.Size(88, 16);
             this.label15.TabIndex = 215;
@@ -394,16 +395,16 @@ namespace WeightSysDB
             // textBox5
             // 
             this.textBox5.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox5.Location = new System.Drawing.Point(105, 223);
+            this.textBox5.Location = new System.Drawing.Point(95, 223);
             this.textBox5.Name = "textBox5";
-            this.textBox5.Size = new System.Drawing.Size(165, 26);
+            this.textBox5.Size = new System.Drawing.Size(140, 26);
             this.textBox5.TabIndex = 16;
             // 
             // label16
             // 
             this.label16.AutoSize = true;
             this.label16.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label16.Location = new System.Drawing.Point(290, 227);
+            this.label16.Location = new System.Drawing.Point(265, 227);
             this.label16.Name = "label16";
             this.label16.Size = new System.Drawing.Size(72, 16);
             this.label16.TabIndex = 216;
@@ -412,16 +413,16 @@ namespace WeightSysDB
             // textBox6
             // 
             this.textBox6.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox6.Location = new System.Drawing.Point(375, 223);
+            this.textBox6.Location = new System.Drawing.Point(345, 223);
             this.textBox6.Name = "textBox6";
-            this.textBox6.Size = new System.Drawing.Size(165, 26);
+            this.textBox6.Size = new System.Drawing.Size(140, 26);
             this.textBox6.TabIndex = 17;
             // 
             // label17
             // 
             this.label17.AutoSize = true;
             this.label17.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label17.Location = new System.Drawing.Point(560, 227);
+            this.label17.Location = new System.Drawing.Point(515, 227);
             this.label17.Name = "label17";
             this.label17.Size = new System.Drawing.Size(72, 16);
             this.label17.TabIndex = 217;
@@ -430,16 +431,16 @@ namespace WeightSysDB
             // textBox7
             // 
             this.textBox7.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox7.Location = new System.Drawing.Point(645, 223);
+            this.textBox7.Location = new System.Drawing.Point(595, 223);
             this.textBox7.Name = "textBox7";
-            this.textBox7.Size = new System.Drawing.Size(165, 26);
+            this.textBox7.Size = new System.Drawing.Size(140, 26);
             this.textBox7.TabIndex = 18;
             // 
             // label18
             // 
             this.label18.AutoSize = true;
             this.label18.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label18.Location = new System.Drawing.Point(830, 227);
+            this.label18.Location = new System.Drawing.Point(765, 227);
             this.label18.Name = "label18";
             this.label18.Size = new System.Drawing.Size(80, 16);
             this.label18.TabIndex = 218;
@@ -448,16 +449,16 @@ namespace WeightSysDB
             // textBox9
             // 
             this.textBox9.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox9.Location = new System.Drawing.Point(915, 223);
+            this.textBox9.Location = new System.Drawing.Point(845, 223);
             this.textBox9.Name = "textBox9";
-            this.textBox9.Size = new System.Drawing.Size(165, 26);
+            this.textBox9.Size = new System.Drawing.Size(140, 26);
             this.textBox9.TabIndex = 19;
             // 
             // label19
             // 
             this.label19.AutoSize = true;
             this.label19.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label19.Location = new System.Drawing.Point(20, 263);
+            this.label19.Location = new System.Drawing.Point(15, 263);
             this.label19.Name = "label19";
             this.label19.Size = new System.Drawing.Size(80, 16);
             this.label19.TabIndex = 219;
@@ -467,9 +468,9 @@ namespace WeightSysDB
             // 
             this.cmbVehType.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cmbVehType.FormattingEnabled = true;
-            this.cmbVehType.Location = new System.Drawing.Point(105, 259);
+            this.cmbVehType.Location = new System.Drawing.Point(95, 259);
             this.cmbVehType.Name = "cmbVehType";
-            this.cmbVehType.Size = new System.Drawing.Size(165, 24);
+            this.cmbVehType.Size = new System.Drawing.Size(140, 24);
             this.cmbVehType.TabIndex = 10;
             this.cmbVehType.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbVehType_KeyPress);
             // 
@@ -477,7 +478,7 @@ namespace WeightSysDB
             // 
             this.label20.AutoSize = true;
             this.label20.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label20.Location = new System.Drawing.Point(290, 263);
+            this.label20.Location = new System.Drawing.Point(265, 263);
             this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(80, 16);
             this.label20.TabIndex = 220;
@@ -486,9 +487,9 @@ namespace WeightSysDB
             // txtVehicleno
             // 
             this.txtVehicleno.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtVehicleno.Location = new System.Drawing.Point(375, 259);
+            this.txtVehicleno.Location = new System.Drawing.Point(345, 259);
             this.txtVehicleno.Name = "txtVehicleno";
-            this.txtVehicleno.Size = new System.Drawing.Size(165, 26);
+            this.txtVehicleno.Size = new System.Drawing.Size(140, 26);
             this.txtVehicleno.TabIndex = 11;
             this.txtVehicleno.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtVehicleno_KeyPress);
             // 
@@ -496,7 +497,7 @@ namespace WeightSysDB
             // 
             this.label21.AutoSize = true;
             this.label21.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label21.Location = new System.Drawing.Point(560, 263);
+            this.label21.Location = new System.Drawing.Point(515, 263);
             this.label21.Name = "label21";
             this.label21.Size = new System.Drawing.Size(80, 16);
             this.label21.TabIndex = 221;
@@ -505,9 +506,9 @@ namespace WeightSysDB
             // textBox1
             // 
             this.textBox1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.textBox1.Location = new System.Drawing.Point(645, 259);
+            this.textBox1.Location = new System.Drawing.Point(595, 259);
             this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(165, 26);
+            this.textBox1.Size = new System.Drawing.Size(140, 26);
             this.textBox1.MaxLength = 19;
             this.textBox1.TabIndex = 12;
             // 
@@ -515,7 +516,7 @@ namespace WeightSysDB
             // 
             this.label22.AutoSize = true;
             this.label22.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label22.Location = new System.Drawing.Point(830, 263);
+            this.label22.Location = new System.Drawing.Point(765, 263);
             this.label22.Name = "label22";
             this.label22.Size = new System.Drawing.Size(80, 16);
             this.label22.TabIndex = 222;
@@ -524,16 +525,16 @@ namespace WeightSysDB
             // txtdeduct
             // 
             this.txtdeduct.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtdeduct.Location = new System.Drawing.Point(915, 259);
+            this.txtdeduct.Location = new System.Drawing.Point(845, 259);
             this.txtdeduct.Name = "txtdeduct";
-            this.txtdeduct.Size = new System.Drawing.Size(165, 26);
+            this.txtdeduct.Size = new System.Drawing.Size(140, 26);
             this.txtdeduct.TabIndex = 20;
             // 
             // label23
             // 
             this.label23.AutoSize = true;
             this.label23.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label23.Location = new System.Drawing.Point(20, 299);
+            this.label23.Location = new System.Drawing.Point(15, 299);
             this.label23.Name = "label23";
             this.label23.Size = new System.Drawing.Size(80, 16);
             this.label23.TabIndex = 223;
@@ -544,16 +545,16 @@ namespace WeightSysDB
             this.cmbMailzeFrom.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbMailzeFrom.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cmbMailzeFrom.FormattingEnabled = true;
-            this.cmbMailzeFrom.Location = new System.Drawing.Point(105, 295);
+            this.cmbMailzeFrom.Location = new System.Drawing.Point(95, 295);
             this.cmbMailzeFrom.Name = "cmbMailzeFrom";
-            this.cmbMailzeFrom.Size = new System.Drawing.Size(165, 24);
+            this.cmbMailzeFrom.Size = new System.Drawing.Size(140, 24);
             this.cmbMailzeFrom.TabIndex = 21;
             // 
             // label24
             // 
             this.label24.AutoSize = true;
             this.label24.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label24.Location = new System.Drawing.Point(290, 299);
+            this.label24.Location = new System.Drawing.Point(265, 299);
             this.label24.Name = "label24";
             this.label24.Size = new System.Drawing.Size(80, 16);
             this.label24.TabIndex = 224;
@@ -564,16 +565,16 @@ namespace WeightSysDB
             this.cmbProductName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbProductName.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cmbProductName.FormattingEnabled = true;
-            this.cmbProductName.Location = new System.Drawing.Point(375, 295);
+            this.cmbProductName.Location = new System.Drawing.Point(345, 295);
             this.cmbProductName.Name = "cmbProductName";
-            this.cmbProductName.Size = new System.Drawing.Size(165, 24);
+            this.cmbProductName.Size = new System.Drawing.Size(140, 24);
             this.cmbProductName.TabIndex = 22;
             // 
             // label25
             // 
             this.label25.AutoSize = true;
             this.label25.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label25.Location = new System.Drawing.Point(560, 299);
+            this.label25.Location = new System.Drawing.Point(515, 299);
             this.label25.Name = "label25";
             this.label25.Size = new System.Drawing.Size(80, 16);
             this.label25.TabIndex = 225;
@@ -584,16 +585,16 @@ namespace WeightSysDB
             this.comboBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBox3.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboBox3.FormattingEnabled = true;
-            this.comboBox3.Location = new System.Drawing.Point(645, 295);
+            this.comboBox3.Location = new System.Drawing.Point(595, 295);
             this.comboBox3.Name = "comboBox3";
-            this.comboBox3.Size = new System.Drawing.Size(165, 24);
+            this.comboBox3.Size = new System.Drawing.Size(140, 24);
             this.comboBox3.TabIndex = 23;
             // 
             // label26
             // 
             this.label26.AutoSize = true;
             this.label26.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label26.Location = new System.Drawing.Point(830, 299);
+            this.label26.Location = new System.Drawing.Point(765, 299);
             this.label26.Name = "label26";
             this.label26.Size = new System.Drawing.Size(80, 16);
             this.label26.TabIndex = 226;
@@ -603,16 +604,16 @@ namespace WeightSysDB
             // 
             this.cmbWholc.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cmbWholc.FormattingEnabled = true;
-            this.cmbWholc.Location = new System.Drawing.Point(915, 295);
+            this.cmbWholc.Location = new System.Drawing.Point(845, 295);
             this.cmbWholc.Name = "cmbWholc";
-            this.cmbWholc.Size = new System.Drawing.Size(165, 24);
+            this.cmbWholc.Size = new System.Drawing.Size(140, 24);
             this.cmbWholc.TabIndex = 24;
             // 
             // label27
             // 
             this.label27.AutoSize = true;
             this.label27.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label27.Location = new System.Drawing.Point(20, 335);
+            this.label27.Location = new System.Drawing.Point(15, 335);
             this.label27.Name = "label27";
             this.label27.Size = new System.Drawing.Size(80, 16);
             this.label27.TabIndex = 227;
@@ -621,9 +622,9 @@ namespace WeightSysDB
             // txtMZ
             // 
             this.txtMZ.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtMZ.Location = new System.Drawing.Point(105, 331);
+            this.txtMZ.Location = new System.Drawing.Point(95, 331);
             this.txtMZ.Name = "txtMZ";
-            this.txtMZ.Size = new System.Drawing.Size(165, 26);
+            this.txtMZ.Size = new System.Drawing.Size(140, 26);
             this.txtMZ.ReadOnly = true;
             this.txtMZ.TabIndex = 25;
             // 
@@ -631,7 +632,7 @@ namespace WeightSysDB
             // 
             this.label28.AutoSize = true;
             this.label28.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label28.Location = new System.Drawing.Point(290, 335);
+            this.label28.Location = new System.Drawing.Point(265, 335);
             this.label28.Name = "label28";
             this.label28.Size = new System.Drawing.Size(80, 16);
             this.label28.TabIndex = 228;
@@ -640,9 +641,9 @@ namespace WeightSysDB
             // txtPZ
             // 
             this.txtPZ.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtPZ.Location = new System.Drawing.Point(375, 331);
+            this.txtPZ.Location = new System.Drawing.Point(345, 331);
             this.txtPZ.Name = "txtPZ";
-            this.txtPZ.Size = new System.Drawing.Size(165, 26);
+            this.txtPZ.Size = new System.Drawing.Size(140, 26);
             this.txtPZ.ReadOnly = true;
             this.txtPZ.TabIndex = 26;
             // 
@@ -650,7 +651,7 @@ namespace WeightSysDB
             // 
             this.checkBox1.AutoSize = true;
             this.checkBox1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.checkBox1.Location = new System.Drawing.Point(560, 334);
+            this.checkBox1.Location = new System.Drawing.Point(515, 334);
             this.checkBox1.Name = "checkBox1";
             this.checkBox1.Size = new System.Drawing.Size(91, 20);
             this.checkBox1.TabIndex = 27;
@@ -661,7 +662,7 @@ namespace WeightSysDB
             // 
             this.checkBox3.AutoSize = true;
             this.checkBox3.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.checkBox3.Location = new System.Drawing.Point(830, 334);
+            this.checkBox3.Location = new System.Drawing.Point(765, 334);
             this.checkBox3.Name = "checkBox3";
             this.checkBox3.Size = new System.Drawing.Size(59, 20);
             this.checkBox3.TabIndex = 28;
@@ -672,7 +673,7 @@ namespace WeightSysDB
             // 
             this.label29.AutoSize = true;
             this.label29.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label29.Location = new System.Drawing.Point(20, 371);
+            this.label29.Location = new System.Drawing.Point(15, 371);
             this.label29.Name = "label29";
             this.label29.Size = new System.Drawing.Size(80, 16);
             this.label29.TabIndex = 229;
@@ -682,7 +683,7 @@ namespace WeightSysDB
             // 
             this.lbInvoiceNumber.AutoSize = true;
             this.lbInvoiceNumber.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lbInvoiceNumber.Location = new System.Drawing.Point(105, 371);
+            this.lbInvoiceNumber.Location = new System.Drawing.Point(95, 371);
             this.lbInvoiceNumber.Name = "lbInvoiceNumber";
             this.lbInvoiceNumber.Size = new System.Drawing.Size(0, 16);
             this.lbInvoiceNumber.TabIndex = 101;
@@ -692,7 +693,7 @@ namespace WeightSysDB
             this.label13.AutoSize = true;
             this.label13.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.label13.ForeColor = System.Drawing.Color.Red;
-            this.label13.Location = new System.Drawing.Point(290, 371);
+            this.label13.Location = new System.Drawing.Point(265, 371);
             this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(0, 16);
             this.label13.TabIndex = 102;
@@ -705,9 +706,9 @@ namespace WeightSysDB
             | System.Windows.Forms.AnchorStyles.Right)));
             this.dataGridView1.BackgroundColor = System.Drawing.Color.White;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.Location = new System.Drawing.Point(20, 407);
+            this.dataGridView1.Location = new System.Drawing.Point(15, 407);
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.Size = new System.Drawing.Size(1060, 300);
+            this.dataGridView1.Size = new System.Drawing.Size(970, 300);
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.RowTemplate.Height = 23;
@@ -744,7 +745,7 @@ namespace WeightSysDB
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
-            this.ClientSize = new System.Drawing.Size(1100, 720);
+            this.ClientSize = new System.Drawing.Size(1000, 720);
             // The two AxHost controls are created and initialised but not added to Controls (see DESIGN.md).
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.label13);
