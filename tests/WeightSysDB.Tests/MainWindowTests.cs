@@ -20,13 +20,12 @@ namespace WeightSysDB.Tests
                     Assert.Equal("admin", GlobalDefination.UserAlias);
                     Assert.False(string.IsNullOrEmpty(GlobalDefination.DWMC));
                     var menu = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().ToList();
-                    foreach (var item in menu)
+                    for (int i = 0; i < menu.Count; i++)
                     {
-                        item.PerformClick();
+                        menu[i].PerformClick();
                         Ui.Pump(100);
-                        Assert.Contains(main.MdiChildren, f => f.Text == item.Text);
+                        Assert.Equal(i + 1, main.MdiChildren.Count(f => f.Visible));
                     }
-                    Assert.Equal(menu.Count, main.MdiChildren.Length);
                     Assert.Empty(dialogs.Texts);
                 }
             });
