@@ -29,6 +29,10 @@ namespace WeightSysDB
         private void InitializeComponent()
         {
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.检斤ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.报表ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.设置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.数据ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.收购检斤ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.备份数据到XMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.外库数据导入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -46,22 +50,50 @@ namespace WeightSysDB
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.收购检斤ToolStripMenuItem,
-            this.备份数据到XMLToolStripMenuItem,
-            this.外库数据导入ToolStripMenuItem,
-            this.收购数据上传管理ToolStripMenuItem,
-            this.数据云上传ToolStripMenuItem,
-            this.粮食收购明细清单ToolStripMenuItem,
-            this.粮食收购总报表ToolStripMenuItem,
-            this.价格信息设置表ToolStripMenuItem,
-            this.发货单位ToolStripMenuItem,
-            this.质量水分统计表ToolStripMenuItem,
-            this.调拨检斤ToolStripMenuItem});
+            this.检斤ToolStripMenuItem,
+            this.报表ToolStripMenuItem,
+            this.设置ToolStripMenuItem,
+            this.数据ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1024, 25);
             this.menuStrip1.TabIndex = 0;
             this.menuStrip1.Text = "menuStrip1";
+            // 
+            // 检斤ToolStripMenuItem
+            // 
+            this.检斤ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.收购检斤ToolStripMenuItem,
+            this.调拨检斤ToolStripMenuItem});
+            this.检斤ToolStripMenuItem.Name = "检斤ToolStripMenuItem";
+            this.检斤ToolStripMenuItem.Text = "检斤";
+            // 
+            // 报表ToolStripMenuItem
+            // 
+            this.报表ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.粮食收购明细清单ToolStripMenuItem,
+            this.粮食收购总报表ToolStripMenuItem,
+            this.质量水分统计表ToolStripMenuItem});
+            this.报表ToolStripMenuItem.Name = "报表ToolStripMenuItem";
+            this.报表ToolStripMenuItem.Text = "报表";
+            // 
+            // 设置ToolStripMenuItem
+            // 
+            this.设置ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.价格信息设置表ToolStripMenuItem,
+            this.发货单位ToolStripMenuItem});
+            this.设置ToolStripMenuItem.Name = "设置ToolStripMenuItem";
+            this.设置ToolStripMenuItem.Text = "设置";
+            // 
+            // 数据ToolStripMenuItem
+            // 
+            this.数据ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.备份数据到XMLToolStripMenuItem,
+            this.外库数据导入ToolStripMenuItem,
+            this.收购数据上传管理ToolStripMenuItem,
+            this.数据云上传ToolStripMenuItem});
+            this.数据ToolStripMenuItem.Name = "数据ToolStripMenuItem";
+            this.数据ToolStripMenuItem.Text = "数据";
             // 
             // 收购检斤ToolStripMenuItem
             // 
@@ -151,6 +183,10 @@ namespace WeightSysDB
         #endregion
 
         private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem 检斤ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 报表ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 设置ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 数据ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 收购检斤ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 备份数据到XMLToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 外库数据导入ToolStripMenuItem;

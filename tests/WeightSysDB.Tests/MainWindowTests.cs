@@ -19,7 +19,7 @@ namespace WeightSysDB.Tests
                     Assert.Equal(System.Environment.MachineName, GlobalDefination.LoginCP);
                     Assert.Equal("admin", GlobalDefination.UserAlias);
                     Assert.False(string.IsNullOrEmpty(GlobalDefination.DWMC));
-                    var menu = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().ToList();
+                    var menu = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripMenuItem>()).ToList();
                     for (int i = 0; i < menu.Count; i++)
                     {
                         menu[i].PerformClick();
