@@ -71,7 +71,7 @@ namespace WeightSysDB
             // they shift if this column order changes.
             if (!GlobalDefination.SS_FoodSourceInfo)
             {
-                dataGridView1.Columns[2].Visible = true;
+                dataGridView1.Columns[2].Visible = false;
             }
         }
 

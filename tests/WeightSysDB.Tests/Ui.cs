@@ -92,6 +92,9 @@ namespace WeightSysDB.Tests
             {
                 foreach (Form form in new List<Form>(ExtraForms()))
                 {
+                    // Folder dialogs (Mono's CommonDialog+DialogForm) are cancelled: the screens then keep the folder in their path field.
+                    if (form.GetType().Name == "DialogForm" && form.Visible)
+                        form.DialogResult = DialogResult.Cancel;
                     if (form.GetType().Name != "MessageBoxForm" || !form.Visible)
                         continue;
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
