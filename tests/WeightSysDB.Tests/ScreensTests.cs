@@ -261,7 +261,7 @@ namespace WeightSysDB.Tests
 
         static Form Open(Frm_Main main, string text)
         {
-            main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == text).PerformClick();
             Ui.Pump(100);
             return main.MdiChildren.Last(c => c.Text == text);
         }
