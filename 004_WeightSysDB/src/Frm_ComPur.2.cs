@@ -430,7 +430,7 @@ namespace WeightSysDB
 
                                     insStr = insStr + "<SPH_JL>\n<SPHXH>商品序号</SPHXH>\n<SPMC>玉米</SPMC>\n<SPDM>001</SPDM>\n<SPJC>玉米</SPJC>\n";
                                     this.insStr = this.insStr + "<SPDJ>" + (double.Parse(dt.Rows[0]["ActualAmount"].ToString().Trim()) / double.Parse(dt.Rows[0]["Net_JingZhong"].ToString().Trim())) + "</SPDJ>\n<SPSL>" + dt.Rows[0]["Net_JingZhong"].ToString().Trim() + "</SPSL>\n<SPJE>" + dt.Rows[0]["ActualAmount"].ToString().Trim() + "</SPJE>\n";
-                                    insStr = insStr + "<GGXH></GGXH>\n<JLDW_MC>公斤</JLDW_MC>\n<ZDY1>自定义1</ ZDY1>\n";
+                                    insStr = insStr + "<GGXH></GGXH>\n<JLDW_MC>公斤</JLDW_MC>\n<ZDY1>自定义1</ZDY1>\n";
                                     insStr = insStr + "<BZ></BZ>\n</SPH_JL>\n</SPH_JLS>\n</SG_FP_XX>\n</ROOT>";
                                 }
                                 if (GlobalDefination.Sing14 == true)
@@ -494,6 +494,7 @@ namespace WeightSysDB
                         {
                             operate.UpdInvoicedTag(txtBarcode.Text.Trim());
                             GlobalDefination.TiaoMa = this.txtBarcode.Text.ToString().Trim();
+                            printDocument = new System.Drawing.Printing.PrintDocument();//每次新建，处理程序只挂一次
                             if (GlobalDefination.InvoicePrinter != "")
                             {
                                 printDocument.PrinterSettings.PrinterName = GlobalDefination.InvoicePrinter;
