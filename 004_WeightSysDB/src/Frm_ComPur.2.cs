@@ -494,37 +494,44 @@ namespace WeightSysDB
                         {
                             operate.UpdInvoicedTag(txtBarcode.Text.Trim());
                             GlobalDefination.TiaoMa = this.txtBarcode.Text.ToString().Trim();
-                            printDocument = new System.Drawing.Printing.PrintDocument();//每次新建，处理程序只挂一次
                             if (GlobalDefination.InvoicePrinter != "")
                             {
                                 printDocument.PrinterSettings.PrinterName = GlobalDefination.InvoicePrinter;
                             }
+                            printDocument.BeginPrint -= operate.printDocument_BeginPrint;//先摘后挂，每张小票只打一次
                             printDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(operate.printDocument_BeginPrint);
 
                             if (GlobalDefination.SS_InvoiceType == 1)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoice;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoice);
                             }
                             if (GlobalDefination.SS_InvoiceType == 2)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoiceNM;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoiceNM);
                             }
                             if (GlobalDefination.SS_InvoiceType == 3)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoiceOLD;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoiceOLD);
                             }
                             if (GlobalDefination.SS_InvoiceType == 4)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoiceCustom;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoiceCustom);
                             }
                             if (GlobalDefination.SS_InvoiceType == 5)
                             {
+                                printDocument.PrintPage -= operate.printDocument_CustomGrainInvoice;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_CustomGrainInvoice);
                             }
                             if (GlobalDefination.SS_InvoiceType==6)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoicegc;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoicegc);
                             }
+                            printDocument.EndPrint -= operate.printDocument_EndPrint;
                             printDocument.EndPrint += new System.Drawing.Printing.PrintEventHandler(operate.printDocument_EndPrint);
                             printDocument.Print();
 
