@@ -50,6 +50,11 @@ namespace WeightSysDB
             child.Show();
         }
 
+        private void 收购检斤ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowChild(new Frm_ComPur());
+        }
+
         private void 备份数据到XMLToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowChild(new Frm_BackupToXml());
@@ -93,6 +98,11 @@ namespace WeightSysDB
         private void 质量水分统计表ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowChild(new Frm_WaterSection());
+        }
+
+        private void 调拨检斤ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowChild(new Frm_TuneOutWeight());
         }
     }
 }
