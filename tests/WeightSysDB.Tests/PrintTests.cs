@@ -93,17 +93,17 @@ namespace WeightSysDB.Tests
             Assert.True(DateTime.Now - DateTime.Parse(dt.Rows[0]["InvTime"].ToString()) < TimeSpan.FromMinutes(1));
         }
 
-        // A settled record (the figures CalcAmount leaves) in the login region.
+        // A record with the figures CalcAmount leaves, in the login region. TagBalance stays 0: more than
+        // ten settled records make 收购检斤 ask for the licence dongle.
         static string Insert()
         {
             System.Threading.Thread.Sleep(2);
             string code = "P6" + DateTime.Now.ToString("HHmmssfff");
             Exec("INSERT INTO T_Record(Barcode,Date,Region,CompanyName,Seller,CerNo,Address,VehicleNo,ProductName,MailzeFrom," +
                 "DengJi,RongZhong,ShuiFen,ZaZhi,MaoZhong,PiZhong,JingZhong,DQTY_ShuiFen,DQTY_ZaZhi,DQTY_MeiBian,DQTY_HongShang," +
-                "DQTY_EWai,Net_JingZhong,Price,Amount,UnloadExpense,nfreeitem01,ActualAmount,InPerson,OutPerson,InTime,InBalance," +
-                "TagBalance,TagInV) VALUES (@p0,'2024-10-09',@p1,@p2,N'测试售粮人','220101199001011234',N'城南乡红旗村三屯',N'吉A00001'," +
+                "DQTY_EWai,Net_JingZhong,Price,Amount,UnloadExpense,nfreeitem01,ActualAmount,InPerson,OutPerson,InTime,InBalance) VALUES (@p0,'2024-10-09',@p1,@p2,N'测试售粮人','220101199001011234',N'城南乡红旗村三屯',N'吉A00001'," +
                 "N'玉米',N'本地',N'2',705,18.5,1.5,25000,9000,15980,862.92,79.9,159.8,79.9,20,14797.48,2.2563,33387.55,75,333.88," +
-                "32978.67,N'检斤员甲',N'检斤员乙','2024-10-09 08:00:00',N'1号地磅',1,1)",
+                "32978.67,N'检斤员甲',N'检斤员乙','2024-10-09 08:00:00',N'1号地磅')",
                 code, GlobalDefination.RegionName, GlobalDefination.DWMC);
             return code;
         }
