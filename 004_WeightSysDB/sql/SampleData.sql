@@ -50,8 +50,8 @@ INSERT INTO T_Meter (Bsign, Bstart, Blen, Bflow, TimerInterval, Biao) VALUES (CH
 INSERT INTO T_Balance (BalanceName, CName, CIP, BaudRate, DataBits, Parity, StopBits, Port, Biao) VALUES (N'1号地磅', N'WEIGHBRIDGE-PC', N'127.0.0.1', 9600, 8, N'None', N'One', N'/dev/ttyUSB9', N'XK3190');
 
 -- Settings: plain path, no invoice hardware (Sing03 off), no camera (Sign06, Sign26 off), printed slip type 1.
-INSERT INTO T_SystemSetting (RegionID, RegionName, DWMC, RegionAddress, InvoiceCode, InvoiceNumber, InvoicePrinter, BatchNumber, Registrar, Checker, InPerson, Reckoner, Payment, SS_InvoiceType, SS_WeightLimit, SS_ReSetBalance, SS_FoodSourceInfo, CardMustFill, RecordInVFunction, DefTransferDirection, APriceMethods, Sign06, Sign17, Sign22, Sign25, Sign26, Sing03, Sing14)
-    VALUES (1, N'城南收购点', N'宏丰粮食购销有限公司', N'城南路18号', N'122000000000', N'00000001', N'', N'202410', N'李明', N'王芳', N'赵强', N'刘洋', N'孙丽', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO T_SystemSetting (RegionID, RegionName, DWMC, RegionAddress, InvoiceCode, InvoiceNumber, InvoicePrinter, BatchNumber, Registrar, Checker, InPerson, Reckoner, Payment, SS_InvoiceType, SS_InvoiceLeft, SS_InvoiceTop, SS_WeightLimit, SS_ReSetBalance, SS_FoodSourceInfo, CardMustFill, RecordInVFunction, DefTransferDirection, APriceMethods, Sign06, Sign17, Sign22, Sign25, Sign26, Sing03, Sing14)
+    VALUES (1, N'城南收购点', N'宏丰粮食购销有限公司', N'城南路18号', N'122000000000', N'00000001', N'', N'202410', N'李明', N'王芳', N'赵强', N'刘洋', N'孙丽', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 
 -- Report modules present (Frm_FoodBuyGeneralReport then also totals payments and cash drawn).
 INSERT INTO T_Menu (MenuID, MenuName) VALUES (N'206', N'资金兑付');

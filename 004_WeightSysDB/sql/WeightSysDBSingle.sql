@@ -330,6 +330,8 @@ CREATE TABLE T_SystemSetting (
     Reckoner nvarchar(50),
     Payment nvarchar(50),
     SS_InvoiceType int,
+    SS_InvoiceLeft int,
+    SS_InvoiceTop int,
     SS_WeightLimit float,
     SS_ReSetBalance bit,
     SS_FoodSourceInfo bit,
