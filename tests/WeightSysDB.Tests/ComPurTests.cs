@@ -127,6 +127,29 @@ namespace WeightSysDB.Tests
         }
 
         [Fact]
+        public void MoreThanTenSettledTrucksNeedTheDongleWhichIsNotFound()
+        {
+            for (int i = 0; i < 11; i++)
+                Exec("INSERT INTO T_Record (Barcode, Region, CompanyName, TagBalance) VALUES (@p0, N'授权测试', N'授权测试', 1)", Barcode());
+            Ui.Run(() =>
+            {
+                Form f = Open(25000);
+                try
+                {
+                    using (var dialogs = Ui.Answer())
+                    {
+                        string code = Barcode();
+                        Entry(f, code, "18.5", "1.5");
+                        Ui.Find<Button>(f, "button2").PerformClick();
+                        Assert.StartsWith("该软件未注册", dialogs.All);
+                        Assert.Null(Record(code));
+                    }
+                }
+                finally { f.Close(); Exec("DELETE FROM T_Record WHERE Region=N'授权测试'"); }
+            });
+        }
+
+        [Fact]
         public void PerIdLimitsRefuseTheNextTruck()
         {
             Ui.Run(() =>
