@@ -10,7 +10,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Web;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 using LEDdisplay;
 using WeightSysDB.WeightSysDBClass;
 
@@ -430,7 +429,7 @@ namespace WeightSysDB
 
                                     insStr = insStr + "<SPH_JL>\n<SPHXH>商品序号</SPHXH>\n<SPMC>玉米</SPMC>\n<SPDM>001</SPDM>\n<SPJC>玉米</SPJC>\n";
                                     this.insStr = this.insStr + "<SPDJ>" + (double.Parse(dt.Rows[0]["ActualAmount"].ToString().Trim()) / double.Parse(dt.Rows[0]["Net_JingZhong"].ToString().Trim())) + "</SPDJ>\n<SPSL>" + dt.Rows[0]["Net_JingZhong"].ToString().Trim() + "</SPSL>\n<SPJE>" + dt.Rows[0]["ActualAmount"].ToString().Trim() + "</SPJE>\n";
-                                    insStr = insStr + "<GGXH></GGXH>\n<JLDW_MC>公斤</JLDW_MC>\n<ZDY1>自定义1</ ZDY1>\n";
+                                    insStr = insStr + "<GGXH></GGXH>\n<JLDW_MC>公斤</JLDW_MC>\n<ZDY1>自定义1</ZDY1>\n";
                                     insStr = insStr + "<BZ></BZ>\n</SPH_JL>\n</SPH_JLS>\n</SG_FP_XX>\n</ROOT>";
                                 }
                                 if (GlobalDefination.Sing14 == true)
@@ -498,32 +497,40 @@ namespace WeightSysDB
                             {
                                 printDocument.PrinterSettings.PrinterName = GlobalDefination.InvoicePrinter;
                             }
+                            printDocument.BeginPrint -= operate.printDocument_BeginPrint;//先摘后挂，每张小票只打一次
                             printDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(operate.printDocument_BeginPrint);
 
                             if (GlobalDefination.SS_InvoiceType == 1)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoice;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoice);
                             }
                             if (GlobalDefination.SS_InvoiceType == 2)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoiceNM;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoiceNM);
                             }
                             if (GlobalDefination.SS_InvoiceType == 3)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoiceOLD;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoiceOLD);
                             }
                             if (GlobalDefination.SS_InvoiceType == 4)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoiceCustom;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoiceCustom);
                             }
                             if (GlobalDefination.SS_InvoiceType == 5)
                             {
+                                printDocument.PrintPage -= operate.printDocument_CustomGrainInvoice;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_CustomGrainInvoice);
                             }
                             if (GlobalDefination.SS_InvoiceType==6)
                             {
+                                printDocument.PrintPage -= operate.printDocument_PrintInvoicegc;
                                 printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(operate.printDocument_PrintInvoicegc);
                             }
+                            printDocument.EndPrint -= operate.printDocument_EndPrint;
                             printDocument.EndPrint += new System.Drawing.Printing.PrintEventHandler(operate.printDocument_EndPrint);
                             printDocument.Print();
 

@@ -92,8 +92,15 @@ namespace WeightSysDB.Tests
             {
                 foreach (Form form in new List<Form>(ExtraForms()))
                 {
-                    if (form.GetType().Name == "DialogForm" && form.Visible && Path != null)
-                        ChoosePath(form);
+                    // Folder dialogs (Mono's CommonDialog+DialogForm) are cancelled unless Path answers them: the screens
+                    // then keep the folder in their path field.
+                    if (form.GetType().Name == "DialogForm" && form.Visible)
+                    {
+                        if (Path != null)
+                            ChoosePath(form);
+                        else
+                            form.DialogResult = DialogResult.Cancel;
+                    }
                     if (form.GetType().Name != "MessageBoxForm" || !form.Visible)
                         continue;
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
