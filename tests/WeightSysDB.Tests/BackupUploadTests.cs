@@ -32,7 +32,7 @@ namespace WeightSysDB.Tests
                 using (var main = new Frm_Main())
                 {
                     main.Show();
-                    main.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == menu).PerformClick();
+                    main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).First(i => i.Text == menu).PerformClick();
                     body(main.MdiChildren.OfType<T>().Single());
                 }
             });
@@ -205,7 +205,7 @@ namespace WeightSysDB.Tests
                 ComboBox cmb = Ui.Find<ComboBox>(f, "cmbRegion");
                 cmb.SelectedIndex = cmb.FindStringExact(region);
                 DateTimePicker day = Ui.Find<DateTimePicker>(f, "dateTimePicker1");
-                day.Value = new DateTime(2024, 10, 10);
+                day.Value = new DateTime(2020, 1, 1);
                 Assert.Equal("该日无要上传的记录!!!", Click(f, button, null));
                 day.Value = new DateTime(2024, 10, 8);
                 string select = "SELECT Barcode FROM " + table + " WHERE Date='2024-10-08' AND Region='" + region + "'" + (menu == "数据云上传" ? " AND CompanyName='" + GlobalDefination.DWMC + "'" : "") + " ORDER BY Barcode";
