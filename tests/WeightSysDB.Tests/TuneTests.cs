@@ -163,6 +163,28 @@ namespace WeightSysDB.Tests
         }
 
         [Fact]
+        public void MoreThanTenFinishedSlipsNeedTheDongleWhichIsNotFound()
+        {
+            Ui.Run(() =>
+            {
+                Login("调拨测试五区");
+                for (int i = 0; i < 11; i++)
+                    PendingSlip("T2024101005" + i.ToString("00"), "1号地磅", "2", "调出", 5000, 1);
+                Form main = new Form { IsMdiContainer = true };
+                main.Show();
+                using (Dialogs d = Ui.Answer())
+                {
+                    Weigh(main, "020000", "");
+                    Assert.StartsWith("该软件未注册", d.All);
+                }
+                Assert.Empty(main.MdiChildren.OfType<Frm_TuneOutWeightJC>());
+                Assert.Equal(11, Slips().Rows.Count);
+                main.Close();
+                Sql("delete from T_Transfer where Region=@p0", GlobalDefination.RegionName);
+            });
+        }
+
+        [Fact]
         public void UndoThenDelete()
         {
             Ui.Run(() =>
