@@ -82,15 +82,7 @@ namespace WeightSysDB.WeightSysDBClass
             cmd.Parameters.AddWithValue("@ActualAmount", actual);
             cmd.Parameters.AddWithValue("@Barcode", barcode ?? "");
             cmd.Parameters.AddWithValue("@Region", region ?? "");
-            conn.Open();
-            try
-            {
-                cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                conn.Close();
-            }
+            Execute(cmd);
         }
 
         //高于标准按扣量%扣，低于标准按增量%增（负扣量）

@@ -123,15 +123,7 @@ namespace WeightSysDB.WeightSysDBClass
             cmd.Parameters.AddWithValue("@InvPerson", GlobalDefination.UserAlias ?? "");
             cmd.Parameters.AddWithValue("@Barcode", barcode ?? "");
             cmd.Parameters.AddWithValue("@Region", GlobalDefination.RegionName ?? "");
-            conn.Open();
-            try
-            {
-                cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                conn.Close();
-            }
+            Execute(cmd);
         }
 
         //金额转中文大写，如 1005.30 → 壹仟零伍元叁角整
