@@ -16,7 +16,7 @@ namespace WeightSysDB
         SqlConnection conn = DBConnection.MyConnection();
         private Label label1;
         private ComboBox cmbBarCode;
-        private Button btnDel;
+        protected Button btnDel;
         private Button button4;
         private IContainer components = null;
 
@@ -31,12 +31,34 @@ namespace WeightSysDB
         }
 
         /// <summary>
-        /// Lists every slip of this region and company, oldest first.
+        /// The slips offered: every slip of this region and company, oldest first.
         /// </summary>
+        protected virtual string ListSql
+        {
+            get { return "select BarCode from T_Transfer where Region=@Region and CompanyName=@CompanyName order by date"; }
+        }
+
+        /// <summary>
+        /// What is done to the chosen slip (@BarCode, @Region, @CompanyName): it is deleted.
+        /// </summary>
+        protected virtual string ActionSql
+        {
+            get { return "delete from T_Transfer where BarCode=@BarCode AND Region=@Region and CompanyName=@CompanyName"; }
+        }
+
+        protected virtual string ConfirmText(string barcode)
+        {
+            return "确认删除单据号：" + barcode + " 吗？";
+        }
+
+        protected virtual string DoneText
+        {
+            get { return "删除成功！！！"; }
+        }
+
         private void Bind()
         {
-            string sql = "select BarCode from T_Transfer where Region=@Region and CompanyName=@CompanyName order by date";
-            SqlDataAdapter da = new SqlDataAdapter(sql, conn);
+            SqlDataAdapter da = new SqlDataAdapter(ListSql, conn);
             da.SelectCommand.Parameters.AddWithValue("@Region", GlobalDefination.RegionName ?? "");
             da.SelectCommand.Parameters.AddWithValue("@CompanyName", GlobalDefination.DWMC ?? "");
             DataTable dt = new DataTable();
@@ -46,7 +68,7 @@ namespace WeightSysDB
             cmbBarCode.DataSource = dt;
         }
 
-        private void btnDel_Click(object sender, EventArgs e)
+        protected void btnDel_Click(object sender, EventArgs e)
         {
             string barcode = cmbBarCode.Text.Trim();
             if (barcode == "")
@@ -54,19 +76,18 @@ namespace WeightSysDB
                 MessageBox.Show("请选择单据号！！！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            if (MessageBox.Show("确认删除单据号：" + barcode + " 吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+            if (MessageBox.Show(ConfirmText(barcode), "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
             {
                 return;
             }
-            string sql = "delete from T_Transfer where BarCode=@BarCode AND Region=@Region and CompanyName=@CompanyName";
-            SqlCommand cmd = new SqlCommand(sql, conn);
+            SqlCommand cmd = new SqlCommand(ActionSql, conn);
             cmd.Parameters.AddWithValue("@BarCode", barcode);
             cmd.Parameters.AddWithValue("@Region", GlobalDefination.RegionName ?? "");
             cmd.Parameters.AddWithValue("@CompanyName", GlobalDefination.DWMC ?? "");
             conn.Open();
             cmd.ExecuteNonQuery();
             conn.Close();
-            MessageBox.Show("删除成功！！！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(DoneText, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             Bind();
         }
 

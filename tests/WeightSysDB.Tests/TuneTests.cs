@@ -198,7 +198,7 @@ namespace WeightSysDB.Tests
                 ComboBox done = Ui.Find<ComboBox>(undo, "cmbBarCode");
                 Assert.Equal(1, done.Items.Count);
                 using (Ui.Answer(DialogResult.Yes))
-                    Ui.Invoke(undo, "btnUndo_Click");
+                    Ui.Invoke(undo, "btnDel_Click");
                 undo.Close();
                 DataRow slip = Slips().Select("BarCode='T202410100004'")[0];
                 Assert.False((bool)slip["TagsInBalance"]);
