@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -130,7 +129,7 @@ namespace WeightSysDB.Tests
         public void MoreThanTenSettledTrucksNeedTheDongleWhichIsNotFound()
         {
             for (int i = 0; i < 11; i++)
-                Exec("INSERT INTO T_Record (Barcode, Region, CompanyName, TagBalance) VALUES (@p0, N'授权测试', N'授权测试', 1)", Barcode());
+                Db.Exec("INSERT INTO T_Record (Barcode, Region, CompanyName, TagBalance) VALUES (@p0, N'授权测试', N'授权测试', 1)", Barcode());
             Ui.Run(() =>
             {
                 Form f = Open(25000);
@@ -145,7 +144,7 @@ namespace WeightSysDB.Tests
                         Assert.Null(Record(code));
                     }
                 }
-                finally { f.Close(); Exec("DELETE FROM T_Record WHERE Region=N'授权测试'"); }
+                finally { f.Close(); Db.Exec("DELETE FROM T_Record WHERE Region=N'授权测试'"); }
             });
         }
 
@@ -155,7 +154,7 @@ namespace WeightSysDB.Tests
             Ui.Run(() =>
             {
                 string cerNo = "22010219990101" + DateTime.Now.ToString("HHmm");
-                Exec("INSERT INTO T_Record (Barcode, CerNo, Region, CompanyName, MaoZhong, PiZhong, JingZhong, TagInV) VALUES (@p0, @p1, @p2, @p3, 30000, 10000, 20000, 1)",
+                Db.Exec("INSERT INTO T_Record (Barcode, CerNo, Region, CompanyName, MaoZhong, PiZhong, JingZhong, TagInV) VALUES (@p0, @p1, @p2, @p3, 30000, 10000, 20000, 1)",
                     Barcode(), cerNo, GlobalDefination.RegionName, GlobalDefination.DWMC);
                 Form f = Open(25000);
                 try
@@ -189,7 +188,7 @@ namespace WeightSysDB.Tests
         static DataRow Settle(string shuiFen, string zaZhi, string meiBian, string hongShang, string deduct, int low, int high)
         {
             DataRow result = null;
-            Exec("INSERT INTO T_SourcePrice (RegionName, MailzeFrom, Type, Grade, ProductName, WaterLow, WaterHigh, Price, WaterSTD, WaterDeductQTY, WaterAddQTY, WaterDeductPrice,"
+            Db.Exec("INSERT INTO T_SourcePrice (RegionName, MailzeFrom, Type, Grade, ProductName, WaterLow, WaterHigh, Price, WaterSTD, WaterDeductQTY, WaterAddQTY, WaterDeductPrice,"
                 + " InpSTD, InpDeductQTY, InpAddQTY, InpDeductPrice, MildewSTD, MildewDeductQTY, DrySTD, DryDeductQTY, UnloadPrice, UnloadQty, FullSunFees, DefaultFlag)"
                 + " VALUES (@p0, @p1, N'新', N'2', N'玉米', @p2, @p3, 2.30, 14, 1.2, 0.5, 0.4, 1, 1, 0.5, 0.2, 2, 1, 0.5, 1, 5, 15000, 1, 0)",
                 GlobalDefination.RegionName, Rule, low, high);
@@ -219,7 +218,7 @@ namespace WeightSysDB.Tests
                 finally
                 {
                     f.Close();
-                    Exec("DELETE FROM T_SourcePrice WHERE MailzeFrom=@p0", Rule);
+                    Db.Exec("DELETE FROM T_SourcePrice WHERE MailzeFrom=@p0", Rule);
                 }
             });
             return result;
@@ -274,23 +273,8 @@ namespace WeightSysDB.Tests
 
         static DataRow Record(string code)
         {
-            var da = new SqlDataAdapter("SELECT * FROM T_Record WHERE Barcode=@p0", DBConnection.MyConnection());
-            da.SelectCommand.Parameters.AddWithValue("@p0", code);
-            var dt = new DataTable();
-            da.Fill(dt);
+            DataTable dt = Db.Table("SELECT * FROM T_Record WHERE Barcode=@p0", code);
             return dt.Rows.Count > 0 ? dt.Rows[0] : null;
-        }
-
-        static void Exec(string sql, params object[] args)
-        {
-            using (SqlConnection conn = DBConnection.MyConnection())
-            {
-                var cmd = new SqlCommand(sql, conn);
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                conn.Open();
-                cmd.ExecuteNonQuery();
-            }
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
@@ -33,7 +32,7 @@ namespace WeightSysDB.Tests
                 {
                     Bitmap page = Render(handler);
                     Assert.True(Inked(page) > 2000);
-                    Exec("UPDATE T_Record SET ActualAmount=1.5, VehicleNo=N'吉B99999' WHERE Barcode=@p0", code);
+                    Db.Exec("UPDATE T_Record SET ActualAmount=1.5, VehicleNo=N'吉B99999' WHERE Barcode=@p0", code);
                     Assert.False(SameBelow460(page, Render(handler)));      // the figures come from the record
 
                     GlobalDefination.TiaoMa = GlobalDefination.mzxptm = code + "X";
@@ -83,10 +82,7 @@ namespace WeightSysDB.Tests
             string code = Insert();
             Call("UpdInvoicedTag", code);
             Call("UpdInvoicedTag", code);
-            var da = new SqlDataAdapter("SELECT * FROM T_Record WHERE Barcode=@p0", DBConnection.MyConnection());
-            da.SelectCommand.Parameters.AddWithValue("@p0", code);
-            var dt = new DataTable();
-            da.Fill(dt);
+            DataTable dt = Db.Table("SELECT * FROM T_Record WHERE Barcode=@p0", code);
             Assert.True(Convert.ToBoolean(dt.Rows[0]["TagPrint"]));
             Assert.Equal(GlobalDefination.UserAlias, dt.Rows[0]["InvPerson"]);
             Assert.Equal("2", dt.Rows[0]["InvPrtTimes"]);
@@ -99,7 +95,7 @@ namespace WeightSysDB.Tests
         {
             System.Threading.Thread.Sleep(2);
             string code = "P6" + DateTime.Now.ToString("HHmmssfff");
-            Exec("INSERT INTO T_Record(Barcode,Date,Region,CompanyName,Seller,CerNo,Address,VehicleNo,ProductName,MailzeFrom," +
+            Db.Exec("INSERT INTO T_Record(Barcode,Date,Region,CompanyName,Seller,CerNo,Address,VehicleNo,ProductName,MailzeFrom," +
                 "DengJi,RongZhong,ShuiFen,ZaZhi,MaoZhong,PiZhong,JingZhong,DQTY_ShuiFen,DQTY_ZaZhi,DQTY_MeiBian,DQTY_HongShang," +
                 "DQTY_EWai,Net_JingZhong,Price,Amount,UnloadExpense,nfreeitem01,ActualAmount,InPerson,OutPerson,InTime,InBalance) VALUES (@p0,'2024-10-09',@p1,@p2,N'测试售粮人','220101199001011234',N'城南乡红旗村三屯',N'吉A00001'," +
                 "N'玉米',N'本地',N'2',705,18.5,1.5,25000,9000,15980,862.92,79.9,159.8,79.9,20,14797.48,2.2563,33387.55,75,333.88," +
@@ -162,18 +158,6 @@ namespace WeightSysDB.Tests
         {
             bool[] x = Ink(a), y = Ink(b);
             return x.Skip(460 * a.Width).SequenceEqual(y.Skip(460 * b.Width));
-        }
-
-        static void Exec(string sql, params object[] args)
-        {
-            using (SqlConnection conn = DBConnection.MyConnection())
-            {
-                var cmd = new SqlCommand(sql, conn);
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                conn.Open();
-                cmd.ExecuteNonQuery();
-            }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,7 +24,7 @@ namespace WeightSysDB.Tests
                     var f = Open(main, "发货单位");
                     var g = Ui.Find<DataGridView>(f, "dataGridView1");
                     var name = Ui.Find<TextBox>(f, "txtRole");
-                    int n = Q("select * from T_Supplier").Rows.Count;
+                    int n = Db.Table("select * from T_Supplier").Rows.Count;
                     Assert.Equal(n, g.Rows.Count);
                     foreach (var text in new[] { "试验粮商", "试验粮商", " " })
                     {
@@ -41,7 +40,7 @@ namespace WeightSysDB.Tests
                     Click(g, n);
                     Menu(f, "删除").PerformClick();
                     Assert.Equal(n, g.Rows.Count);
-                    Assert.Empty(Q("select * from T_Supplier where Supplier like N'试验粮商%'").Rows);
+                    Assert.Empty(Db.Table("select * from T_Supplier where Supplier like N'试验粮商%'").Rows);
                     Assert.Equal(new[] { "增加发货单位成功！", "发货单位已存在！", "信息不完整！", "信息修改成功！", "删除成功！" }, d.Texts);
                 }
             });
@@ -57,7 +56,7 @@ namespace WeightSysDB.Tests
                 {
                     var f = Open(main, "价格信息设置表");
                     var g = Ui.Find<DataGridView>(f, "dataGridView1");
-                    int n = Q("select * from T_SourcePrice").Rows.Count;
+                    int n = Db.Table("select * from T_SourcePrice").Rows.Count;
                     Assert.Equal(n, g.Rows.Count);
                     Assert.False(g.Columns[2].Visible); // 计价方式 is hidden while SS_FoodSourceInfo is off, as in Load
                     object id = PriceId("3", 14);
@@ -72,8 +71,8 @@ namespace WeightSysDB.Tests
                     Menu(f, "增加").PerformClick();
                     string refused = "该软件未注册,如需注册请联系：" + GlobalDefination.SF_Tel;
                     Assert.Equal(new[] { refused, refused }, d.Texts);
-                    Assert.Equal(n, Q("select * from T_SourcePrice").Rows.Count);
-                    Assert.Equal(2.22, Convert.ToDouble(Q("select Price from T_SourcePrice where ID=" + id).Rows[0][0]));
+                    Assert.Equal(n, Db.Table("select * from T_SourcePrice").Rows.Count);
+                    Assert.Equal(2.22, Convert.ToDouble(Db.Table("select Price from T_SourcePrice where ID=" + id).Rows[0][0]));
                 }
             });
         }
@@ -83,7 +82,7 @@ namespace WeightSysDB.Tests
         {
             Ui.Run(() =>
             {
-                Exec("insert into T_SourcePrice (RegionName, MailzeFrom, Type, Grade, Price, DefaultFlag, ProductName, WaterLow, WaterHigh) values (N'东郊收购点', N'散收', N'新', N'5', 1.5, 0, N'玉米', 40, 50)");
+                Db.Exec("insert into T_SourcePrice (RegionName, MailzeFrom, Type, Grade, Price, DefaultFlag, ProductName, WaterLow, WaterHigh) values (N'东郊收购点', N'散收', N'新', N'5', 1.5, 0, N'玉米', 40, 50)");
                 using (var main = Main())
                 using (var d = Ui.Answer())
                 {
@@ -91,17 +90,17 @@ namespace WeightSysDB.Tests
                     var g = Ui.Find<DataGridView>(f, "dataGridView1");
                     string dir = Folder(f);
                     Menu(f, "导出直秤价格表").PerformClick(); // no rule loaded yet
-                    object def = PriceId("2", 14), other = PriceId("3", 14), extra = Q("select ID from T_SourcePrice where WaterLow=40").Rows[0][0];
+                    object def = PriceId("2", 14), other = PriceId("3", 14), extra = Db.Table("select ID from T_SourcePrice where WaterLow=40").Rows[0][0];
                     foreach (var id in new[] { other, def })
                     {
                         Click(g, RowOf(g, id));
                         Menu(f, "设为默认").PerformClick();
-                        Assert.Equal(new[] { id }, Q("select ID from T_SourcePrice where DefaultFlag=1 and RegionName=N'城南收购点'").Select().Select(r => r[0]));
-                        Assert.Equal(new object[] { Q("select Grade from T_SourcePrice where ID=" + id).Rows[0][0] }, Q("select Grade from T_DRTable where DefaultFlag=1").Select().Select(r => r[0]));
+                        Assert.Equal(new[] { id }, Db.Table("select ID from T_SourcePrice where DefaultFlag=1 and RegionName=N'城南收购点'").Select().Select(r => r[0]));
+                        Assert.Equal(new object[] { Db.Table("select Grade from T_SourcePrice where ID=" + id).Rows[0][0] }, Db.Table("select Grade from T_DRTable where DefaultFlag=1").Select().Select(r => r[0]));
                     }
                     Menu(f, "导出直秤价格表").PerformClick(); // the rule of row def is loaded
                     var s = Sheet(dir);
-                    var rule = Q("select * from T_SourcePrice where ID=" + def).Rows[0];
+                    var rule = Db.Table("select * from T_SourcePrice where ID=" + def).Rows[0];
                     var cols = new[] { "Grade", "Price", "WaterDeductQTY", "InpDeductQTY", "WaterSTD", "FullSunFees", "WaterDeductPrice", "MildewDeductQTY", "MildewSTD" };
                     Assert.Equal(cols.Select(c => Convert.ToString(rule[c])), Enumerable.Range(2, 9).Select(c => Cell(s, 3, c)));
                     Assert.Equal(new[] { rule["WaterLow"], rule["WaterLow"], rule["WaterHigh"] }.Select(Convert.ToString), new[] { 10, 11, 12 }.Select(r => Cell(s, r, 3)));
@@ -110,8 +109,8 @@ namespace WeightSysDB.Tests
                     Assert.True(Menu(f, "删除").Available);
                     Click(g, RowOf(g, extra));
                     Menu(f, "删除").PerformClick();
-                    Assert.Empty(Q("select * from T_SourcePrice where ID=" + extra).Rows);
-                    Assert.Contains("#" + extra + ",", (string)Q("select Detail from T_SysLog where Action=N'粮源价格记录删除' order by ID desc").Rows[0][0]);
+                    Assert.Empty(Db.Table("select * from T_SourcePrice where ID=" + extra).Rows);
+                    Assert.Contains("#" + extra + ",", (string)Db.Table("select Detail from T_SysLog where Action=N'粮源价格记录删除' order by ID desc").Rows[0][0]);
                     Assert.Equal(new[] { "没有选中要导出的对应的价格信息！", "设置默认成功!!!", "设置默认成功!!!", "导出直秤价格表成功！", "删除成功！" }, d.Texts);
                 }
             });
@@ -225,7 +224,7 @@ namespace WeightSysDB.Tests
                         Figure(r.Count, Sum(r, "Amount") / Sum(r, "Net_JingZhong"), Cell(s, 12, col));
                         var paid = pick(cmp, "PayTime", all.Where(x => (bool)x["TagPay"]));
                         Figure(paid.Count, Sum(paid, "ActualAmount"), Cell(s, 15, col));
-                        var drawn = pick(cmp, "PullIntoDate", Q("select * from T_PullIntoCapital").Select());
+                        var drawn = pick(cmp, "PullIntoDate", Db.Table("select * from T_PullIntoCapital").Select());
                         Figure(drawn.Count, Sum(drawn, "PullIntoCapital"), Cell(s, 17, col));
                         double[] low = { 14, 20, 25, 27, 30 }, high = { 20, 25, 27, 30, 1e9 };
                         for (int b = 0; b < 5 && col > 2; b++)
@@ -279,7 +278,7 @@ namespace WeightSysDB.Tests
 
         static int RowOf(DataGridView g, object id) => g.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[0].Value, id)).Index;
 
-        static object PriceId(string grade, double low) => Q("select ID from T_SourcePrice where RegionName=N'城南收购点' and Grade=N'" + grade + "' and WaterLow=" + low).Rows[0][0];
+        static object PriceId(string grade, double low) => Db.Table("select ID from T_SourcePrice where RegionName=N'城南收购点' and Grade=N'" + grade + "' and WaterLow=" + low).Rows[0][0];
 
         // The report forms keep their folder in the public field path; the folder dialog is cancelled by Ui.
         static string Folder(Form f)
@@ -301,25 +300,9 @@ namespace WeightSysDB.Tests
 
         static string Cell(string[][] s, int r, int c) => r <= s.Length && c <= s[r - 1].Length ? s[r - 1][c - 1] : "";
 
-        static DataTable Q(string sql)
-        {
-            var t = new DataTable();
-            new SqlDataAdapter(sql, GlobalDefination.KSCon_str).Fill(t);
-            return t;
-        }
-
-        static void Exec(string sql)
-        {
-            using (var c = new SqlConnection(GlobalDefination.KSCon_str))
-            {
-                c.Open();
-                new SqlCommand(sql, c).ExecuteNonQuery();
-            }
-        }
-
         // The settled records the reports select (their filters: the first pricing method, product and food property).
         static List<DataRow> Records(string from, string to) =>
-            Q("select * from T_Record where TagBalance=1 and MailzeFrom=N'散收' and ProductName=N'玉米' and freeitem01=N'商品粮' and Region=N'" + GlobalDefination.RegionName + "'").Select()
+            Db.Table("select * from T_Record where TagBalance=1 and MailzeFrom=N'散收' and ProductName=N'玉米' and freeitem01=N'商品粮' and Region=N'" + GlobalDefination.RegionName + "'").Select()
                 .Where(r => string.CompareOrdinal((string)r["Date"], from) >= 0 && string.CompareOrdinal((string)r["Date"], to) <= 0).ToList();
 
         static double D(DataRow r, string c) => Convert.ToDouble(r[c]);

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using WeightSysDB.WeightSysDBClass;
@@ -20,36 +19,20 @@ namespace WeightSysDB.Tests
             GlobalDefination.DWMC = "调拨测试公司";
             GlobalDefination.nBalance = "1号地磅";
             GlobalDefination.UserAlias = "张丽";
-            Sql("delete from T_Transfer where Region=@p0", region);
-            Sql("delete from T_SourcePrice where RegionName=@p0", region);
-        }
-
-        private static void Sql(string sql, params object[] values)
-        {
-            using (SqlConnection conn = DBConnection.MyConnection())
-            {
-                SqlCommand cmd = new SqlCommand(sql, conn);
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                conn.Open();
-                cmd.ExecuteNonQuery();
-            }
+            Db.Exec("delete from T_Transfer where Region=@p0", region);
+            Db.Exec("delete from T_SourcePrice where RegionName=@p0", region);
         }
 
         private static DataTable Slips()
         {
-            SqlDataAdapter da = new SqlDataAdapter("select * from T_Transfer where Region=@Region", DBConnection.MyConnection());
-            da.SelectCommand.Parameters.AddWithValue("@Region", GlobalDefination.RegionName);
-            DataTable dt = new DataTable();
-            da.Fill(dt);
-            return dt;
+            return Db.Table("select * from T_Transfer where Region=@p0", GlobalDefination.RegionName);
         }
 
         private static double D(DataRow row, string col) { return Convert.ToDouble(row[col]); }
 
         private static void PendingSlip(string barcode, string inBalance, string grade, string direction, int inWeight, int done)
         {
-            Sql("insert into T_Transfer(BarCode,[Date],VehicleNo,Grade,Water,Inpurity,Mildew,dry_injure,InBalance,JINCHEZHONGLIANG,NetWeight,TagsInBalance,Sendreceive,Region,CompanyName)"
+            Db.Exec("insert into T_Transfer(BarCode,[Date],VehicleNo,Grade,Water,Inpurity,Mildew,dry_injure,InBalance,JINCHEZHONGLIANG,NetWeight,TagsInBalance,Sendreceive,Region,CompanyName)"
                 + " values(@p0,'2024-10-10','吉A00002',@p1,16,0.5,0,'0',@p2,@p3,@p4,@p5,@p6,@p7,'调拨测试公司')",
                 barcode, grade, inBalance, inWeight, done * 1000, done, direction, GlobalDefination.RegionName);
         }
@@ -72,7 +55,7 @@ namespace WeightSysDB.Tests
             Ui.Run(() =>
             {
                 Login("调拨测试一区");
-                Sql("insert into T_SourcePrice(RegionName,MailzeFrom,Grade,WaterSTD,WaterDeductQTY,InpSTD,InpDeductQTY,MildewSTD,MildewDeductQTY,DrySTD,DryDeductQTY,DefaultFlag,WaterLow,WaterHigh)"
+                Db.Exec("insert into T_SourcePrice(RegionName,MailzeFrom,Grade,WaterSTD,WaterDeductQTY,InpSTD,InpDeductQTY,MildewSTD,MildewDeductQTY,DrySTD,DryDeductQTY,DefaultFlag,WaterLow,WaterHigh)"
                     + " values(@p0,'散收','2',14,1.2,1,1,2,1,0.5,1,1,14,25)", GlobalDefination.RegionName);
                 Form main = new Form { IsMdiContainer = true };
                 main.Show();
@@ -180,7 +163,7 @@ namespace WeightSysDB.Tests
                 Assert.Empty(main.MdiChildren.OfType<Frm_TuneOutWeightJC>());
                 Assert.Equal(11, Slips().Rows.Count);
                 main.Close();
-                Sql("delete from T_Transfer where Region=@p0", GlobalDefination.RegionName);
+                Db.Exec("delete from T_Transfer where Region=@p0", GlobalDefination.RegionName);
             });
         }
 
