@@ -490,10 +490,7 @@ namespace WeightSysDB
                                 ws.Cells[rowint + 3, 1] = "合计";
                                 ws.Cells[rowint + 3, 5] = "=E" + (rowint + 1).ToString() + "+" + strE;
                                 ws.Cells[rowint + 3, 6] = "=F" + (rowint + 1).ToString() + "+" + strF;
-                                // The grand total for column G adds up the unit-price cells of the
-                                // subtotals. The subtotal rows' G cells are ratios, so this adds
-                                // prices together rather than recomputing one.
-                                ws.Cells[rowint + 3, 7] = "=G" + (rowint + 1).ToString() + "+" + strG;
+                                ws.Cells[rowint + 3, 7] = "=H" + (rowint + 3).ToString() + "/F" + (rowint + 3).ToString();
 
                                 ws.Cells[rowint + 3, 8] = "=H" + (rowint + 1).ToString() + "+" + strH;
                                 ws.Cells[rowint + 3, 9] = "=I" + (rowint + 1).ToString() + "+" + strI;
@@ -505,7 +502,7 @@ namespace WeightSysDB
                                 ws.Cells[rowint + 3, 1] = "合计";
                                 ws.Cells[rowint + 3, 5] = "=" + strE.Substring(1);
                                 ws.Cells[rowint + 3, 6] = "=" + strF.Substring(1);
-                                ws.Cells[rowint + 3, 7] = "=" + strG.Substring(1);
+                                ws.Cells[rowint + 3, 7] = "=H" + (rowint + 3).ToString() + "/F" + (rowint + 3).ToString();
 
 
                                 ws.Cells[rowint + 3, 8] = "=" + strH.Substring(1);

@@ -197,6 +197,34 @@ namespace WeightSysDB.Tests
         }
 
         [Fact]
+        public void DetailedListCondensedTotalPriceIsItsAmountOverItsWeight()
+        {
+            Ui.Run(() =>
+            {
+                using (var main = Main())
+                using (var d = Ui.Answer())
+                {
+                    // 31 records: 29 on the first page (小计 row 33), two on the second (小计 row 36), 合计 row 38.
+                    for (int i = 0; i < 31; i++)
+                        Db.Exec("insert into T_Record (Barcode, Date, VehicleNo, MailzeFrom, ProductName, freeitem01, Region, TagBalance, MaoZhong, PiZhong, DQTY_EWai,"
+                            + " JingZhong, DQTY_ZaZhi, Amount, UnloadExpense, nfreeitem01, ActualAmount) values (@p0, N'2024-10-20', N'吉A20000', N'散收', N'玉米', N'商品粮', @p1,"
+                            + " 1, 30000, 10000, 0, 20000, 0, @p2, 0, 0, @p2)", "T11" + i, GlobalDefination.RegionName, 40000 + 1000 * i);
+                    try
+                    {
+                        var f = Open(main, "粮食收购明细清单");
+                        string dir = Folder(f);
+                        Ui.Find<CheckBox>(f, "checkBox1").Checked = true;
+                        Export(f, 20, 20);
+                        var s = Sheet(dir);
+                        Assert.Equal(new[] { "小计", "小计", "合计", "=H38/F38", "=H36+0+H33", "=F36+0+F33" },
+                            new[] { Cell(s, 33, 1), Cell(s, 36, 1), Cell(s, 38, 1), Cell(s, 38, 7), Cell(s, 38, 8), Cell(s, 38, 6) });
+                    }
+                    finally { Db.Exec("delete from T_Record where Date=N'2024-10-20'"); }
+                }
+            });
+        }
+
+        [Fact]
         public void GeneralReportExportsTotalsBeforeOnAndUpToTheDay()
         {
             Ui.Run(() =>
