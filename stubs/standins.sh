@@ -26,6 +26,6 @@ start_scale() {
 
 stop_standins() {
     [ -n "$SQL_PID" ] && kill "$SQL_PID" 2>/dev/null
-    [ -n "$SCALE_PID" ] && kill "$SCALE_PID" 2>/dev/null
+    [ -n "$SCALE_PID" ] && kill $SCALE_PID 2>/dev/null
     return 0
 }

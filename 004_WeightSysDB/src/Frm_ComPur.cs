@@ -161,6 +161,11 @@ namespace WeightSysDB
 					{
 						zhongliang = (Bsj.Substring(BPosinew + 2, 6));
 						lbJianJin.Text = zhongliang;
+						// A reading under 200 counts as the scale having been zeroed, as below.
+						if (System.Int32.Parse(zhongliang) < 200)
+						{
+							GlobalDefination.ZSetting = true;
+						}
 					}
 					
 					else

@@ -12,6 +12,7 @@ namespace WeightSysDB.Tests
     public class ComPurTests
     {
         const string Rule = "检斤测试";   // pricing method of the rules these tests add
+        static string weightFile = Environment.GetEnvironmentVariable("SCALE_WEIGHT");
 
         public ComPurTests()
         {
@@ -126,6 +127,43 @@ namespace WeightSysDB.Tests
         }
 
         [Fact]
+        public void Xk3106ZeroReadingAllowsTheNextWeighingUnderReSetBalance()
+        {
+            // This computer's scale switched to an XK3106 indicator: the second scale stand-in, on /dev/ttyUSB8.
+            Db.Exec("UPDATE T_Balance SET Port=N'/dev/ttyUSB8', Biao=N'XK3106' WHERE CName=@p0", GlobalDefination.LoginCP);
+            weightFile = Path.Combine(Path.GetDirectoryName(weightFile), "xk3106.weight");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Form f = Open(25000);
+                    try
+                    {
+                        using (var dialogs = Ui.Answer())
+                        {
+                            GlobalDefination.SS_ReSetBalance = true;
+                            Entry(f, Barcode(), "18.5", "1.5");
+                            Ui.Find<Button>(f, "button2").PerformClick();         // gross 25000 clears ZSetting
+                            Weigh(f, 0);
+                            Weigh(f, 26000);
+                            string code = Barcode();
+                            Entry(f, code, "18.5", "1.5");
+                            Ui.Find<Button>(f, "button2").PerformClick();
+                            Assert.Empty(dialogs.Texts);
+                            Assert.Equal(26000, Convert.ToInt32(Record(code)["MaoZhong"]));
+                        }
+                    }
+                    finally { f.Close(); GlobalDefination.SS_ReSetBalance = false; }
+                });
+            }
+            finally
+            {
+                weightFile = Environment.GetEnvironmentVariable("SCALE_WEIGHT");
+                Db.Exec("UPDATE T_Balance SET Port=N'/dev/ttyUSB9', Biao=N'XK3190' WHERE CName=@p0", GlobalDefination.LoginCP);
+            }
+        }
+
+        [Fact]
         public void MoreThanTenSettledTrucksNeedTheDongleWhichIsNotFound()
         {
             for (int i = 0; i < 11; i++)
@@ -228,7 +266,7 @@ namespace WeightSysDB.Tests
         {
             Frm_Main.LoadLoginContext();
             GlobalDefination.ZSetting = true;
-            File.WriteAllText(Environment.GetEnvironmentVariable("SCALE_WEIGHT"), kg.ToString());
+            File.WriteAllText(weightFile, kg.ToString());
             Form f = new Frm_ComPur();
             f.Show();
             Weigh(f, kg);
@@ -238,7 +276,7 @@ namespace WeightSysDB.Tests
         // Sets the scale stand-in's weight and waits until the form shows it.
         static void Weigh(Form f, int kg)
         {
-            File.WriteAllText(Environment.GetEnvironmentVariable("SCALE_WEIGHT"), kg.ToString());
+            File.WriteAllText(weightFile, kg.ToString());
             Label reading = Ui.Find<Label>(f, "lbJianJin");
             for (int i = 0; i < 100 && reading.Text != kg.ToString("000000"); i++)
                 Ui.Pump(50);
