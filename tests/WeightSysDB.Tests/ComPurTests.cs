@@ -84,6 +84,16 @@ namespace WeightSysDB.Tests
         }
 
         [Fact]
+        public void SettlementRoundsTheDecimalMidpointAwayFromZero()
+        {
+            // Impurity 2.3 %: 17455 kg * 1.3 points * 1 % = 226.915 (as a double 226.91499...), nothing else deducted.
+            DataRow r = Settle("14", "2.3", "2", "0.5", "0", 0, 25, 26455);
+            Assert.Equal(226.92, Num(r["DQTY_ZaZhi"]));
+            Assert.Equal(17228.08, Num(r["Net_JingZhong"]));
+            Assert.Equal(39051.01, Num(r["ActualAmount"]));            // 17228.08 * 2.294 - 75 - 395.21
+        }
+
+        [Fact]
         public void RefusesNoReadingEmptyFieldTareAboveGrossAndUnzeroedScale()
         {
             Ui.Run(() =>
@@ -222,8 +232,8 @@ namespace WeightSysDB.Tests
             });
         }
 
-        // Weighs a truck in at 25000 and out at 9000 under a rule of this test's own pricing method.
-        static DataRow Settle(string shuiFen, string zaZhi, string meiBian, string hongShang, string deduct, int low, int high)
+        // Weighs a truck in at 25000 (or gross) and out at 9000 under a rule of this test's own pricing method.
+        static DataRow Settle(string shuiFen, string zaZhi, string meiBian, string hongShang, string deduct, int low, int high, int gross = 25000)
         {
             DataRow result = null;
             Db.Exec("INSERT INTO T_SourcePrice (RegionName, MailzeFrom, Type, Grade, ProductName, WaterLow, WaterHigh, Price, WaterSTD, WaterDeductQTY, WaterAddQTY, WaterDeductPrice,"
@@ -232,7 +242,7 @@ namespace WeightSysDB.Tests
                 GlobalDefination.RegionName, Rule, low, high);
             Ui.Run(() =>
             {
-                Form f = Open(25000);
+                Form f = Open(gross);
                 try
                 {
                     string code = Barcode();
@@ -246,7 +256,7 @@ namespace WeightSysDB.Tests
                         Weigh(f, 9000);
                         Entry(f, code, shuiFen, zaZhi);
                         Assert.Equal("皮重检斤", Ui.Find<Button>(f, "button2").Text);
-                        Assert.Equal("25000", Ui.Find<TextBox>(f, "txtMZ").Text);
+                        Assert.Equal(gross.ToString(), Ui.Find<TextBox>(f, "txtMZ").Text);
                         Ui.Find<TextBox>(f, "txtdeduct").Text = deduct;
                         Ui.Find<Button>(f, "button2").PerformClick();
                         Assert.Empty(dialogs.Texts);

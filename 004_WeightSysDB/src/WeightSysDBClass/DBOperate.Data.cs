@@ -85,10 +85,14 @@ namespace WeightSysDB.WeightSysDBClass
             }
         }
 
-        //四舍五入
+        //四舍五入：按数值的十进制形式舍入，226.915 得 226.92（其二进制近似 226.91499… 不会舍去）；非数、无穷原样返回
         public double GetSiSheWuRuNumber(double value, int digits)
         {
-            return Math.Round(value, digits, MidpointRounding.AwayFromZero);
+            if (double.IsNaN(value) || double.IsInfinity(value))
+            {
+                return value;
+            }
+            return (double)Math.Round((decimal)value, digits, MidpointRounding.AwayFromZero);
         }
     }
 }
