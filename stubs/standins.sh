@@ -24,6 +24,14 @@ start_scale() {
     export SCALE_WEIGHT=$1 SCALE_PRELOAD=$ROOT/stubs/scale/bin/libptyioctl.so
 }
 
+# link_photos FOLDER DIR: 收购检斤's photo folder d:\SamplePhoto is FOLDER for a program run in DIR. Under Mono its
+# Directory calls take the name d:\SamplePhoto literally while file streams open d:/SamplePhoto/...: both are links.
+link_photos() {
+    mkdir -p "$1" "$2/d:"
+    ln -sfn "$1" "$2/d:/SamplePhoto"
+    ln -sfn "$1" "$2/d:\\SamplePhoto"
+}
+
 stop_standins() {
     [ -n "$SQL_PID" ] && kill "$SQL_PID" 2>/dev/null
     [ -n "$SCALE_PID" ] && kill $SCALE_PID 2>/dev/null

@@ -12,6 +12,7 @@ trap 'stop_standins; rm -rf "$DATA"' EXIT
 start_sql 14330 "$DATA/db"
 start_scale "$DATA/scale.weight"
 SCALE_PID="$SCALE_PID $(stubs/scale/scale.sh /dev/ttyUSB8 "$DATA/xk3106.weight" XK3106)"   # 收购检斤's XK3106 test
+link_photos "$DATA/SamplePhoto" "$BIN"
 set +e
 (cd "$BIN" && MONO_IOMAP=all LD_PRELOAD=$SCALE_PRELOAD xvfb-run -a mono xunit.console.exe WeightSysDB.Tests.dll -noappdomain -xml "$DATA/result.xml")
 python3 - "$DATA/result.xml" <<'PY'

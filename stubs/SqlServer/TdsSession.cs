@@ -222,7 +222,7 @@ namespace SqlServerStandIn
             }
         }
 
-        // TYPE_INFO and value of one RPC parameter, for the types AddWithValue sends.
+        // TYPE_INFO and value of one RPC parameter, for the types AddWithValue sends and SqlDbType.Image.
         static object Parameter(BinaryReader r)
         {
             byte type = r.ReadByte();
@@ -264,11 +264,12 @@ namespace SqlServerStandIn
                     byte[] b = max ? ReadPlp(r) : ReadShortLength(r);
                     return b == null ? null : text ? (object)Encoding.Unicode.GetString(b) : b;
                 }
-                case 0x63: // NTEXT: 4-byte lengths
+                case 0x63: case 0x22: // NTEXT (collation follows the length), IMAGE: 4-byte lengths
                 {
-                    r.ReadInt32(); r.ReadBytes(5);
+                    r.ReadInt32();
+                    if (type == 0x63) r.ReadBytes(5);
                     int length = r.ReadInt32();
-                    return length < 0 ? null : Encoding.Unicode.GetString(r.ReadBytes(length));
+                    return length < 0 ? null : type == 0x63 ? (object)Encoding.Unicode.GetString(r.ReadBytes(length)) : r.ReadBytes(length);
                 }
                 default:
                     throw new NotSupportedException("parameter type 0x" + type.ToString("X2") + " is not supported");

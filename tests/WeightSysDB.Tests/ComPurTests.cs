@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -171,6 +172,34 @@ namespace WeightSysDB.Tests
                 weightFile = Environment.GetEnvironmentVariable("SCALE_WEIGHT");
                 Db.Exec("UPDATE T_Balance SET Port=N'/dev/ttyUSB9', Biao=N'XK3190' WHERE CName=@p0", GlobalDefination.LoginCP);
             }
+        }
+
+        [Fact]
+        public void CamerasPhotographGrossAndTareIntoThePictureCatalog()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open(25000);
+                try
+                {
+                    using (var dialogs = Ui.Answer())
+                    {
+                        GlobalDefination.Sign26 = true;
+                        Ui.Invoke(f, "button12_Click");                         // Start: the cameras of [IPCamer]
+                        string code = Barcode();
+                        Entry(f, code, "18.5", "1.5");
+                        Ui.Find<Button>(f, "button2").PerformClick();
+                        Weigh(f, 9000);
+                        Entry(f, code, "18.5", "1.5");
+                        Ui.Find<Button>(f, "button2").PerformClick();
+                        Assert.Empty(dialogs.Texts);
+                        var pictures = new DataTable();
+                        new SqlDataAdapter("SELECT ImageA, ImageB, ImageC, ImageD FROM T_SamplingPictures WHERE Barcode='" + code + "'", GlobalDefination.PicCon_str).Fill(pictures);
+                        Assert.All(pictures.Rows[0].ItemArray, image => Assert.NotEmpty((byte[])image));
+                    }
+                }
+                finally { f.Close(); GlobalDefination.Sign26 = false; }
+            });
         }
 
         [Fact]
