@@ -283,35 +283,27 @@ namespace WeightSysDB
             this.button2.Text = "毛重检斤";
         }
 
-        //毛重照片：抓拍目录中该车的 0、1 号照片存入照片库（按本机的目录分隔符查找：Mono 的 File.Exists 不把 '\' 当分隔符，读文件时却会）
+        //毛重照片：抓拍目录中该车的 0、1 号照片存入照片库
         void FolderMz()
         {
-            string sFolder = @"d:\SamplePhoto";
-            string sPictureA = sFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "0.jpg";
-            string sPictureB = sFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "1.jpg";
-            if (File.Exists(sPictureA.Replace('\\', Path.DirectorySeparatorChar)))
-            {
-                operate.SaveImageA(GlobalDefination.TiaoMa, sPictureA);
-            }
-            if (File.Exists(sPictureB.Replace('\\', Path.DirectorySeparatorChar)))
-            {
-                operate.SaveImageB(GlobalDefination.TiaoMa, sPictureB);
-            }
+            FolderImage("0", operate.SaveImageA);
+            FolderImage("1", operate.SaveImageB);
         }
 
         //皮重照片：抓拍目录中该车的 2、3 号照片存入照片库
         void FolderPz()
         {
-            string sFolder = @"d:\SamplePhoto";
-            string sPictureC = sFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "2.jpg";
-            string sPictureD = sFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "3.jpg";
-            if (File.Exists(sPictureC.Replace('\\', Path.DirectorySeparatorChar)))
+            FolderImage("2", operate.SaveImageC);
+            FolderImage("3", operate.SaveImageD);
+        }
+
+        //抓拍目录中该车的第 n 号照片存在时存入照片库（按本机的目录分隔符查找：Mono 的 File.Exists 不把 '\' 当分隔符，读文件时却会）
+        void FolderImage(string n, Action<string, string> save)
+        {
+            string sPicture = @"d:\SamplePhoto" + "\\" + GlobalDefination.TiaoMa.Trim() + n + ".jpg";
+            if (File.Exists(sPicture.Replace('\\', Path.DirectorySeparatorChar)))
             {
-                operate.SaveImageC(GlobalDefination.TiaoMa, sPictureC);
-            }
-            if (File.Exists(sPictureD.Replace('\\', Path.DirectorySeparatorChar)))
-            {
-                operate.SaveImageD(GlobalDefination.TiaoMa, sPictureD);
+                save(GlobalDefination.TiaoMa, sPicture);
             }
         }
 

@@ -407,7 +407,7 @@ namespace WeightSysDB
                             int rowint = 0;
                             int Ri = 4;
                             int Fi = 0;
-                            string strE = "0", strF = "0", strG = "0", strH = "0", strI = "0", strJ = "0";
+                            string strE = "0", strF = "0", strH = "0", strI = "0", strJ = "0";
 
                             pgBar1.Maximum = rowCount;
                             pgBar1.Value = 0;
@@ -463,7 +463,6 @@ namespace WeightSysDB
 
                                     strE = strE + "+E" + rowint.ToString();
                                     strF = strF + "+F" + rowint.ToString();
-                                    strG = strG + "+G" + rowint.ToString();
                                     strH = strH + "+H" + rowint.ToString();
                                     strI = strI + "+I" + rowint.ToString();
                                     strJ = strJ + "+J" + rowint.ToString();
