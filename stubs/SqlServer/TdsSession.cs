@@ -1,6 +1,7 @@
 // Part of the stand-in for Microsoft SQL Server: one client connection, speaking the part of MS-TDS 7.4
 // that Mono's System.Data.SqlClient uses (PRELOGIN without encryption, LOGIN7, SQL batches, RPC calls of
-// sp_executesql, ATTENTION), each statement run by SQLite on the connection's catalog file.
+// sp_executesql, transaction manager requests, ATTENTION), each statement run by SQLite on the connection's
+// catalog file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -8,13 +9,14 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Mono.Data.Sqlite;
 
 namespace SqlServerStandIn
 {
     sealed class TdsSession
     {
-        const byte Batch = 1, Rpc = 3, Reply = 4, Attention = 6, Login7 = 16, PreLogin = 18;
+        const byte Batch = 1, Rpc = 3, Reply = 4, Attention = 6, TransactionManager = 14, Login7 = 16, PreLogin = 18;
         const ushort DoneMore = 1, DoneError = 2, DoneCount = 0x10, DoneAttn = 0x20;
         const ushort CmdSelect = 0xC1, CmdInsert = 0xC3, CmdDelete = 0xC4, CmdUpdate = 0xC5;
         // SQL_Latin1_General_CP1_CI_AS, for the ENVCHANGE and every NVARCHAR column.
@@ -32,6 +34,8 @@ namespace SqlServerStandIn
         readonly BinaryWriter o;
         int packetSize = 4096;
         SqliteConnection db;
+        static long transactions;
+        long transaction; // the open transaction's descriptor, 0 when none
 
         public TdsSession(TcpClient client, Dictionary<string, string> catalogs)
         {
@@ -47,11 +51,12 @@ namespace SqlServerStandIn
             {
                 for (;;)
                 {
-                    byte[] msg = ReadMessage(out byte type);
+                    byte[] msg = ReadMessage(out byte type, out byte status);
                     if (msg == null) return;
-                    // A header status with 0x08 or 0x10 (reset connection: a connection taken again from the
-                    // client's pool) asks to reset the session's state; a session here holds nothing but its
-                    // SQLite connection (no SET options, no open transaction), so there is nothing to reset.
+                    // A header status with 0x08 (reset connection: a connection taken again from the client's
+                    // pool) resets the session's state: its open transaction is rolled back (no SET options are
+                    // kept). 0x10 resets it but keeps the transaction, so leaves nothing to do.
+                    if ((status & 0x08) != 0) End("ROLLBACK");
                     switch (type)
                     {
                         case PreLogin: SendPreLogin(); break;
@@ -63,6 +68,7 @@ namespace SqlServerStandIn
                             continue;
                         case Batch: Execute(Utf16(msg, Headers(msg), msg.Length - Headers(msg)), new List<(string, object)>()); break;
                         case Rpc: ExecuteRpc(msg); break;
+                        case TransactionManager: Transaction(msg); break;
                         case Attention: Done(DoneAttn, 0, 0); break;
                         default: Error("request type " + type + " is not supported", 50000, 16); Done(DoneError, 0, 0); break;
                     }
@@ -74,22 +80,23 @@ namespace SqlServerStandIn
             catch (Exception e) { Console.Error.WriteLine("connection dropped: " + e); }
             finally
             {
-                db?.Dispose();
+                db?.Dispose(); // SQLite rolls back the open transaction of a dropped connection
                 client.Close();
             }
         }
 
         // ---- packets ----
 
-        byte[] ReadMessage(out byte type)
+        byte[] ReadMessage(out byte type, out byte status)
         {
             var msg = new MemoryStream();
             var h = new byte[8];
-            type = 0;
+            type = status = 0;
             do
             {
                 if (!ReadFull(h)) return null;
                 type = h[0];
+                status |= h[1];
                 var body = new byte[((h[2] << 8) | h[3]) - 8];
                 if (!ReadFull(body)) return null;
                 msg.Write(body, 0, body.Length);
@@ -288,6 +295,55 @@ namespace SqlServerStandIn
             var b = new MemoryStream();
             for (int chunk; (chunk = r.ReadInt32()) != 0; ) b.Write(r.ReadBytes(chunk), 0, chunk);
             return b.ToArray();
+        }
+
+        // BEGIN, COMMIT or ROLLBACK on the session's SQLite connection, so the requests in between (which carry
+        // the descriptor in ALL_HEADERS) run inside it. A commit or rollback without an open transaction ends
+        // nothing and still succeeds; Mono's client sends a rollback when a connection closes in a transaction.
+        void Transaction(byte[] m)
+        {
+            ushort request = BitConverter.ToUInt16(m, Headers(m));
+            if (request != 5 && request != 7 && request != 8)
+            {
+                Error("transaction manager request " + request + " is not supported", 50000, 16);
+                Done(DoneError, 0, 0);
+                return;
+            }
+            long ended = 0;
+            try
+            {
+                if (request == 5 && transaction == 0) // TM_BEGIN_XACT; its isolation level and name are not used
+                {
+                    Sql("BEGIN");
+                    transaction = Interlocked.Increment(ref transactions);
+                }
+                else if (request != 5) ended = End(request == 7 ? "COMMIT" : "ROLLBACK"); // TM_COMMIT_XACT, TM_ROLLBACK_XACT
+            }
+            catch (SqliteException e)
+            {
+                Error(e.Message, 50000, 16);
+                Done(DoneError, 0, 0);
+                return;
+            }
+            // ENVCHANGE 8 (begin: the new descriptor), 9 (commit) or 10 (rollback: the old one).
+            o.Write((byte)0xE3); o.Write((ushort)11); o.Write((byte)(request == 5 ? 8 : request == 7 ? 9 : 10));
+            if (request == 5) { o.Write((byte)8); o.Write(transaction); o.Write((byte)0); }
+            else { o.Write((byte)0); o.Write((byte)8); o.Write(ended); }
+            Done(0, 0, 0);
+        }
+
+        // Ends the open transaction, if any, by COMMIT or ROLLBACK; returns its descriptor (0: none).
+        long End(string verb)
+        {
+            long ended = transaction;
+            if (ended != 0) Sql(verb);
+            transaction = 0;
+            return ended;
+        }
+
+        void Sql(string sql)
+        {
+            using (var cmd = new SqliteCommand(sql, db)) cmd.ExecuteNonQuery();
         }
 
         void Execute(string batch, List<(string name, object value)> args)
