@@ -217,6 +217,7 @@ namespace WeightSysDB
                 // A failure here only shows a message. Execution continues to the local query, and
                 // the remote steps below will try to open the connection again.
                 MessageBox.Show("连接失败!" + RKSConn.State);
+                RKSConn.Close();
             }
 
             //上传地磅过来的数据
@@ -290,14 +291,14 @@ namespace WeightSysDB
                                     //先删除远程服务器
                                     string sqldel = "delete  from T_Record Where " +
                                     "Date=@Date and Region=@Region and CompanyName=@CompanyName";
-                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn);
+                                    // The delete and the inserts run in one transaction: a failure
+                                    // rolls them all back, so the remote day stays as it was.
+                                    SqlTransaction tran = RKSConn.BeginTransaction();
+                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn, tran);
                                     AddParam(cmdss, "@Date", tm.ToString("yyyy-MM-dd"));
                                     AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
                                     AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
                                     int ds = cmdss.ExecuteNonQuery();
-                                    // Closing here is required so that each per-row insert below
-                                    // finds the connection closed and enters its Open branch.
-                                    RKSConn.Close();
                                     // Minimum stays at its default 0 and Maximum equals the row
                                     // count, which is at least 1 here, so the percentage never
                                     // divides by zero.
@@ -314,8 +315,7 @@ namespace WeightSysDB
                                         label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
                                         // bool.Parse needs the text "True" or "False". A DBNull
                                         // value gives "", which throws and is caught by the outer
-                                        // catch, abandoning the rest of the batch after the remote
-                                        // delete has already happened.
+                                        // catch, which rolls the delete back.
                                         if (bool.Parse(dt11.Rows[i]["TagBalance"].ToString()) == true)
                                         {
                                             sqlflag = "1";
@@ -451,32 +451,24 @@ namespace WeightSysDB
                                         //每插入一行数据就记录下来   
                                         try
                                         {
-                                            // Per-row open/insert/close. A failed row shows a
-                                            // message and the loop moves on to the next row, so a
-                                            // batch can finish with some rows missing on the
-                                            // remote side.
-                                            if (RKSConn.State == ConnectionState.Open)
-                                            {
-                                                ;
-                                            }
-                                            else
-                                            {
-                                                RKSConn.Open();
-                                                SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
-                                                cmd.Parameters.AddRange(ps.ToArray());
-                                                // The row count returned by the insert is not
-                                                // checked.
-                                                int myresult = cmd.ExecuteNonQuery();
-                                                RKSConn.Close();
-                                            }
+                                            // Per-row insert in the transaction. A failed row shows
+                                            // a message and rolls back the whole batch.
+                                            SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn, tran);
+                                            cmd.Parameters.AddRange(ps.ToArray());
+                                            // The row count returned by the insert is not
+                                            // checked.
+                                            int myresult = cmd.ExecuteNonQuery();
                                         }
                                         catch
                                         {
                                             MessageBox.Show("连接失败!" + RKSConn.State);
+                                            RKSConn.Close();
+                                            return;
                                         }
                                     }
-                                    // Shown after the loop whatever the individual inserts
-                                    // returned.
+                                    // Shown once every row is in.
+                                    tran.Commit();
+                                    RKSConn.Close();
                                     MessageBox.Show("数据上传成功!!!", "提示信息");
                                     pgBar1.Value = 0;
                                     label5.Text = "数据上传：";
@@ -523,13 +515,16 @@ namespace WeightSysDB
                         }
                         else
                         {
-                            // No remote rows for the day: close first so each per-row insert finds
-                            // the connection closed and opens it itself.
+                            // No remote rows for the day: the connection is closed while the
+                            // user is asked.
                             RKSConn.Close();
                             // Cancelling skips the upload; the close after this block runs either
                             // way.
                             if (MessageBox.Show("要上传的记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                             {
+                                // All rows go in one transaction: all of them or none.
+                                RKSConn.Open();
+                                SqlTransaction tran = RKSConn.BeginTransaction();
 
                                 // Same progress setup as the re-upload path. The row count is at
                                 // least 1 here, so the percentage denominator is never zero.
@@ -685,36 +680,31 @@ namespace WeightSysDB
                                     //每插入一行数据就记录下来   
                                     textBox1.Text = sqlupdateload;                                    
                                     
-                                    // Same per-row open/insert/close pattern as above. A failure
-                                    // shows a message and continues with the next row.
+                                    // Same per-row insert in the transaction as above. A failure
+                                    // shows a message and rolls back the whole batch.
                                     try
                                     {
-                                        if (RKSConn.State == ConnectionState.Open)
-                                        {
-                                            ;
-                                        }
-                                        else
-                                        {
-                                            RKSConn.Open();
-                                            SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
-                                            cmd.Parameters.AddRange(ps.ToArray());
-                                            int myresult = cmd.ExecuteNonQuery();
-                                            RKSConn.Close();
-                                        }
+                                        SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn, tran);
+                                        cmd.Parameters.AddRange(ps.ToArray());
+                                        int myresult = cmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {
                                         MessageBox.Show("连接失败!" + RKSConn.State);
+                                        RKSConn.Close();
+                                        return;
                                     }
                                 }
-                                // Shown after the loop regardless of individual row results. No
-                                // authorization flag is touched on a first upload.
+                                // Shown once every row is in. No authorization flag is touched on
+                                // a first upload.
+                                tran.Commit();
+                                RKSConn.Close();
                                 MessageBox.Show("数据上传成功!!!", "提示信息");
                                 pgBar1.Value = 0;
                                 label5.Text = "数据上传：";
                             }
                             // Closing an already closed connection is allowed, so this is harmless
-                            // after the per-row closes.
+                            // after the close above.
                             RKSConn.Close();
 
 
@@ -725,9 +715,9 @@ namespace WeightSysDB
                 catch
                 {
                     // Any exception in the remote section ends here, including parse errors in the
-                    // totals or tags. At that point a re-upload may already have deleted the
-                    // remote day's rows.
+                    // totals or tags. Closing the connection rolls back a re-upload's delete.
                     MessageBox.Show("连接失败!" + RKSConn.State);
+                    RKSConn.Close();
                     return;
                 }
 
@@ -788,6 +778,7 @@ namespace WeightSysDB
                 {
                     // A failure here only shows a message; the local query still runs.
                     MessageBox.Show("连接失败!" + RKSConn.State);
+                    RKSConn.Close();
                 }
 
             //调拔记录上传
@@ -847,14 +838,13 @@ namespace WeightSysDB
                                     //先删除远程服务器
                                     string sqldel = "delete  from T_Transfer Where " +
                                     "Date=@Date and Region=@Region and CompanyName=@CompanyName";
-                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn);
+                                    // The delete and the inserts run in one transaction, as above.
+                                    SqlTransaction tran = RKSConn.BeginTransaction();
+                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn, tran);
                                     AddParam(cmdss, "@Date", tm.ToString("yyyy-MM-dd"));
                                     AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
                                     AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
                                     int ds = cmdss.ExecuteNonQuery();
-                                    // Must close so the per-row inserts below enter their Open
-                                    // branch.
-                                    RKSConn.Close();
                                     pgBar1.Maximum = dt11.Rows.Count;
                                     pgBar1.Value = 0;
                                     for (int i = 0; i < dt11.Rows.Count; i++)
@@ -935,27 +925,22 @@ namespace WeightSysDB
                                         //每插入一行数据就记录下来   
                                         try
                                         {
-                                            // Per-row insert. A failure shows a message and the
-                                            // loop continues with the next row.
-                                            if (RKSConn.State == ConnectionState.Open)
-                                            {
-                                                ;
-                                            }
-                                            else
-                                            {
-                                                RKSConn.Open();
-                                                SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
-                                                cmd.Parameters.AddRange(ps.ToArray());
-                                                int myresult = cmd.ExecuteNonQuery();
-                                                RKSConn.Close();
-                                            }
+                                            // Per-row insert in the transaction. A failure shows a
+                                            // message and rolls back the whole batch.
+                                            SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn, tran);
+                                            cmd.Parameters.AddRange(ps.ToArray());
+                                            int myresult = cmd.ExecuteNonQuery();
                                         }
                                         catch
                                         {
                                             MessageBox.Show("连接失败!" + RKSConn.State);
+                                            RKSConn.Close();
+                                            return;
                                         }
                                     }
-                                    // Shown after the loop whatever the per-row results were.
+                                    // Shown once every row is in.
+                                    tran.Commit();
+                                    RKSConn.Close();
                                     MessageBox.Show("数据上传成功!!!", "提示信息");
                                     pgBar1.Value = 0;
                                     label5.Text = "数据上传：";
@@ -1000,11 +985,13 @@ namespace WeightSysDB
                         }
                         else
                         {
-                            // First upload: close so each per-row insert opens the connection
-                            // itself.
+                            // First upload: the connection is closed while the user is asked.
                             RKSConn.Close();
                             if (MessageBox.Show("要上传的调拔记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                             {
+                                // All rows go in one transaction: all of them or none.
+                                RKSConn.Open();
+                                SqlTransaction tran = RKSConn.BeginTransaction();
 
                                 // The row count is at least 1, so the percentage denominator is
                                 // never zero.
@@ -1084,28 +1071,23 @@ namespace WeightSysDB
                                     //每插入一行数据就记录下来   
                                     try
                                     {
-                                        // Per-row open/insert/close. A failed row is reported and
-                                        // skipped.
-                                        if (RKSConn.State == ConnectionState.Open)
-                                        {
-                                            ;
-                                        }
-                                        else
-                                        {
-                                            RKSConn.Open();
-                                            SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn);
-                                            cmd.Parameters.AddRange(ps.ToArray());
-                                            int myresult = cmd.ExecuteNonQuery();
-                                            RKSConn.Close();
-                                        }
+                                        // Per-row insert in the transaction. A failed row is
+                                        // reported and rolls back the whole batch.
+                                        SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn, tran);
+                                        cmd.Parameters.AddRange(ps.ToArray());
+                                        int myresult = cmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {
                                         MessageBox.Show("连接失败!" + RKSConn.State);
+                                        RKSConn.Close();
+                                        return;
                                     }
                                 }
-                                // Shown whatever the individual inserts returned. No authorization
-                                // flag is touched on a first upload.
+                                // Shown once every row is in. No authorization flag is touched on
+                                // a first upload.
+                                tran.Commit();
+                                RKSConn.Close();
                                 MessageBox.Show("数据上传成功!!!", "提示信息");
                                 pgBar1.Value = 0;
                                 label5.Text = "数据上传：";
@@ -1119,9 +1101,10 @@ namespace WeightSysDB
             }
             catch
             {
-                // Catches every failure in the remote section, including parse errors. By then a
-                // re-upload may already have deleted the remote rows.
+                // Catches every failure in the remote section, including parse errors. Closing the
+                // connection rolls back a re-upload's delete.
                 MessageBox.Show("连接失败!" + RKSConn.State);
+                RKSConn.Close();
                 return;
             }
 

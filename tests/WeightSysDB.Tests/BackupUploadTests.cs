@@ -190,7 +190,8 @@ namespace WeightSysDB.Tests
         }
 
         // A day is uploaded once; a second upload is refused until the remote side authorises that day, and
-        // the authorised upload replaces the day's rows and withdraws the authorisation.
+        // the authorised upload replaces the day's rows and withdraws the authorisation. A quote in a text field
+        // goes up as it stands; a record whose TagPrint is empty stops a purchase upload with nothing changed.
         [Theory]
         [InlineData("收购数据上传管理", "button4", "T_RecordGD", "upload_auth", "城南收购点", "20241008001,20241008002,20241008003", 63760)]
         [InlineData("收购数据上传管理", "button5", "T_TransferGD", "Tune_auth", "城北收购点", "T202410080001", 24330)]
@@ -200,32 +201,61 @@ namespace WeightSysDB.Tests
         {
             Remote("DELETE FROM " + table);
             Remote("DELETE FROM T_UploadAuth");
-            Screen<Form>(menu, f =>
+            bool purchase = button == "button4";
+            string local = purchase ? "T_Record" : "T_Transfer", first = barcodes.Split(',')[0], last = barcodes.Split(',').Last();
+            string vehicle = Cell(Local("SELECT VehicleNo FROM " + local + " WHERE Barcode='" + first + "'"));
+            Local("UPDATE " + local + " SET VehicleNo=N'吉A''0001' WHERE Barcode='" + first + "'");
+            Action<string> tagPrint = v => Local("UPDATE T_Record SET TagPrint=" + v + " WHERE Barcode='" + last + "'");
+            try
             {
-                ComboBox cmb = Ui.Find<ComboBox>(f, "cmbRegion");
-                cmb.SelectedIndex = cmb.FindStringExact(region);
-                DateTimePicker day = Ui.Find<DateTimePicker>(f, "dateTimePicker1");
-                day.Value = new DateTime(2020, 1, 1);
-                Assert.Equal("该日无要上传的记录!!!", Click(f, button, null));
-                day.Value = new DateTime(2024, 10, 8);
-                string select = "SELECT Barcode FROM " + table + " WHERE Date='2024-10-08' AND Region='" + region + "'" + (menu == "数据云上传" ? " AND CompanyName='" + GlobalDefination.DWMC + "'" : "") + " ORDER BY Barcode";
+                Screen<Form>(menu, f =>
+                {
+                    ComboBox cmb = Ui.Find<ComboBox>(f, "cmbRegion");
+                    cmb.SelectedIndex = cmb.FindStringExact(region);
+                    DateTimePicker day = Ui.Find<DateTimePicker>(f, "dateTimePicker1");
+                    day.Value = new DateTime(2020, 1, 1);
+                    Assert.Equal("该日无要上传的记录!!!", Click(f, button, null));
+                    day.Value = new DateTime(2024, 10, 8);
+                    string select = "SELECT Barcode FROM " + table + " WHERE Date='2024-10-08' AND Region='" + region + "'" + (menu == "数据云上传" ? " AND CompanyName='" + GlobalDefination.DWMC + "'" : "") + " ORDER BY Barcode";
 
-                Assert.EndsWith("数据上传成功!!!", Click(f, button, null, DialogResult.Yes));
-                Assert.Equal(barcodes, Column(Remote(select)));
-                Assert.Equal(region, Cell(Remote("SELECT RegionName FROM T_UploadAuth")));
+                    if (purchase)
+                    {
+                        tagPrint("NULL");
+                        Assert.Contains("连接失败", Click(f, button, null, DialogResult.Yes));
+                        Assert.Equal("", Column(Remote(select)));
+                        tagPrint("0");
+                    }
+                    Assert.EndsWith("数据上传成功!!!", Click(f, button, null, DialogResult.Yes));
+                    Assert.Equal(barcodes, Column(Remote(select)));
+                    Assert.Equal("吉A'0001", Cell(Remote("SELECT VehicleNo FROM " + table + " WHERE Barcode='" + first + "'")));
+                    Assert.Equal(region, Cell(Remote("SELECT RegionName FROM T_UploadAuth")));
 
-                string refused = Click(f, button, null);
-                Assert.Contains("记录条数为：" + barcodes.Split(',').Length + "条，扣前重量为" + kg + "Kg", refused);
-                Assert.Contains("不能重新上传", refused);
-                Assert.Equal(barcodes, Column(Remote(select)));
+                    string refused = Click(f, button, null);
+                    Assert.Contains("记录条数为：" + barcodes.Split(',').Length + "条，扣前重量为" + kg + "Kg", refused);
+                    Assert.Contains("不能重新上传", refused);
+                    Assert.Equal(barcodes, Column(Remote(select)));
 
-                Remote("UPDATE " + table + " SET VehicleNo='改过'");
-                Remote("UPDATE T_UploadAuth SET upload_date='2024-10-08', " + auth + "=1");
-                Assert.EndsWith("数据上传成功!!!", Click(f, button, null, DialogResult.Yes));
-                Assert.Equal(barcodes, Column(Remote(select)));
-                Assert.Equal("0", Cell(Remote("SELECT COUNT(*) FROM " + table + " WHERE VehicleNo='改过'")));
-                Assert.Equal("False", Cell(Remote("SELECT " + auth + " FROM T_UploadAuth")));
-            });
+                    Remote("UPDATE " + table + " SET VehicleNo='改过'");
+                    Remote("UPDATE T_UploadAuth SET upload_date='2024-10-08', " + auth + "=1");
+                    if (purchase)
+                    {
+                        tagPrint("NULL");
+                        Assert.Contains("连接失败", Click(f, button, null, DialogResult.Yes));
+                        Assert.Equal(barcodes.Split(',').Length.ToString(), Cell(Remote("SELECT COUNT(*) FROM " + table + " WHERE VehicleNo='改过'")));
+                        Assert.Equal("True", Cell(Remote("SELECT " + auth + " FROM T_UploadAuth")));
+                        tagPrint("0");
+                    }
+                    Assert.EndsWith("数据上传成功!!!", Click(f, button, null, DialogResult.Yes));
+                    Assert.Equal(barcodes, Column(Remote(select)));
+                    Assert.Equal("0", Cell(Remote("SELECT COUNT(*) FROM " + table + " WHERE VehicleNo='改过'")));
+                    Assert.Equal("False", Cell(Remote("SELECT " + auth + " FROM T_UploadAuth")));
+                });
+            }
+            finally
+            {
+                Local("UPDATE " + local + " SET VehicleNo=N'" + vehicle + "' WHERE Barcode='" + first + "'");
+                if (purchase) tagPrint("0");
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace WeightSysDB.WeightSysDBClass
@@ -62,11 +63,20 @@ namespace WeightSysDB.WeightSysDBClass
                     RkConn.Open();
                 }
                 MessageBox.Show("连接成功!", "提示信息");
+                RkConn.Close();
             }
             catch
             {
                 MessageBox.Show("连接失败!" + RkConn.State);
             }
+        }
+
+        // Adds each @name of the statement not added yet as a parameter holding the row's value of that column.
+        private static void AddRowParameters(SqlCommand cmd, DataRow row)
+        {
+            foreach (Match m in Regex.Matches(cmd.CommandText, @"@(\w+)"))
+                if (!cmd.Parameters.Contains(m.Value))
+                    cmd.Parameters.AddWithValue(m.Value, row[m.Groups[1].Value]);
         }
 
         private void button3_Click(object sender, EventArgs e)
@@ -107,6 +117,7 @@ namespace WeightSysDB.WeightSysDBClass
             catch
             {
                 MessageBox.Show("连接失败!" + RkConn.State);
+                RkConn.Close();
             }
 
             string sqlselect = "select * from T_Record Where TagBalance=1 and Date=@Date and Region=@Region";//读取计量表本日记录中结算的车
@@ -145,11 +156,11 @@ namespace WeightSysDB.WeightSysDBClass
                                 if (MessageBox.Show("要重新上传的记录数为：" + dt.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                                 {
                                     string delete = "delete  from T_RecordGD Where Date=@Date and Region=@Region";
-                                    SqlCommand dagd = new SqlCommand(delete, RkConn);
+                                    SqlTransaction tran = RkConn.BeginTransaction();//删除与重新插入在一个事务中，任一条失败则全部回滚
+                                    SqlCommand dagd = new SqlCommand(delete, RkConn, tran);
                                     dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                                     dagd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
                                     int resultgd = dagd.ExecuteNonQuery();
-                                    RkConn.Close();//执行insert前要求关闭连接，插入记录
 
                                     pgBar1.Maximum = dt.Rows.Count;
                                     pgBar1.Value = 0;
@@ -199,22 +210,22 @@ namespace WeightSysDB.WeightSysDBClass
                                             sqlflag += ",0";//数据库中的0,代表称重未拒付
                                         }
                                         sqlupdateload = "insert into T_RecordGD(id,Barcode,Date,SID,VehicleNo,MailzeFrom,RongZhong,DengJi,MaoZhong,PiZhong,DQTY_EWai,JingZhong,ShuiFen,DQTY_ShuiFen,ZaZhi,DQTY_ZaZhi,MeiBian,DQTY_MeiBian,HongShang,DQTY_HongShang,BuWanShan,PoSun,DQTY_heji,Net_JingZhong,Price,Amount,UnloadExpense,ActualAmount,Region,House,InsTime,Inspector,InfoTime,InfoPerson,xxdPrtTimes,InTime,InBalance,InPerson,OutTime,OutBalance,OutPerson,InvTime,InvPerson,InvPrtTimes,Seller,CerType,CerNo,Address,PayTime,PayPerson,QTY_ShuiFen,QTY_ZaZhi,QTY_MeiBian,QTY_HongShang,QTY_Posun,QTY_JueGan,ProductName,ProductType,WorkGroup,Model,CreateDate,TagBalance,TagInv,TagPrint,TagPay,TagRefused,BeiZhu,Status,Allowed,WriteFlag)"
-                                              + "values('" + dt.Rows[i]["ID"].ToString() + "','" + dt.Rows[i]["Barcode"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "'," + dt.Rows[i]["SID"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["RongZhong"].ToString() + ",'" + dt.Rows[i]["DengJi"].ToString() + "'," + dt.Rows[i]["MaoZhong"].ToString() + "," + dt.Rows[i]["PiZhong"].ToString() + "," + dt.Rows[i]["DQTY_EWai"].ToString() + "," + dt.Rows[i]["JingZhong"].ToString() + "," + dt.Rows[i]["ShuiFen"].ToString() + "," + dt.Rows[i]["DQTY_ShuiFen"].ToString() + "," + dt.Rows[i]["ZaZhi"].ToString() + "," + dt.Rows[i]["DQTY_ZaZhi"].ToString() + "," + dt.Rows[i]["MeiBian"].ToString() + "," + dt.Rows[i]["DQTY_MeiBian"].ToString() + "," + dt.Rows[i]["HongShang"].ToString() + "," + dt.Rows[i]["DQTY_HongShang"].ToString() + "," + dt.Rows[i]["BuWanShan"].ToString() + "," + dt.Rows[i]["PoSun"].ToString() + "," + dt.Rows[i]["DQTY_heji"].ToString() + "," + dt.Rows[i]["Net_JingZhong"].ToString() + "," + dt.Rows[i]["Price"].ToString() + "," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["UnloadExpense"].ToString() + "," + dt.Rows[i]["ActualAmount"].ToString() + ",'" + dt.Rows[i]["Region"].ToString() + "','" + dt.Rows[i]["House"].ToString() + "','" + dt.Rows[i]["InsTime"].ToString() + "','" + dt.Rows[i]["Inspector"].ToString() + "','" + dt.Rows[i]["InfoTime"].ToString() + "','" + dt.Rows[i]["InfoPerson"].ToString() + "','" + dt.Rows[i]["xxdPrtTimes"].ToString() + "','" + dt.Rows[i]["InTime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["InPerson"].ToString() + "','" + dt.Rows[i]["OutTime"].ToString() + "','" + dt.Rows[i]["OutBalance"].ToString() + "','" + dt.Rows[i]["OutPerson"].ToString() + "','" + dt.Rows[i]["InvTime"].ToString() + "','" + dt.Rows[i]["InvPerson"].ToString() + "','" + dt.Rows[i]["InvPrtTimes"].ToString() + "','" + dt.Rows[i]["Seller"].ToString() + "','" + dt.Rows[i]["CerType"].ToString() + "','" + dt.Rows[i]["CerNo"].ToString() + "','" + dt.Rows[i]["Address"].ToString() + "','" + dt.Rows[i]["PayTime"].ToString() + "','" + dt.Rows[i]["PayPerson"].ToString() + "'," + dt.Rows[i]["QTY_ShuiFen"].ToString() + "," + dt.Rows[i]["QTY_ZaZhi"].ToString() + "," + dt.Rows[i]["QTY_MeiBian"].ToString() + "," + dt.Rows[i]["QTY_HongShang"].ToString() + "," + dt.Rows[i]["QTY_Posun"].ToString() + "," + dt.Rows[i]["QTY_JueGan"].ToString() + ",'" + dt.Rows[i]["ProductName"].ToString() + "','" + dt.Rows[i]["ProductType"].ToString() + "','" + dt.Rows[i]["WorkGroup"].ToString() + "','" + dt.Rows[i]["Model"].ToString() + "','" + dt.Rows[i]["CreateDate"].ToString() + "'," + sqlflag + ",'" + dt.Rows[i]["BeiZhu"].ToString() + "','" + dt.Rows[i]["Status"].ToString() + "','" + dt.Rows[i]["Allowed"].ToString() + "','" + dt.Rows[i]["WriteFlag"].ToString() + "')";
+                                              + "values(@id,@Barcode,@Date,@SID,@VehicleNo,@MailzeFrom,@RongZhong,@DengJi,@MaoZhong,@PiZhong,@DQTY_EWai,@JingZhong,@ShuiFen,@DQTY_ShuiFen,@ZaZhi,@DQTY_ZaZhi,@MeiBian,@DQTY_MeiBian,@HongShang,@DQTY_HongShang,@BuWanShan,@PoSun,@DQTY_heji,@Net_JingZhong,@Price,@Amount,@UnloadExpense,@ActualAmount,@Region,@House,@InsTime,@Inspector,@InfoTime,@InfoPerson,@xxdPrtTimes,@InTime,@InBalance,@InPerson,@OutTime,@OutBalance,@OutPerson,@InvTime,@InvPerson,@InvPrtTimes,@Seller,@CerType,@CerNo,@Address,@PayTime,@PayPerson,@QTY_ShuiFen,@QTY_ZaZhi,@QTY_MeiBian,@QTY_HongShang,@QTY_Posun,@QTY_JueGan,@ProductName,@ProductType,@WorkGroup,@Model,@CreateDate," + sqlflag + ",@BeiZhu,@Status,@Allowed,@WriteFlag)";
                                         try
                                         {
-                                            if (RkConn.State != ConnectionState.Open)
-                                            {
-                                                RkConn.Open();
-                                                SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn);
-                                                int rs = idkquem.ExecuteNonQuery();
-                                                RkConn.Close();
-                                            }
+                                            SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
+                                            AddRowParameters(idkquem, dt.Rows[i]);
+                                            int rs = idkquem.ExecuteNonQuery();
                                         }
                                         catch
                                         {
                                             MessageBox.Show("连接失败!" + RkConn.State);
+                                            RkConn.Close();//关闭连接即回滚事务，删除的记录仍在
+                                            return;
                                         }
                                     }
+                                    tran.Commit();
+                                    RkConn.Close();
                                     MessageBox.Show("数据上传成功!!!", "提示信息");
                                     pgBar1.Value = 0;
                                     this.label5.Text = "数据上传：";
@@ -249,6 +260,8 @@ namespace WeightSysDB.WeightSysDBClass
 
                             if (MessageBox.Show("要上传的记录数为：" + dt.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                             {
+                            RkConn.Open();
+                            SqlTransaction tran = RkConn.BeginTransaction();//全部记录在一个事务中插入，任一条失败则全部回滚
                             pgBar1.Maximum = dt.Rows.Count;
                             pgBar1.Value = 0;
                             for (int i = 0; i < dt.Rows.Count; i++)
@@ -298,23 +311,23 @@ namespace WeightSysDB.WeightSysDBClass
                                 }
 
                                 sqlupdateload = "insert into T_RecordGD(id,Barcode,Date,SID,VehicleNo,MailzeFrom,RongZhong,DengJi,MaoZhong,PiZhong,DQTY_EWai,JingZhong,ShuiFen,DQTY_ShuiFen,ZaZhi,DQTY_ZaZhi,MeiBian,DQTY_MeiBian,HongShang,DQTY_HongShang,BuWanShan,PoSun,DQTY_heji,Net_JingZhong,Price,Amount,UnloadExpense,ActualAmount,Region,House,InsTime,Inspector,InfoTime,InfoPerson,xxdPrtTimes,InTime,InBalance,InPerson,OutTime,OutBalance,OutPerson,InvTime,InvPerson,InvPrtTimes,Seller,CerType,CerNo,Address,PayTime,PayPerson,QTY_ShuiFen,QTY_ZaZhi,QTY_MeiBian,QTY_HongShang,QTY_Posun,QTY_JueGan,ProductName,ProductType,WorkGroup,Model,CreateDate,TagBalance,TagInv,TagPrint,TagPay,TagRefused,BeiZhu,Status,Allowed,WriteFlag,freeitem01,freeitem02,freeitem03,freeitem04,freeitem05,freeitem06,freeitem07,freeitem08,freeitem09,freeitem10,nfreeitem01,nfreeitem02,nfreeitem03,nfreeitem04,nfreeitem05)"
-                                              + "values('" + dt.Rows[i]["ID"].ToString() + "','" + dt.Rows[i]["Barcode"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "'," + dt.Rows[i]["SID"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["RongZhong"].ToString() + ",'" + dt.Rows[i]["DengJi"].ToString() + "'," + dt.Rows[i]["MaoZhong"].ToString() + "," + dt.Rows[i]["PiZhong"].ToString() + "," + dt.Rows[i]["DQTY_EWai"].ToString() + "," + dt.Rows[i]["JingZhong"].ToString() + "," + dt.Rows[i]["ShuiFen"].ToString() + "," + dt.Rows[i]["DQTY_ShuiFen"].ToString() + "," + dt.Rows[i]["ZaZhi"].ToString() + "," + dt.Rows[i]["DQTY_ZaZhi"].ToString() + "," + dt.Rows[i]["MeiBian"].ToString() + "," + dt.Rows[i]["DQTY_MeiBian"].ToString() + "," + dt.Rows[i]["HongShang"].ToString() + "," + dt.Rows[i]["DQTY_HongShang"].ToString() + "," + dt.Rows[i]["BuWanShan"].ToString() + "," + dt.Rows[i]["PoSun"].ToString() + "," + dt.Rows[i]["DQTY_heji"].ToString() + "," + dt.Rows[i]["Net_JingZhong"].ToString() + "," + dt.Rows[i]["Price"].ToString() + "," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["UnloadExpense"].ToString() + "," + dt.Rows[i]["ActualAmount"].ToString() + ",'" + dt.Rows[i]["Region"].ToString() + "','" + dt.Rows[i]["House"].ToString() + "','" + dt.Rows[i]["InsTime"].ToString() + "','" + dt.Rows[i]["Inspector"].ToString() + "','" + dt.Rows[i]["InfoTime"].ToString() + "','" + dt.Rows[i]["InfoPerson"].ToString() + "','" + dt.Rows[i]["xxdPrtTimes"].ToString() + "','" + dt.Rows[i]["InTime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["InPerson"].ToString() + "','" + dt.Rows[i]["OutTime"].ToString() + "','" + dt.Rows[i]["OutBalance"].ToString() + "','" + dt.Rows[i]["OutPerson"].ToString() + "','" + dt.Rows[i]["InvTime"].ToString() + "','" + dt.Rows[i]["InvPerson"].ToString() + "','" + dt.Rows[i]["InvPrtTimes"].ToString() + "','" + dt.Rows[i]["Seller"].ToString() + "','" + dt.Rows[i]["CerType"].ToString() + "','" + dt.Rows[i]["CerNo"].ToString() + "','" + dt.Rows[i]["Address"].ToString() + "','" + dt.Rows[i]["PayTime"].ToString() + "','" + dt.Rows[i]["PayPerson"].ToString() + "'," + dt.Rows[i]["QTY_ShuiFen"].ToString() + "," + dt.Rows[i]["QTY_ZaZhi"].ToString() + "," + dt.Rows[i]["QTY_MeiBian"].ToString() + "," + dt.Rows[i]["QTY_HongShang"].ToString() + "," + dt.Rows[i]["QTY_Posun"].ToString() + "," + dt.Rows[i]["QTY_JueGan"].ToString() + ",'" + dt.Rows[i]["ProductName"].ToString() + "','" + dt.Rows[i]["ProductType"].ToString() + "','" + dt.Rows[i]["WorkGroup"].ToString() + "','" + dt.Rows[i]["Model"].ToString() + "','" + dt.Rows[i]["CreateDate"].ToString() + "'," + sqlflag + ",'" + dt.Rows[i]["BeiZhu"].ToString() + "','" + dt.Rows[i]["Status"].ToString() + "','" + dt.Rows[i]["Allowed"].ToString() + "','" + dt.Rows[i]["WriteFlag"].ToString() + "','" + dt.Rows[i]["freeitem01"].ToString() + "','" + dt.Rows[i]["freeitem02"].ToString() + "','" + dt.Rows[i]["freeitem03"].ToString() + "','" + dt.Rows[i]["freeitem04"].ToString() + "','" + dt.Rows[i]["freeitem05"].ToString() +"','" + dt.Rows[i]["freeitem06"].ToString() + "','" + dt.Rows[i]["freeitem07"].ToString() + "','" + dt.Rows[i]["freeitem08"].ToString() + "','" + dt.Rows[i]["freeitem09"].ToString() + "','" + dt.Rows[i]["freeitem10"].ToString() + "'," + dt.Rows[i]["nfreeitem01"].ToString() + "," + dt.Rows[i]["nfreeitem02"].ToString() + "," + dt.Rows[i]["nfreeitem03"].ToString() + "," + dt.Rows[i]["nfreeitem04"].ToString() + "," + dt.Rows[i]["nfreeitem05"].ToString() + ")";
+                                              + "values(@id,@Barcode,@Date,@SID,@VehicleNo,@MailzeFrom,@RongZhong,@DengJi,@MaoZhong,@PiZhong,@DQTY_EWai,@JingZhong,@ShuiFen,@DQTY_ShuiFen,@ZaZhi,@DQTY_ZaZhi,@MeiBian,@DQTY_MeiBian,@HongShang,@DQTY_HongShang,@BuWanShan,@PoSun,@DQTY_heji,@Net_JingZhong,@Price,@Amount,@UnloadExpense,@ActualAmount,@Region,@House,@InsTime,@Inspector,@InfoTime,@InfoPerson,@xxdPrtTimes,@InTime,@InBalance,@InPerson,@OutTime,@OutBalance,@OutPerson,@InvTime,@InvPerson,@InvPrtTimes,@Seller,@CerType,@CerNo,@Address,@PayTime,@PayPerson,@QTY_ShuiFen,@QTY_ZaZhi,@QTY_MeiBian,@QTY_HongShang,@QTY_Posun,@QTY_JueGan,@ProductName,@ProductType,@WorkGroup,@Model,@CreateDate," + sqlflag + ",@BeiZhu,@Status,@Allowed,@WriteFlag,@freeitem01,@freeitem02,@freeitem03,@freeitem04,@freeitem05,@freeitem06,@freeitem07,@freeitem08,@freeitem09,@freeitem10,@nfreeitem01,@nfreeitem02,@nfreeitem03,@nfreeitem04,@nfreeitem05)";
                                 textBox1.Text = sqlupdateload;
                                 try
                                 {
-                                    if (RkConn.State != ConnectionState.Open)
-                                    {
-                                        RkConn.Open();
-                                        SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn);
-                                        int rs = idkquem.ExecuteNonQuery();
-                                        RkConn.Close();
-                                    }
+                                    SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
+                                    AddRowParameters(idkquem, dt.Rows[i]);
+                                    int rs = idkquem.ExecuteNonQuery();
                                 }
                                 catch
                                 {
                                     MessageBox.Show("连接失败!" + RkConn.State);
+                                    RkConn.Close();//关闭连接即回滚事务，远程数据不变
+                                    return;
                                 }
                             }
+                            tran.Commit();
+                            RkConn.Close();
                             MessageBox.Show("数据上传成功!!!", "提示信息");
                             pgBar1.Value = 0;
                             this.label5.Text = "数据上传：";
@@ -327,6 +340,7 @@ namespace WeightSysDB.WeightSysDBClass
                 catch
                 {
                     MessageBox.Show("连接失败!" + RkConn.State);
+                    RkConn.Close();
                 }
             }
             else
@@ -368,6 +382,7 @@ namespace WeightSysDB.WeightSysDBClass
             catch
             {
                 MessageBox.Show("连接失败!" + RkConn.State);
+                RkConn.Close();
             }
             string sqlselect = "select * from T_Transfer Where TagsInBalance=1 and Date=@Date";
             SqlDataAdapter da = new SqlDataAdapter(sqlselect, conn);
@@ -404,11 +419,11 @@ namespace WeightSysDB.WeightSysDBClass
                                 if (MessageBox.Show("要重新上传的调拔记录数为：" + dt.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                                 {
                                     string delete = "delete  from T_TransferGD Where Date=@Date and Region=@Region";
-                                    SqlCommand dagd = new SqlCommand(delete, RkConn);
+                                    SqlTransaction tran = RkConn.BeginTransaction();//删除与重新插入在一个事务中，任一条失败则全部回滚
+                                    SqlCommand dagd = new SqlCommand(delete, RkConn, tran);
                                     dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
                                     dagd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
                                     int resultgd = dagd.ExecuteNonQuery();
-                                    RkConn.Close();
 
                                     pgBar1.Maximum = dt.Rows.Count;
                                     pgBar1.Value = 0;
@@ -427,22 +442,25 @@ namespace WeightSysDB.WeightSysDBClass
                                         }
 
                                         sqlupdateload = "insert into T_TransferGD(ID, BarCode, SID, VehicleNo, [Date], Intime, OutTime, InBalance, MailzeFrom,Water, Inpurity, Grade, PureRate, Mildew, WHLoc, Deduct, GrossWeight, Weight,NetWeight, WaterDeduct, InpurityDeduct, MildewDeduct, DryDeduct, MildewQTY,NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region)"
-                                          + "    values (" + dt.Rows[i]["ID"].ToString() + ",'" + dt.Rows[i]["Barcode"].ToString() + "'," + dt.Rows[i]["Sid"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "','" + dt.Rows[i]["Intime"].ToString() + "','" + dt.Rows[i]["Outtime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["Water"].ToString() + "," + dt.Rows[i]["Inpurity"].ToString() + ",'" + dt.Rows[i]["Grade"].ToString() + "'," + dt.Rows[i]["PureRate"].ToString() + "," + dt.Rows[i]["Mildew"].ToString() + ",'" + dt.Rows[i]["WHLoc"].ToString() + "'," + dt.Rows[i]["Deduct"].ToString() + "," + dt.Rows[i]["GrossWeight"].ToString() + "," + dt.Rows[i]["Weight"].ToString() + "," + dt.Rows[i]["NetWeight"].ToString() + "," + dt.Rows[i]["WaterDeduct"].ToString() + "," + dt.Rows[i]["InpurityDeduct"].ToString() + "," + dt.Rows[i]["MildewDeduct"].ToString() + "," + dt.Rows[i]["DryDeduct"].ToString() + "," + dt.Rows[i]["MildewQTY"].ToString() + "," + dt.Rows[i]["NetTotal"].ToString() + "," + dt.Rows[i]["InQty"].ToString() + "," + dt.Rows[i]["DryQty"].ToString() + "," + sqlflag + ",'" + dt.Rows[i]["InInspector"].ToString().Trim() + "','" + dt.Rows[i]["OutInspector"].ToString().Trim() + "','" + dt.Rows[i]["create_date"].ToString() + "','" + dt.Rows[i]["sample_man"].ToString() + "','" + dt.Rows[i]["dry_injure"].ToString() + "','" + dt.Rows[i]["product_name"].ToString() + "','" + dt.Rows[i]["product_type"].ToString() + "','" + dt.Rows[i]["beizhu"].ToString() + "'," + dt.Rows[i]["JINCHEZHONGLIANG"].ToString() + "," + dt.Rows[i]["CHUCHEZHONGLIANG"].ToString() + ",'" + dt.Rows[i]["ReceUnit"].ToString() + "'," + dt.Rows[i]["Freight"].ToString() + "," + dt.Rows[i]["FreightAmount"].ToString() + ",'" + dt.Rows[i]["Sendreceive"].ToString() + "'," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["Price"].ToString() + ",'" + this.cmbRegion.Text.ToString() + "')";
+                                          + "    values (@ID,@BarCode,@SID,@VehicleNo,@Date,@Intime,@OutTime,@InBalance,@MailzeFrom,@Water,@Inpurity,@Grade,@PureRate,@Mildew,@WHLoc,@Deduct,@GrossWeight,@Weight,@NetWeight,@WaterDeduct,@InpurityDeduct,@MildewDeduct,@DryDeduct,@MildewQTY,@NetTotal,@InQty,@DryQty," + sqlflag + ",@InInspector,@OutInspector,@create_date,@sample_man,@dry_injure,@product_name,@product_type,@beizhu,@JINCHEZHONGLIANG,@CHUCHEZHONGLIANG,@ReceUnit,@Freight,@FreightAmount,@Sendreceive,@Amount,@Price,@Region)";
                                         try
                                         {
-                                            if (RkConn.State != ConnectionState.Open)
-                                            {
-                                                RkConn.Open();
-                                                SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn);
-                                                int rs = idkquem.ExecuteNonQuery();
-                                                RkConn.Close();
-                                            }
+                                            SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
+                                            idkquem.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
+                                            idkquem.Parameters.AddWithValue("@InInspector", dt.Rows[i]["InInspector"].ToString().Trim());
+                                            idkquem.Parameters.AddWithValue("@OutInspector", dt.Rows[i]["OutInspector"].ToString().Trim());
+                                            AddRowParameters(idkquem, dt.Rows[i]);
+                                            int rs = idkquem.ExecuteNonQuery();
                                         }
                                         catch
                                         {
                                             MessageBox.Show("连接失败!" + RkConn.State);
+                                            RkConn.Close();//关闭连接即回滚事务，删除的记录仍在
+                                            return;
                                         }
                                     }
+                                    tran.Commit();
+                                    RkConn.Close();
                                     MessageBox.Show("数据上传成功!!!", "提示信息");
                                     pgBar1.Value = 0;
                                     this.label5.Text = "数据上传：";
@@ -476,6 +494,8 @@ namespace WeightSysDB.WeightSysDBClass
                             RkConn.Close();
                             if (MessageBox.Show("要上传的调拔记录数为：" + dt.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                             {
+                            RkConn.Open();
+                            SqlTransaction tran = RkConn.BeginTransaction();//全部记录在一个事务中插入，任一条失败则全部回滚
                             pgBar1.Maximum = dt.Rows.Count;
                             pgBar1.Value = 0;
                             for (int i = 0; i < dt.Rows.Count; i++)
@@ -493,22 +513,25 @@ namespace WeightSysDB.WeightSysDBClass
                                 }
 
                                 sqlupdateload = "insert into T_TransferGD(ID, BarCode, SID, VehicleNo, [Date], Intime, OutTime, InBalance, MailzeFrom,Water, Inpurity, Grade, PureRate, Mildew, WHLoc, Deduct, GrossWeight, Weight,NetWeight, WaterDeduct, InpurityDeduct, MildewDeduct, DryDeduct, MildewQTY,NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region)"
-                                          + "values (" + dt.Rows[i]["ID"].ToString() + ",'" + dt.Rows[i]["Barcode"].ToString() + "'," + dt.Rows[i]["Sid"].ToString() + ",'" + dt.Rows[i]["VehicleNo"].ToString() + "','" + dt.Rows[i]["Date"].ToString() + "','" + dt.Rows[i]["Intime"].ToString() + "','" + dt.Rows[i]["Outtime"].ToString() + "','" + dt.Rows[i]["InBalance"].ToString() + "','" + dt.Rows[i]["MailzeFrom"].ToString() + "'," + dt.Rows[i]["Water"].ToString() + "," + dt.Rows[i]["Inpurity"].ToString() + ",'" + dt.Rows[i]["Grade"].ToString() + "'," + dt.Rows[i]["PureRate"].ToString() + "," + dt.Rows[i]["Mildew"].ToString() + ",'" + dt.Rows[i]["WHLoc"].ToString() + "'," + dt.Rows[i]["Deduct"].ToString() + "," + dt.Rows[i]["GrossWeight"].ToString() + "," + dt.Rows[i]["Weight"].ToString() + "," + dt.Rows[i]["NetWeight"].ToString() + "," + dt.Rows[i]["WaterDeduct"].ToString() + "," + dt.Rows[i]["InpurityDeduct"].ToString() + "," + dt.Rows[i]["MildewDeduct"].ToString() + "," + dt.Rows[i]["DryDeduct"].ToString() + "," + dt.Rows[i]["MildewQTY"].ToString() + "," + dt.Rows[i]["NetTotal"].ToString() + "," + dt.Rows[i]["InQty"].ToString() + "," + dt.Rows[i]["DryQty"].ToString() + "," + sqlflag + ",'" + dt.Rows[i]["InInspector"].ToString().Trim() + "','" + dt.Rows[i]["OutInspector"].ToString().Trim() + "','" + dt.Rows[i]["create_date"].ToString() + "','" + dt.Rows[i]["sample_man"].ToString() + "','" + dt.Rows[i]["dry_injure"].ToString() + "','" + dt.Rows[i]["product_name"].ToString() + "','" + dt.Rows[i]["product_type"].ToString() + "','" + dt.Rows[i]["beizhu"].ToString() + "'," + dt.Rows[i]["JINCHEZHONGLIANG"].ToString() + "," + dt.Rows[i]["CHUCHEZHONGLIANG"].ToString() + ",'" + dt.Rows[i]["ReceUnit"].ToString() + "'," + dt.Rows[i]["Freight"].ToString() + "," + dt.Rows[i]["FreightAmount"].ToString() + ",'" + dt.Rows[i]["Sendreceive"].ToString() + "'," + dt.Rows[i]["Amount"].ToString() + "," + dt.Rows[i]["Price"].ToString() + ",'" + this.cmbRegion.Text.ToString() + "')";
+                                          + "values (@ID,@BarCode,@SID,@VehicleNo,@Date,@Intime,@OutTime,@InBalance,@MailzeFrom,@Water,@Inpurity,@Grade,@PureRate,@Mildew,@WHLoc,@Deduct,@GrossWeight,@Weight,@NetWeight,@WaterDeduct,@InpurityDeduct,@MildewDeduct,@DryDeduct,@MildewQTY,@NetTotal,@InQty,@DryQty," + sqlflag + ",@InInspector,@OutInspector,@create_date,@sample_man,@dry_injure,@product_name,@product_type,@beizhu,@JINCHEZHONGLIANG,@CHUCHEZHONGLIANG,@ReceUnit,@Freight,@FreightAmount,@Sendreceive,@Amount,@Price,@Region)";
                                 try
                                 {
-                                    if (RkConn.State != ConnectionState.Open)
-                                    {
-                                        RkConn.Open();
-                                        SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn);
-                                        int rs = idkquem.ExecuteNonQuery();
-                                        RkConn.Close();
-                                    }
+                                    SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
+                                    idkquem.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
+                                    idkquem.Parameters.AddWithValue("@InInspector", dt.Rows[i]["InInspector"].ToString().Trim());
+                                    idkquem.Parameters.AddWithValue("@OutInspector", dt.Rows[i]["OutInspector"].ToString().Trim());
+                                    AddRowParameters(idkquem, dt.Rows[i]);
+                                    int rs = idkquem.ExecuteNonQuery();
                                 }
                                 catch
                                 {
                                     MessageBox.Show("连接失败!" + RkConn.State);
+                                    RkConn.Close();//关闭连接即回滚事务，远程数据不变
+                                    return;
                                 }
                             }
+                            tran.Commit();
+                            RkConn.Close();
                             MessageBox.Show("数据上传成功!!!", "提示信息");
                             pgBar1.Value = 0;
                             this.label5.Text = "数据上传：";
@@ -520,6 +543,7 @@ namespace WeightSysDB.WeightSysDBClass
                 catch
                 {
                     MessageBox.Show("连接失败!" + RkConn.State);
+                    RkConn.Close();
                 }
             }
             else
