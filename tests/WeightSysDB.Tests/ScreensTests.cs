@@ -47,6 +47,18 @@ namespace WeightSysDB.Tests
         }
 
         [Fact]
+        public void AFailedStatementLeavesTheConnectionClosedForTheNext()
+        {
+            Type type = typeof(Frm_Main).Assembly.GetType("WeightSysDB.WeightSysDBClass.DBOperate");   // internal to the program
+            object operate = Activator.CreateInstance(type, true);
+            Func<string, object> run = sql => type.GetMethod("OperateData").Invoke(operate, new object[] { sql });
+            var failed = Assert.Throws<TargetInvocationException>(() => run("insert into T_NoSuchTable(Supplier) values('x')"));
+            Assert.IsType<System.Data.SqlClient.SqlException>(failed.InnerException);
+            Assert.Equal(1, run("insert into T_Supplier(Supplier) values(N'试验粮商三')"));
+            run("delete from T_Supplier where Supplier=N'试验粮商三'");
+        }
+
+        [Fact]
         public void PriceRulesListLoadAndDongleRefusesAddAndSave()
         {
             Ui.Run(() =>

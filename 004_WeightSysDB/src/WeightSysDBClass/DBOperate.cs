@@ -31,9 +31,8 @@ namespace WeightSysDB.WeightSysDBClass
             //section=配置节点名称，key=键名，temp=上面，def=读不到时候代替读取的默认值，filepath=ini文件完全路径  
             GetPrivateProfileString(section, key, def, temp, 1024,filePath);
             DBOperate objops = new DBOperate();
-            // The INI value is always treated as Base64 text in ASCII. A plain or missing entry,
-            // or a default that is not Base64, makes DecodeBase64 throw. Use GetIniFileString0 for
-            // keys that are stored as plain text.
+            // The INI value is always treated as Base64 text in ASCII; a plain entry that is not
+            // Base64 comes back as it stands. Use GetIniFileString0 for keys that are stored as plain text.
             return objops.DecodeBase64("ASCII", temp.ToString());
         }
         //读Ini文件，不需DBOperate类的实例对象（不解密直接读出来）  
@@ -78,12 +77,10 @@ namespace WeightSysDB.WeightSysDBClass
         public string DecodeBase64(string code_type, string code)
         {
             string decode = "";
-            // FromBase64String runs outside the try, so a value that is not valid Base64 throws
-            // here instead of falling back to the raw text. Only a failure in the decoding step
-            // below returns the input unchanged.
-            byte[] bytes = Convert.FromBase64String(code);
+            // A value that is not valid Base64, or that does not decode, is returned unchanged.
             try
             {
+                byte[] bytes = Convert.FromBase64String(code);
                 decode = Encoding.GetEncoding(code_type).GetString(bytes);
             }
             catch (Exception ex)
@@ -97,13 +94,19 @@ namespace WeightSysDB.WeightSysDBClass
         public int ret;
         public int OperateData(string strSql)
         {
-            // conn is opened and closed here on each call, so it must be closed on entry or Open
-            // throws. If ExecuteNonQuery throws, the Close below is skipped and the connection
-            // stays open, and the next call then fails at Open.
+            // conn is opened and closed here on each call, also when the statement fails, so the
+            // next call finds it closed.
             conn.Open();
             SqlCommand comm = new SqlCommand(strSql, conn);
-            int myret = comm.ExecuteNonQuery();//执行语句
-            conn.Close();
+            int myret;
+            try
+            {
+                myret = comm.ExecuteNonQuery();//执行语句
+            }
+            finally
+            {
+                conn.Close();
+            }
             return myret; //返回语句执行的结果
         }
 
@@ -353,7 +356,7 @@ namespace WeightSysDB.WeightSysDBClass
                     int sweep = rnd.Next(70, 270);
                     // Unlike the dots, the 50 small random arcs are drawn on the page itself. They
                     // fall in the top 430 units, which covers most of the first copy.
-                    g.DrawArc(new Pen(Color.FromArgb(rnd.Next())), x, y, w, h, s, sweep);    //画弧
+                    using (Pen pen = new Pen(Color.FromArgb(rnd.Next()))) g.DrawArc(pen, x, y, w, h, s, sweep);    //画弧
                 }
             }
             else
