@@ -131,7 +131,8 @@ namespace WeightSysDB
 			string s="SELECT * FROM T_DRTable Where Grade='"+cmbGrade.Text.Trim().ToString().Replace("'", "''")+"'";
 			DataSet ds1=operate.GetTable(s );
 			ds1.Dispose();
-			txtRongZhong.Text=ds1.Tables[0].Rows[0]["RZD"].ToString();
+			if (ds1.Tables[0].Rows.Count > 0)
+				txtRongZhong.Text=ds1.Tables[0].Rows[0]["RZD"].ToString();
 		}
 		
 		void cmbGrade_Click(object sender,EventArgs e)
@@ -139,7 +140,8 @@ namespace WeightSysDB
 			string s="SELECT * FROM T_DRTable Where Grade='"+cmbGrade.Text.Trim().ToString().Replace("'", "''")+"'";
 			DataSet ds1=operate.GetTable(s );
 			ds1.Dispose();
-			txtRongZhong.Text=ds1.Tables[0].Rows[0]["RZD"].ToString();
+			if (ds1.Tables[0].Rows.Count > 0)
+				txtRongZhong.Text=ds1.Tables[0].Rows[0]["RZD"].ToString();
 		}
 		
 		void timer1_Tick(object sender,EventArgs e)
@@ -162,7 +164,7 @@ namespace WeightSysDB
 						zhongliang = (Bsj.Substring(BPosinew + 2, 6));
 						lbJianJin.Text = zhongliang;
 						// A reading under 200 counts as the scale having been zeroed, as below.
-						if (System.Int32.Parse(zhongliang) < 200)
+						if (System.Int32.TryParse(zhongliang, out int kg) && kg < 200)
 						{
 							GlobalDefination.ZSetting = true;
 						}
@@ -212,9 +214,8 @@ namespace WeightSysDB
 							lbJianJin.Text = zhongliang;
 						}
 						
-						// A reading under 200 sets ZSetting. Int32.Parse throws if the field holds
-						// anything other than an integer.
-						if (System.Int32.Parse(zhongliang) < 200)
+						// A reading under 200 sets ZSetting; a field that is not an integer does not.
+						if (System.Int32.TryParse(zhongliang, out int kg) && kg < 200)
 						{
 							GlobalDefination.ZSetting = true;
 						}

@@ -38,9 +38,9 @@ namespace WeightSysDB
 
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // With full-row selection, SelectedCells[0] is taken as the ID cell; this holds only
-            // while ID stays the first column of the Bind query.
-            string str = this.dataGridView1.SelectedCells[0].Value.ToString();
+            // The clicked row's ID cell, column 0 of the Bind query; a header click loads nothing.
+            if (e.RowIndex < 0) return;
+            string str = this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
             string text = "select * from T_Supplier where id='" + str.Replace("'", "''") + "'";
             DataSet set = this.operate.GetTable(text);
             set.Dispose();
@@ -259,7 +259,7 @@ namespace WeightSysDB
             }
             else
             {
-                string str = this.dataGridView1.SelectedCells[0].Value.ToString();
+                string str = this.txtroleid.Text;   // the ID of the row loaded by the click
                 string selectCommand = "delete from T_Supplier where id='" + str.Replace("'", "''") + "'";
                 // The row is deleted at once, with no confirmation prompt.
                 this.operate.OperateData(selectCommand);

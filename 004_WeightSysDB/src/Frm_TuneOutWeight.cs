@@ -342,7 +342,7 @@ namespace WeightSysDB
                         zhongliang = Bsj.Substring(BPosinew + 2, 6);
                         lbJianJin.Text = zhongliang;
                         // A reading under 200 counts as the scale having been zeroed, as below.
-                        if (int.Parse(zhongliang) < 200)
+                        if (int.TryParse(zhongliang, out int kg) && kg < 200)
                         {
                             GlobalDefination.ZSetting = true;
                         }
@@ -392,7 +392,7 @@ namespace WeightSysDB
                         // A reading under 200 counts as the scale having been zeroed. ZSetting is
                         // set to true here (and in the XK3106 branch) and cleared after each weighing
                         // (Frm_TuneOutWeightJC/CC); btnOther_Click checks it when SS_ReSetBalance is on.
-                        if (int.Parse(zhongliang) < 200)
+                        if (int.TryParse(zhongliang, out int kg) && kg < 200)
                         {
                             GlobalDefination.ZSetting = true;
                         }
@@ -618,12 +618,13 @@ namespace WeightSysDB
         }
 
         /// <summary>
-        /// With full-row selection, a click selects the whole row, and the first selected cell's
-        /// value is put in as the slip number.
+        /// With full-row selection, a click selects the whole row, and the clicked row's first
+        /// cell (the slip number column) is put in as the slip number.
         /// </summary>
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            string strbarcode = dataGridView1.SelectedCells[0].Value.ToString();
+            if (e.RowIndex < 0) return;   // a header click selects no slip
+            string strbarcode = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
             txtbarcode.Text = strbarcode;
 
         }

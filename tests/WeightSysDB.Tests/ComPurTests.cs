@@ -138,6 +138,35 @@ namespace WeightSysDB.Tests
         }
 
         [Fact]
+        public void AFrameWhoseFieldIsNoNumberAndAnEmptyGradeLeaveTheScreenRunning()
+        {
+            Db.Exec("UPDATE T_Meter SET Bstart=0 WHERE Biao=N'XK3190'");          // the field now starts at the frame's '='
+            try
+            {
+                Ui.Run(() =>
+                {
+                    File.WriteAllText(weightFile, "2500");
+                    Form f = new Frm_ComPur();
+                    f.Show();
+                    try
+                    {
+                        Label reading = Ui.Find<Label>(f, "lbJianJin");
+                        for (int i = 0; i < 100 && reading.Text != "=00250"; i++)
+                            Ui.Pump(50);
+                        Assert.Equal("=00250", reading.Text);
+                        Ui.Find<ComboBox>(f, "cmbGrade").SelectedIndex = -1;    // no grade: the density stays as typed
+                        Ui.Find<TextBox>(f, "txtRongZhong").Text = "705";
+                        Ui.Invoke(f, "cmbGrade_Click");
+                        Ui.Invoke(f, "cmbGrade_Validated");
+                        Assert.Equal("705", Ui.Find<TextBox>(f, "txtRongZhong").Text);
+                    }
+                    finally { f.Close(); }
+                });
+            }
+            finally { Db.Exec("UPDATE T_Meter SET Bstart=1 WHERE Biao=N'XK3190'"); }
+        }
+
+        [Fact]
         public void Xk3106ZeroReadingAllowsTheNextWeighingUnderReSetBalance()
         {
             // This computer's scale switched to an XK3106 indicator: the second scale stand-in, on /dev/ttyUSB8.

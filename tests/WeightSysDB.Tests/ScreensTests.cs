@@ -38,6 +38,7 @@ namespace WeightSysDB.Tests
                     Menu(f, "修改").PerformClick();
                     Assert.Equal("试验粮商二", g.Rows[n].Cells[1].Value);
                     Click(g, n);
+                    g.CurrentCell = g.Rows[0].Cells[0];                              // the selection moves on: the loaded row is deleted
                     Menu(f, "删除").PerformClick();
                     Assert.Equal(n, g.Rows.Count);
                     Assert.Empty(Db.Table("select * from T_Supplier where Supplier like N'试验粮商%'").Rows);
