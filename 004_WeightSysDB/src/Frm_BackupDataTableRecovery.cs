@@ -80,9 +80,9 @@ namespace WeightSysDB
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
 
-                        jls += 1;
                         if (node1.Name == "Record")
                         {
+                            jls += 1;
                             foreach (XmlNode node2 in node1.ChildNodes)
                             {
                                 if (node2.Name == "Barcode")

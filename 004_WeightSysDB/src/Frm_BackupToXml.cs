@@ -54,6 +54,7 @@ namespace WeightSysDB
             else
             {
                 FolderBrowserDialog fb = new FolderBrowserDialog();//调用打开路径的窗体
+                path = "";//取消选择路径则不备份
                 if (fb.ShowDialog() == DialogResult.OK)//获取路径
                 {
                     path = fb.SelectedPath;
@@ -304,9 +305,9 @@ namespace WeightSysDB
                     }
                     foreach (XmlNode Record in LSSG.ChildNodes)
                     {
-                        jls = jls + 1;
                         if (Record.Name == "Record")
                         {
+                            jls = jls + 1;
                             foreach (XmlNode attribute in Record.ChildNodes)
                             {
                                 if (attribute.Name == "Barcode")

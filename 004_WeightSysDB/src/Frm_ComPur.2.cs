@@ -424,7 +424,7 @@ namespace WeightSysDB
                                     this.insStr = this.insStr + "<FPHM>" + mstrFPHM + "</FPHM>\n<KPRQ>" + mailzeDate.ToString("yyyy-MM-dd") + "</KPRQ>\n";
                                     insStr = insStr + "<YFPDM></YFPDM>\n<YFPHM></YFPHM>\n<KPHJJE>" + dt.Rows[0]["ActualAmount"].ToString().Trim() + "</KPHJJE>\n";
                                     insStr = insStr + "<KPY>开票员</KPY>\n<BZ>检质证号：" + dt.Rows[0]["Barcode"].ToString().Trim() + " 等级：" + dt.Rows[0]["dengji"].ToString().Trim() + " 水分：" + dt.Rows[0]["ShuiFen"].ToString().Trim() + " 杂质：" + dt.Rows[0]["ZaZhi"].ToString().Trim() + " 扣前：" + dt.Rows[0]["JingZhong"].ToString().Trim() + " 扣水：" + dt.Rows[0]["DQTY_ShuiFen"].ToString().Trim() + " 扣杂：" + dt.Rows[0]["DQTY_ZaZhi"].ToString().Trim() + "</BZ>\n<SPLYD>" + GlobalDefination.RegionAddress.ToString() + "</SPLYD>\n<XHFBH></XHFBH>\n";
-                                    this.insStr = this.insStr + "<XHFMC>" + dt.Rows[0]["Seller"].ToString().Trim() + "</XHFMC>\n<XHFDZ>" + dt.Rows[0]["Address"].ToString().Trim() + "</XHFDZ>\n<XHFDH></XHFDH>\n";
+                                    this.insStr = this.insStr + "<XHFMC>" + System.Security.SecurityElement.Escape(dt.Rows[0]["Seller"].ToString().Trim()) + "</XHFMC>\n<XHFDZ>" + System.Security.SecurityElement.Escape(dt.Rows[0]["Address"].ToString().Trim()) + "</XHFDZ>\n<XHFDH></XHFDH>\n";
                                     insStr = insStr + "<XHFSFZH>" + dt.Rows[0]["CerNo"].ToString().Trim() + "</XHFSFZH>\n</FPT>\n<SPH_JLS class=\"SPH_JL;\" size=\"1\">\n";
 
                                     insStr = insStr + "<SPH_JL>\n<SPHXH>商品序号</SPHXH>\n<SPMC>玉米</SPMC>\n<SPDM>001</SPDM>\n<SPJC>玉米</SPJC>\n";
@@ -446,7 +446,7 @@ namespace WeightSysDB
                                     }
                                     else insStr = insStr + "<BZ></BZ>\n";
 
-                                    this.insStr = this.insStr + "<XHFMC>" + dt.Rows[0]["Seller"].ToString().Trim() + "</XHFMC>\n<SKFYHZH>" + dt.Rows[0]["freeitem06"].ToString().Trim() + "</SKFYHZH>\n<XHFDZ>" + dt.Rows[0]["Address"].ToString().Trim() + "</XHFDZ>\n<SKRZJLX>1</SKRZJLX>\n<SKRZJHM>" + dt.Rows[0]["CerNo"].ToString().Trim() + "</SKRZJHM>\n";
+                                    this.insStr = this.insStr + "<XHFMC>" + System.Security.SecurityElement.Escape(dt.Rows[0]["Seller"].ToString().Trim()) + "</XHFMC>\n<SKFYHZH>" + dt.Rows[0]["freeitem06"].ToString().Trim() + "</SKFYHZH>\n<XHFDZ>" + System.Security.SecurityElement.Escape(dt.Rows[0]["Address"].ToString().Trim()) + "</XHFDZ>\n<SKRZJLX>1</SKRZJLX>\n<SKRZJHM>" + dt.Rows[0]["CerNo"].ToString().Trim() + "</SKRZJHM>\n";
 
                                     this.insStr = this.insStr + "<LSXZ>" + dt.Rows[0]["MailzeFrom"].ToString().Trim() + "</LSXZ>\n" + "<CZ>" + dt.Rows[0]["VehicleType"].ToString().Trim() + "</CZ>\n" + "<CH>" + dt.Rows[0]["VehicleNo"].ToString().Trim() + "</CH>\n" + "<JZJJZH>" + dt.Rows[0]["Barcode"].ToString().Trim() + "</JZJJZH>\n" + "<PINGZ>" + dt.Rows[0]["ProductName"].ToString().Trim() + "</PINGZ>\n";
 

@@ -72,8 +72,8 @@ namespace WeightSysDB
             {
                 System.Windows.Forms.FolderBrowserDialog folder = new System.Windows.Forms.FolderBrowserDialog();
 
-                // path is a field, so a folder chosen in an earlier click is kept. Cancelling the
-                // dialog after a previous pick therefore exports to that earlier folder.
+                // Cancelling the dialog leaves path empty, so nothing is exported.
+                path = "";
                 if (folder.ShowDialog() == DialogResult.OK)
                 {
                     path = folder.SelectedPath;

@@ -131,13 +131,13 @@ namespace WeightSysDB
             }
             //生成Excel报表
             FolderBrowserDialog folder = new FolderBrowserDialog();
+            path = "";
             if (folder.ShowDialog() == DialogResult.OK)
             {
                 path = folder.SelectedPath;
             }
 
-            // path is a field, so a cancelled dialog keeps the folder from an earlier click. The
-            // check stops only when no folder was ever chosen.
+            // A cancelled dialog leaves path empty, and the check stops the export.
             if (path == "")
             {
                 MessageBox.Show("路径不正确！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);

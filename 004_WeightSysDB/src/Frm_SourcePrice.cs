@@ -427,7 +427,7 @@ namespace WeightSysDB
                 string repeatsql = @"select count(*) from T_SourcePrice where MailzeFrom='" + SqlText(txtName.Text.Trim()) + @"' and  RegionName='"
                     + SqlText(cmbRegionName.Text.ToString().Trim()) + @"' and Grade='" + SqlText(cmbGrade.Text.ToString().Trim()) + @"' and ProductName='"
                     + SqlText(txtProductName.Text.ToString().Trim()) + @"' and ((WaterLow<=" + double.Parse(txtLow.Text.Trim().ToString()) + @" and  WaterHigh>"
-                    + double.Parse(txtLow.Text.Trim().ToString()) + @") or (WaterLow<=" + double.Parse(txtHigh.Text.Trim().ToString()) + @" and WaterHigh>"
+                    + double.Parse(txtLow.Text.Trim().ToString()) + @") or (WaterLow<" + double.Parse(txtHigh.Text.Trim().ToString()) + @" and WaterHigh>"
                     + double.Parse(txtHigh.Text.Trim().ToString()) + @")  or (WaterLow>=" + double.Parse(txtLow.Text.Trim().ToString()) + @" and WaterLow<"
                     + double.Parse(txtHigh.Text.Trim().ToString()) + @")  or (WaterHigh>" + double.Parse(txtLow.Text.Trim().ToString()) + @" and WaterHigh<="
                     + double.Parse(txtHigh.Text.Trim().ToString()) + @") )";
@@ -1174,12 +1174,12 @@ namespace WeightSysDB
             }
 
             FolderBrowserDialog ofd = new FolderBrowserDialog();
+            path = "";
             if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 path = ofd.SelectedPath;
             }
-            // path keeps the folder chosen on an earlier export, so cancelling the dialog reuses
-            // that folder. Only when no folder has ever been chosen does the export stop here.
+            // Cancelling the dialog leaves path empty, and the export stops here.
             if (path == "")
             {
                 MessageBox.Show("路径不正确！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1193,47 +1193,54 @@ namespace WeightSysDB
                 return;
             }
            
-            excel.Visible = false;//显示和隐藏excel
-            excel.UserControl = true;
-            Workbooks wbs = excel.Workbooks;
-            // Workbooks.Add with a path opens a new workbook based on the template file in the
-            // program folder. The cell coordinates below match that template's layout.
-            Workbook wb = wbs.Add(System.Windows.Forms.Application.StartupPath+"\\DRpriceLowHigh.xls");
-            Sheets sheets = wb.Sheets;
-            Worksheet originalSheet = (Worksheet)sheets[1];
-            if (originalSheet == null)
-                return;
+            try
+            {
+                excel.Visible = false;//显示和隐藏excel
+                excel.UserControl = true;
+                Workbooks wbs = excel.Workbooks;
+                // Workbooks.Add with a path opens a new workbook based on the template file in the
+                // program folder. The cell coordinates below match that template's layout.
+                Workbook wb = wbs.Add(System.Windows.Forms.Application.StartupPath+"\\DRpriceLowHigh.xls");
+                Sheets sheets = wb.Sheets;
+                Worksheet originalSheet = (Worksheet)sheets[1];
+                if (originalSheet == null)
+                    return;
           
-            //信息输入总览
-            originalSheet.Cells[3, 2] = int.Parse(cmbGrade.Text.Trim());
-            originalSheet.Cells[3, 3] = Double.Parse(txtPrice.Text.Trim());
-            originalSheet.Cells[3, 4] = Double.Parse(txtWaterDeductQTY.Text.Trim());
-            originalSheet.Cells[3, 5] = Double.Parse(txtInpDeductQTY.Text.Trim());
-            originalSheet.Cells[3, 6] = Double.Parse(txtWaterDTY.Text.Trim());
-            originalSheet.Cells[3, 7] = Double.Parse(txtFullSunFees.Text.Trim());
-            originalSheet.Cells[3, 8] = Double.Parse(txtWaterDeductPrice.Text.Trim());
-            originalSheet.Cells[3, 9] = Double.Parse(txtMildewDeductQTY.Text.Trim());
-            originalSheet.Cells[3, 10] = Double.Parse(txtMildewSTD.Text.Trim());
+                //信息输入总览
+                originalSheet.Cells[3, 2] = int.Parse(cmbGrade.Text.Trim());
+                originalSheet.Cells[3, 3] = Double.Parse(txtPrice.Text.Trim());
+                originalSheet.Cells[3, 4] = Double.Parse(txtWaterDeductQTY.Text.Trim());
+                originalSheet.Cells[3, 5] = Double.Parse(txtInpDeductQTY.Text.Trim());
+                originalSheet.Cells[3, 6] = Double.Parse(txtWaterDTY.Text.Trim());
+                originalSheet.Cells[3, 7] = Double.Parse(txtFullSunFees.Text.Trim());
+                originalSheet.Cells[3, 8] = Double.Parse(txtWaterDeductPrice.Text.Trim());
+                originalSheet.Cells[3, 9] = Double.Parse(txtMildewDeductQTY.Text.Trim());
+                originalSheet.Cells[3, 10] = Double.Parse(txtMildewSTD.Text.Trim());
            
-            // The low moisture value is written to two rows of the template, and the high value to
-            // a third.
-            originalSheet.Cells[10, 3] = Double.Parse(txtLow.Text.Trim());
-            originalSheet.Cells[11, 3] = Double.Parse(txtLow.Text.Trim());
-            originalSheet.Cells[12, 3] = Double.Parse(txtHigh.Text.Trim());
+                // The low moisture value is written to two rows of the template, and the high value to
+                // a third.
+                originalSheet.Cells[10, 3] = Double.Parse(txtLow.Text.Trim());
+                originalSheet.Cells[11, 3] = Double.Parse(txtLow.Text.Trim());
+                originalSheet.Cells[12, 3] = Double.Parse(txtHigh.Text.Trim());
           
-            // The file name carries the moisture range and a timestamp to the second, so exports
-            // made in different seconds do not overwrite each other.
-            string savePath = path + "\\粮食直秤价格表(" + txtLow.Text.Trim() + "-" + txtHigh.Text.Trim() + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
-            wb.SaveAs(savePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                // The file name carries the moisture range and a timestamp to the second, so exports
+                // made in different seconds do not overwrite each other.
+                string savePath = path + "\\粮食直秤价格表(" + txtLow.Text.Trim() + "-" + txtHigh.Text.Trim() + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
+                wb.SaveAs(savePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
             
-            // COM objects are released from the innermost to the outermost, and Quit is called
-            // before the Application object is released, so the Excel process can end.
-            NAR(originalSheet);
-            NAR(sheets);
-            NAR(wb);
-            NAR(wbs);
-            excel.Quit();
-            NAR(excel);
+                // COM objects are released from the innermost to the outermost, and Quit is called
+                // before the Application object is released, so the Excel process can end.
+                NAR(originalSheet);
+                NAR(sheets);
+                NAR(wb);
+                NAR(wbs);
+            }
+            finally
+            {
+                // Quit runs also when a value above does not parse, so no Excel is left running.
+                excel.Quit();
+                NAR(excel);
+            }
             MessageBox.Show("导出直秤价格表成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 

@@ -144,12 +144,12 @@ namespace WeightSysDB
             // The chosen folder is stored in the public field path. Cancelling the dialog leaves
             // path as it was, so a folder picked on an earlier click is reused.
             FolderBrowserDialog fd = new FolderBrowserDialog();
+            path = "";
             if (fd.ShowDialog() == DialogResult.OK)
             {
                 path = fd.SelectedPath;
             }
-            // An empty path means no folder has been chosen yet on this form, so nothing is
-            // written.
+            // An empty path means the folder dialog was cancelled, so nothing is written.
             if (path == "")
             {
                 MessageBox.Show("路径不正确！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

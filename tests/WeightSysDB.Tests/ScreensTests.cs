@@ -101,7 +101,7 @@ namespace WeightSysDB.Tests
                 {
                     var f = Open(main, "价格信息设置表");
                     var g = Ui.Find<DataGridView>(f, "dataGridView1");
-                    string dir = Folder(f);
+                    string dir = Folder(d);
                     Menu(f, "导出直秤价格表").PerformClick(); // no rule loaded yet
                     object def = PriceId("2", 14), other = PriceId("3", 14), extra = Db.Table("select ID from T_SourcePrice where WaterLow=40").Rows[0][0];
                     foreach (var id in new[] { other, def })
@@ -117,6 +117,8 @@ namespace WeightSysDB.Tests
                     var cols = new[] { "Grade", "Price", "WaterDeductQTY", "InpDeductQTY", "WaterSTD", "FullSunFees", "WaterDeductPrice", "MildewDeductQTY", "MildewSTD" };
                     Assert.Equal(cols.Select(c => Convert.ToString(rule[c])), Enumerable.Range(2, 9).Select(c => Cell(s, 3, c)));
                     Assert.Equal(new[] { rule["WaterLow"], rule["WaterLow"], rule["WaterHigh"] }.Select(Convert.ToString), new[] { 10, 11, 12 }.Select(r => Cell(s, r, 3)));
+                    d.Path = null;                                  // the folder dialog cancelled: nothing is written
+                    Menu(f, "导出直秤价格表").PerformClick();
                     Assert.False(Menu(f, "删除").Available);
                     Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.Shift | Keys.S));
                     Assert.True(Menu(f, "删除").Available);
@@ -124,7 +126,7 @@ namespace WeightSysDB.Tests
                     Menu(f, "删除").PerformClick();
                     Assert.Empty(Db.Table("select * from T_SourcePrice where ID=" + extra).Rows);
                     Assert.Contains("#" + extra + ",", (string)Db.Table("select Detail from T_SysLog where Action=N'粮源价格记录删除' order by ID desc").Rows[0][0]);
-                    Assert.Equal(new[] { "没有选中要导出的对应的价格信息！", "设置默认成功!!!", "设置默认成功!!!", "导出直秤价格表成功！", "删除成功！" }, d.Texts);
+                    Assert.Equal(new[] { "没有选中要导出的对应的价格信息！", "设置默认成功!!!", "设置默认成功!!!", "导出直秤价格表成功！", "路径不正确！", "删除成功！" }, d.Texts);
                 }
             });
         }
@@ -138,7 +140,7 @@ namespace WeightSysDB.Tests
                 using (var d = Ui.Answer())
                 {
                     var f = Open(main, "质量、水分统计表");
-                    string dir = Folder(f);
+                    string dir = Folder(d);
                     Export(f, 7);
                     Assert.Empty(Directory.GetFiles(dir));
                     Export(f, 8);
@@ -174,11 +176,11 @@ namespace WeightSysDB.Tests
                     var recs = Records("2024-10-08", "2024-10-09");
                     int n = recs.Count;
                     var f = Open(main, "粮食收购明细清单");
-                    string full = Folder(f);
+                    string full = Folder(d);
                     Export(f, 1, 2);
                     Export(f, 8, 9);
                     f = Open(main, "粮食收购明细清单");
-                    string brief = Folder(f);
+                    string brief = Folder(d);
                     Ui.Find<CheckBox>(f, "checkBox1").Checked = true;
                     Export(f, 8, 9);
                     Assert.Equal(new[] { "没有要导出的数据", "导出报表成功！", "导出报表成功！" }, d.Texts);
@@ -225,7 +227,7 @@ namespace WeightSysDB.Tests
                     try
                     {
                         var f = Open(main, "粮食收购明细清单");
-                        string dir = Folder(f);
+                        string dir = Folder(d);
                         Ui.Find<CheckBox>(f, "checkBox1").Checked = true;
                         Export(f, 20, 20);
                         var s = Sheet(dir);
@@ -246,7 +248,7 @@ namespace WeightSysDB.Tests
                 using (var d = Ui.Answer(DialogResult.No))
                 {
                     var f = Open(main, "粮食收购总报表");
-                    string dir = Folder(f);
+                    string dir = Folder(d);
                     Export(f, 7);
                     Assert.Empty(Directory.GetFiles(dir));
                     Export(f, 9);
@@ -321,12 +323,12 @@ namespace WeightSysDB.Tests
 
         static object PriceId(string grade, double low) => Db.Table("select ID from T_SourcePrice where RegionName=N'城南收购点' and Grade=N'" + grade + "' and WaterLow=" + low).Rows[0][0];
 
-        // The report forms keep their folder in the public field path; the folder dialog is cancelled by Ui.
-        static string Folder(Form f)
+        // A new folder, the answer to the report forms' folder dialog.
+        static string Folder(Dialogs d)
         {
             string dir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            f.GetType().GetField("path").SetValue(f, dir);
+            d.Path = dir;
             return dir;
         }
 
