@@ -14,7 +14,7 @@ start_scale "$DATA/scale.weight"
 SCALE_PID="$SCALE_PID $(stubs/scale/scale.sh /dev/ttyUSB8 "$DATA/xk3106.weight" XK3106)"   # 收购检斤's XK3106 test
 link_photos "$DATA/SamplePhoto" "$BIN"
 set +e
-(cd "$BIN" && MONO_IOMAP=all LD_PRELOAD=$SCALE_PRELOAD xvfb-run -a mono xunit.console.exe WeightSysDB.Tests.dll -noappdomain -xml "$DATA/result.xml")
+(cd "$BIN" && MONO_IOMAP=all LD_PRELOAD=$SCALE_PRELOAD xvfb-run -a mono xunit.console.exe WeightSysDB.Tests.dll -noappdomain -xml "$DATA/result.xml" "$@")
 python3 - "$DATA/result.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
