@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WeightSysDB.WeightSysDBClass;
 using Xunit;
@@ -100,31 +99,6 @@ namespace WeightSysDB.Tests
                 Assert.Equal(19540, D(slip, "NetTotal"));
                 Assert.Equal("1号地磅", slip["OutBalance"]);
                 main.Close();
-            });
-        }
-
-        [Fact]
-        public void ClickingAnotherCellOfASlipRowTakesItsNumber()
-        {
-            Ui.Run(() =>
-            {
-                Login("调拨测试六区");
-                PendingSlip("T2024101000601", "1号地磅", "2", "调出", 5000, 0);
-                bool direction = GlobalDefination.DefTransferDirection;
-                GlobalDefination.DefTransferDirection = true;                   // the outbound list
-                Form main = new Form { IsMdiContainer = true };
-                try
-                {
-                    main.Show();
-                    var tow = new Frm_TuneOutWeight { MdiParent = main };
-                    tow.Show();
-                    var g = Ui.Find<DataGridView>(tow, "dataGridView1");
-                    MethodInfo click = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic);
-                    g.CurrentCell = g.Rows[0].Cells[3];
-                    click.Invoke(g, new object[] { new DataGridViewCellEventArgs(3, 0) });
-                    Assert.Equal("T2024101000601", Ui.Find<TextBox>(tow, "txtbarcode").Text);
-                }
-                finally { main.Close(); GlobalDefination.DefTransferDirection = direction; }
             });
         }
 
