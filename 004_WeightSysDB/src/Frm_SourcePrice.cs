@@ -531,9 +531,9 @@ namespace WeightSysDB
                 MessageBox.Show("列表中无记录！！！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            // With FullRowSelect, the first selected cell is column 0 of the grid query, which is
-            // ID.
-            nid = this.dataGridView1.SelectedCells[0].Value.ToString();
+            // Column 0 of the clicked row, which is ID; a header click loads nothing.
+            if (e.RowIndex < 0) return;
+            nid = this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
             string sql = @"select * from T_SourcePrice where ID='" + SqlText(nid) + "'";
             DataSet ds = operate.GetTable(sql);
             ds.Dispose();
@@ -864,7 +864,7 @@ namespace WeightSysDB
                 return;
             }
             // This local nid hides the form field of the same name.
-            string nid = this.dataGridView1.SelectedCells[0].Value.ToString();
+            string nid = this.dataGridView1.SelectedCells[0].OwningRow.Cells[0].Value.ToString();
             string Sql = "delete from T_SourcePrice where ID='" + SqlText(nid) + "'";
             operate.OperateData(Sql);
             // The log text is built from the form boxes, not from the deleted row. It therefore
@@ -1279,7 +1279,7 @@ namespace WeightSysDB
                 MessageBox.Show("请选择要设置默认的计价方式的记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            string nid = this.dataGridView1.SelectedCells[0].Value.ToString();
+            string nid = this.dataGridView1.SelectedCells[0].OwningRow.Cells[0].Value.ToString();
             // The selected row becomes the default. All other rows in the same region are then
             // cleared, so each region keeps exactly one default. Rows in other regions are not
             // touched.
