@@ -167,8 +167,8 @@ namespace WeightSysDB
             jsje = 0;
             // One remote connection object is reused for every step of this click. Each step below
             // does its work only in the branch where the connection is not Open and closes it
-            // again afterwards. Any step that left it open would make every following step skip
-            // its work silently.
+            // again afterwards (the upload's rows go in on it in one transaction), and a failure
+            // closes it too.
             SqlConnection RKSConn = new SqlConnection(GlobalDefination.RKSCon_str);
             // The date is passed to every query as yyyy-MM-dd text, the form in which the screens
             // store the Date columns (and upload_date) that it is compared against.
@@ -739,7 +739,7 @@ namespace WeightSysDB
         {
             kqzl = 0;
             // Same single-connection rule as the purchase upload: every step works only when it
-            // finds the connection closed, and closes it afterwards.
+            // finds the connection closed, and closes it afterwards; the rows go in one transaction.
             SqlConnection RKSConn = new SqlConnection(GlobalDefination.RKSCon_str);
             DateTime tm = dateTimePicker1.Value;
             // Ensures an authorization row exists for this region and company, the same way as in
