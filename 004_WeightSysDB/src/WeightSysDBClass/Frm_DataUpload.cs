@@ -79,6 +79,15 @@ namespace WeightSysDB.WeightSysDBClass
                     cmd.Parameters.AddWithValue(m.Value, row[m.Groups[1].Value]);
         }
 
+        // A transfer row's parameters: Region is the chosen region, the inspectors are trimmed, the rest as the row has them.
+        private void AddTransferParameters(SqlCommand cmd, DataRow row)
+        {
+            cmd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
+            cmd.Parameters.AddWithValue("@InInspector", row["InInspector"].ToString().Trim());
+            cmd.Parameters.AddWithValue("@OutInspector", row["OutInspector"].ToString().Trim());
+            AddRowParameters(cmd, row);
+        }
+
         private void button3_Click(object sender, EventArgs e)
         {
             Close();
@@ -446,10 +455,7 @@ namespace WeightSysDB.WeightSysDBClass
                                         try
                                         {
                                             SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
-                                            idkquem.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
-                                            idkquem.Parameters.AddWithValue("@InInspector", dt.Rows[i]["InInspector"].ToString().Trim());
-                                            idkquem.Parameters.AddWithValue("@OutInspector", dt.Rows[i]["OutInspector"].ToString().Trim());
-                                            AddRowParameters(idkquem, dt.Rows[i]);
+                                            AddTransferParameters(idkquem, dt.Rows[i]);
                                             int rs = idkquem.ExecuteNonQuery();
                                         }
                                         catch
@@ -517,10 +523,7 @@ namespace WeightSysDB.WeightSysDBClass
                                 try
                                 {
                                     SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
-                                    idkquem.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
-                                    idkquem.Parameters.AddWithValue("@InInspector", dt.Rows[i]["InInspector"].ToString().Trim());
-                                    idkquem.Parameters.AddWithValue("@OutInspector", dt.Rows[i]["OutInspector"].ToString().Trim());
-                                    AddRowParameters(idkquem, dt.Rows[i]);
+                                    AddTransferParameters(idkquem, dt.Rows[i]);
                                     int rs = idkquem.ExecuteNonQuery();
                                 }
                                 catch
