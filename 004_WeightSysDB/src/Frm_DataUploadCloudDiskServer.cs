@@ -140,8 +140,8 @@ namespace WeightSysDB
                     RKSConn.Open();
                 }
                 
-                // The connection is left open here. It is not closed or disposed in this handler.
                 MessageBox.Show("连接成功!", "提示信息");
+                RKSConn.Close();
             }
             catch
             {
@@ -369,8 +369,8 @@ namespace WeightSysDB
                                         // Each NewParam call appends a parameter and returns its
                                         // name in the same order as the column list. The sqlflag
                                         // text fills the five Tag columns between CreateDate and
-                                        // BeiZhu without using parameters. This re-upload
-                                        // statement has no freeitem/nfreeitem columns. Every value
+                                        // BeiZhu without using parameters. Like the first upload,
+                                        // it carries freeitem01–10 and nfreeitem01–05. Every value
                                         // is sent as a string, and CompanyName is always the
                                         // current company, not the row's value.
                                         sqlupdateload = "insert into T_Record(id,Barcode,Date,SID,VehicleNo,MailzeFrom," +
@@ -379,7 +379,9 @@ namespace WeightSysDB
                                         "Price,Amount,UnloadExpense,ActualAmount,Region,House,InsTime,Inspector,InfoTime,InfoPerson,xxdPrtTimes," +
                                         "InTime,InBalance,InPerson,OutTime,OutBalance,OutPerson,InvTime,InvPerson,InvPrtTimes,Seller,CerType,CerNo," +
                                         "Address,PayTime,PayPerson,QTY_ShuiFen,QTY_ZaZhi,QTY_MeiBian,QTY_HongShang,QTY_Posun,QTY_JueGan,ProductName," +
-                                        "ProductType,WorkGroup,Model,CreateDate,TagBalance,TagInv,TagPrint,TagPay,TagRefused,BeiZhu,Status,Allowed,WriteFlag,CompanyName)" +
+                                        "ProductType,WorkGroup,Model,CreateDate,TagBalance,TagInv,TagPrint,TagPay,TagRefused,BeiZhu,Status,Allowed,WriteFlag,freeitem01,"
+                                        +"freeitem02,freeitem03,freeitem04,freeitem05,freeitem06,freeitem07,freeitem08,freeitem09,freeitem10,"
+                                        +"nfreeitem01,nfreeitem02,nfreeitem03,nfreeitem04,nfreeitem05,CompanyName)" +
                                          "values("
                                         + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
                                         + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
@@ -447,6 +449,21 @@ namespace WeightSysDB
                                         + NewParam(ps, dt11.Rows[i]["Status"].ToString()) + ","
                                         + NewParam(ps, dt11.Rows[i]["Allowed"].ToString()) + ","
                                         + NewParam(ps, dt11.Rows[i]["WriteFlag"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem01"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem02"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem03"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem04"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem05"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem06"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem07"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem08"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem09"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["freeitem10"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["nfreeitem01"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["nfreeitem02"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["nfreeitem03"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["nfreeitem04"].ToString()) + ","
+                                        + NewParam(ps, dt11.Rows[i]["nfreeitem05"].ToString()) + ","
                                         + NewParam(ps, GlobalDefination.DWMC) + ")";
                                         //每插入一行数据就记录下来   
                                         try
