@@ -484,8 +484,9 @@ namespace WeightSysDB
                 }
             }
 
-            // Takes the weight from the last timer tick, not a fresh read from the port.
-            WeightSysDBClass.GlobalDefination.JJZhongLiang = int.Parse(zhongliang);
+            // Takes the weight from the last timer tick, not a fresh read from the port; before the
+            // first tick, or from a frame that is no number, it is 0 and the weighing is refused below.
+            WeightSysDBClass.GlobalDefination.JJZhongLiang = int.TryParse(zhongliang, out int jjzl) ? jjzl : 0;
             if (GlobalDefination.SS_ReSetBalance == true)
             {
                 if (GlobalDefination.ZSetting == false)
