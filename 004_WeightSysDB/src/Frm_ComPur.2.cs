@@ -244,6 +244,7 @@ namespace WeightSysDB
                         av.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
                         av.Rate = -2;
                         av.Volume = 100;
+                        av.SpeakCompleted += delegate { av.Dispose(); };
                         av.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",毛重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
                     }
                     txtDataDump();//数据备份***
@@ -374,6 +375,7 @@ namespace WeightSysDB
                             av.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
                             av.Rate = -2;
                             av.Volume = 100;
+                            av.SpeakCompleted += delegate { av.Dispose(); };
                             av.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",皮重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
                         }
                         #endregion
@@ -698,6 +700,7 @@ namespace WeightSysDB
                     av.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
                     av.Rate = -2;
                     av.Volume = 100;
+                    av.SpeakCompleted += delegate { av.Dispose(); };
                     av.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",毛重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
                 }
 

@@ -23,8 +23,15 @@ namespace System.Speech.Synthesis
         Senior = 65
     }
 
+    public class SpeakCompletedEventArgs : EventArgs
+    {
+    }
+
     public sealed class SpeechSynthesizer : IDisposable
     {
+        // Raised once the text is spoken; here right after it is written.
+        public event EventHandler<SpeakCompletedEventArgs> SpeakCompleted;
+
         private int rate;
         private int volume = 100;
 
@@ -66,6 +73,7 @@ namespace System.Speech.Synthesis
             if (textToSpeak == null) throw new ArgumentNullException("textToSpeak");
             Console.Out.WriteLine(textToSpeak);
             Console.Out.Flush();
+            if (SpeakCompleted != null) SpeakCompleted(this, new SpeakCompletedEventArgs());
         }
 
         public void Dispose()

@@ -358,6 +358,7 @@ namespace WeightSysDB.WeightSysDBClass
                     // fall in the top 430 units, which covers most of the first copy.
                     using (Pen pen = new Pen(Color.FromArgb(rnd.Next()))) g.DrawArc(pen, x, y, w, h, s, sweep);    //画弧
                 }
+                backBmp.Dispose(); f1.Dispose(); f2.Dispose(); f3.Dispose(); dashLine.Dispose();
             }
             else
             {
