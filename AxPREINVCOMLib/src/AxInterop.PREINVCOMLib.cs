@@ -26,15 +26,13 @@ namespace AxPREINVCOMLib
         {
             // ocx is null until AttachInterfaces has succeeded.
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("ProcessInputData", AxHost.ActiveXInvokeKind.MethodInvoke);
-            string str = ocx.ProcessInputData(gbk);
-            return str;
+            return ocx.ProcessInputData(gbk);
         }
 
         public virtual string ProcessOutData(string resdata)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("ProcessOutData", AxHost.ActiveXInvokeKind.MethodInvoke);
-            string str = ocx.ProcessOutData(resdata);
-            return str;
+            return ocx.ProcessOutData(resdata);
         }
 
         public virtual void AboutBox()
