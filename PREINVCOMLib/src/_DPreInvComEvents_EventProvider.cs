@@ -13,10 +13,8 @@ namespace PREINVCOMLib {
         private IConnectionPoint m_ConnectionPoint;
 
         void Init() {
-            IConnectionPoint point = null;
-            Guid guid165 = new Guid(new byte[] { 9, 190, 0x40, 70, 0x1f, 0x9f, 0x19, 0x4b, 0xad, 0xea, 0x8f, 0xe9, 0x5d, 0xaf, 0x4b, 0xe2 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref guid165, out point);
-            m_ConnectionPoint = point;
+            Guid riid = typeof(_DPreInvComEvents).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
             // Created together with the connection point, so both stay null until Init runs.
             m_aEventSinkHelpers = new ArrayList();
         }
