@@ -22,22 +22,20 @@ namespace NETINVCOMLib {
         /// Get the connection point from interface
         /// </summary>
         private void Init() {
-            global::System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            System.Guid tmp1 = new System.Guid(new byte[] { 123, 13, 35, 89, 56, 217, 32, 64, 188, 113, 53, 35, 38, 69, 194, 223 });
+            System.Guid riid = typeof(global::NETINVCOMLib._DNetInvComEvents).GUID;
             // FindConnectionPoint returns no HRESULT here, so a container without this event
             // interface raises a COMException rather than leaving the connection point null.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp1, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out this.m_ConnectionPoint);
             // The helper list exists only after Init runs, so it stays null until then.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
         #region EventProvider
         
-        public _DNetInvComEvents_EventProvider(object a) {
+        public _DNetInvComEvents_EventProvider(object container) {
             // The cast throws InvalidCastException unless the COM object implements
             // IConnectionPointContainer.
-            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(a));
+            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
         }
         
         #endregion

@@ -25,8 +25,7 @@ namespace AxNETINVCOMLib
         {
             // ocx is null until AttachInterfaces has succeeded.
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("NetInvCmd", AxHost.ActiveXInvokeKind.MethodInvoke);
-            string str = ocx.NetInvCmd(ver, cmdword, datatype, inputlen, inputdata);
-            return str;
+            return ocx.NetInvCmd(ver, cmdword, datatype, inputlen, inputdata);
         }
 
         protected override void CreateSink()
