@@ -1,7 +1,7 @@
 # Starts and stops the stand-ins the program and its tests need (sourced by start.sh and tests/run.sh).
 # start_sql PORT DATADIR: the SQL Server stand-in with the three catalogs; the scale row is this machine's.
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
-SQL=$ROOT/004_WeightSysDB/sql
+SQL=$ROOT/WeightSysDB/sql
 
 start_sql() {
     mkdir -p "$2"

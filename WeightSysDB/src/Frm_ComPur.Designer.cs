@@ -746,7 +746,7 @@ namespace WeightSysDB
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
             this.ClientSize = new System.Drawing.Size(1000, 720);
-            // The two AxHost controls are created and initialised but not added to Controls (see DESIGN.md).
+            // The two AxHost controls are created and initialised but not added to Controls.
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.label13);
             this.Controls.Add(this.lbInvoiceNumber);
