@@ -117,16 +117,16 @@ namespace WeightSysDB.WeightSysDBClass
             // Conn must already be open. The reader is disposed, but the connection is left in
             // whatever state the caller gave it. The result is formatted with the current culture,
             // so callers that parse it must use the same culture.
-            SqlDataReader ret = myCom.ExecuteReader();
+            SqlDataReader reader = myCom.ExecuteReader();
  
             string t = "";
             // getdate() returns exactly one row, so the loop runs once. t stays empty only if no
             // row comes back.
-            while (ret.Read())
+            while (reader.Read())
             {
-                t = Convert.ToString(ret.GetDateTime(0));
+                t = Convert.ToString(reader.GetDateTime(0));
             }
-            ret.Dispose();
+            reader.Dispose();
 
             return t;
         }

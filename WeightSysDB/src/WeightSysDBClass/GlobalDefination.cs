@@ -224,11 +224,11 @@ namespace WeightSysDB.WeightSysDBClass
         /// </summary>
         public static string lslx = "";
         /// <summary>
-        /// 买主整卡编码
+        /// 毛重小票条码
         /// </summary>
         public static string mzxptm = "";
         /// <summary>
-        /// 当前磅上轻
+        /// 本机地磅名称
         /// </summary>
         public static string nBalance = "";
 
@@ -247,8 +247,8 @@ namespace WeightSysDB.WeightSysDBClass
         public static string Bsign = "";  //小数点符号/0/1   
         public static int BaudRate = 0; //波特率
         public static int DataBits = 0; //数据位
-        public static string jo = "";  //协议描述   
-        public static string tzw = "";  //软件脱字位
+        public static string jo = "";  //校验位   
+        public static string tzw = "";  //停止位
         public static string Ports = "";  //串口
         public static int TimerInterval = 0;
 

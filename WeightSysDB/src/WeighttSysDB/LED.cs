@@ -59,53 +59,53 @@ namespace WeighttSysDB
             if (!rf.IsInteger(sNum))
                 return;
 
-            char[] b = sNum.ToCharArray();
+            char[] digits = sNum.ToCharArray();
 
             // led6 is the rightmost display and led1 the leftmost, so each case right-aligns the
             // digits.
             switch (sNum.Length)
             {
                 case 1:
-                    led6.SetNumber(int.Parse(b[0].ToString()));
+                    led6.SetNumber(int.Parse(digits[0].ToString()));
                     break;
                 case 2:
-                    led5.SetNumber(int.Parse(b[0].ToString()));
-                    led6.SetNumber(int.Parse(b[1].ToString()));
+                    led5.SetNumber(int.Parse(digits[0].ToString()));
+                    led6.SetNumber(int.Parse(digits[1].ToString()));
                     break;
                 case 3:
-                    led4.SetNumber(int.Parse(b[0].ToString()));
-                    led5.SetNumber(int.Parse(b[1].ToString()));
-                    led6.SetNumber(int.Parse(b[2].ToString()));
+                    led4.SetNumber(int.Parse(digits[0].ToString()));
+                    led5.SetNumber(int.Parse(digits[1].ToString()));
+                    led6.SetNumber(int.Parse(digits[2].ToString()));
                     break;
                 case 4:
-                    led3.SetNumber(int.Parse(b[0].ToString()));
-                    led4.SetNumber(int.Parse(b[1].ToString()));
-                    led5.SetNumber(int.Parse(b[2].ToString()));
-                    led6.SetNumber(int.Parse(b[3].ToString()));
+                    led3.SetNumber(int.Parse(digits[0].ToString()));
+                    led4.SetNumber(int.Parse(digits[1].ToString()));
+                    led5.SetNumber(int.Parse(digits[2].ToString()));
+                    led6.SetNumber(int.Parse(digits[3].ToString()));
                     break;
                 case 5:
-                    led2.SetNumber(int.Parse(b[0].ToString()));
-                    led3.SetNumber(int.Parse(b[1].ToString()));
-                    led4.SetNumber(int.Parse(b[2].ToString()));
-                    led5.SetNumber(int.Parse(b[3].ToString()));
-                    led6.SetNumber(int.Parse(b[4].ToString()));
+                    led2.SetNumber(int.Parse(digits[0].ToString()));
+                    led3.SetNumber(int.Parse(digits[1].ToString()));
+                    led4.SetNumber(int.Parse(digits[2].ToString()));
+                    led5.SetNumber(int.Parse(digits[3].ToString()));
+                    led6.SetNumber(int.Parse(digits[4].ToString()));
                     break;
                 case 6:
-                    led1.SetNumber(int.Parse(b[0].ToString()));
-                    led2.SetNumber(int.Parse(b[1].ToString()));
-                    led3.SetNumber(int.Parse(b[2].ToString()));
-                    led4.SetNumber(int.Parse(b[3].ToString()));
-                    led5.SetNumber(int.Parse(b[4].ToString()));
-                    led6.SetNumber(int.Parse(b[5].ToString()));
+                    led1.SetNumber(int.Parse(digits[0].ToString()));
+                    led2.SetNumber(int.Parse(digits[1].ToString()));
+                    led3.SetNumber(int.Parse(digits[2].ToString()));
+                    led4.SetNumber(int.Parse(digits[3].ToString()));
+                    led5.SetNumber(int.Parse(digits[4].ToString()));
+                    led6.SetNumber(int.Parse(digits[5].ToString()));
                     break;
-                // Eight or more characters show only the first six, left to right.
+                // Seven or more characters show only the first six, left to right.
                 default:
-                    led1.SetNumber(int.Parse(b[0].ToString()));
-                    led2.SetNumber(int.Parse(b[1].ToString()));
-                    led3.SetNumber(int.Parse(b[2].ToString()));
-                    led4.SetNumber(int.Parse(b[3].ToString()));
-                    led5.SetNumber(int.Parse(b[4].ToString()));
-                    led6.SetNumber(int.Parse(b[5].ToString()));
+                    led1.SetNumber(int.Parse(digits[0].ToString()));
+                    led2.SetNumber(int.Parse(digits[1].ToString()));
+                    led3.SetNumber(int.Parse(digits[2].ToString()));
+                    led4.SetNumber(int.Parse(digits[3].ToString()));
+                    led5.SetNumber(int.Parse(digits[4].ToString()));
+                    led6.SetNumber(int.Parse(digits[5].ToString()));
                     break;
             }
         }
