@@ -83,15 +83,15 @@ namespace WeightSysDB
                 txtName.Visible = false;
             }
             //下拉等级菜单
-            string strSql = "SELECT * FROM T_DRTable order by Grade";
+            string gradeSql = "SELECT * FROM T_DRTable order by Grade";
             cmbGrade.DisplayMember = "Grade";
             cmbGrade.ValueMember = "ID";
-            cmbGrade.DataSource = publ.getcombo(strSql);
+            cmbGrade.DataSource = publ.getcombo(gradeSql);
             //下拉区域菜单
-            string strSql1 = "SELECT * FROM T_RegionClass";
+            string regionSql = "SELECT * FROM T_RegionClass";
             cmbRegionName.DisplayMember = "RegionName";
             cmbRegionName.ValueMember = "ID";
-            cmbRegionName.DataSource = publ.getcombo(strSql1);
+            cmbRegionName.DataSource = publ.getcombo(regionSql);
 
             // Only admin can pick another region. Other users keep the region set at the end of
             // Load, with the box disabled.
@@ -418,23 +418,22 @@ namespace WeightSysDB
             {
                 // Checked before the overlap query, because that query assumes low < high. Empty
                 // or non-numeric text throws here and is reported by the catch as a failed add.
-                if (double.Parse(txtLow.Text.Trim().ToString()) >= double.Parse(txtHigh.Text.Trim().ToString()))
+                if (double.Parse(txtLow.Text.Trim()) >= double.Parse(txtHigh.Text.Trim()))
                 {
                     MessageBox.Show("水分低值不能大于等于高值！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 //查询重复等级，水分是否重复
                 string repeatsql = @"select count(*) from T_SourcePrice where MailzeFrom='" + SqlText(txtName.Text.Trim()) + @"' and  RegionName='"
-                    + SqlText(cmbRegionName.Text.ToString().Trim()) + @"' and Grade='" + SqlText(cmbGrade.Text.ToString().Trim()) + @"' and ProductName='"
-                    + SqlText(txtProductName.Text.ToString().Trim()) + @"' and ((WaterLow<=" + double.Parse(txtLow.Text.Trim().ToString()) + @" and  WaterHigh>"
-                    + double.Parse(txtLow.Text.Trim().ToString()) + @") or (WaterLow<" + double.Parse(txtHigh.Text.Trim().ToString()) + @" and WaterHigh>"
-                    + double.Parse(txtHigh.Text.Trim().ToString()) + @")  or (WaterLow>=" + double.Parse(txtLow.Text.Trim().ToString()) + @" and WaterLow<"
-                    + double.Parse(txtHigh.Text.Trim().ToString()) + @")  or (WaterHigh>" + double.Parse(txtLow.Text.Trim().ToString()) + @" and WaterHigh<="
-                    + double.Parse(txtHigh.Text.Trim().ToString()) + @") )";
+                    + SqlText(cmbRegionName.Text.Trim()) + @"' and Grade='" + SqlText(cmbGrade.Text.Trim()) + @"' and ProductName='"
+                    + SqlText(txtProductName.Text.Trim()) + @"' and ((WaterLow<=" + double.Parse(txtLow.Text.Trim()) + @" and  WaterHigh>"
+                    + double.Parse(txtLow.Text.Trim()) + @") or (WaterLow<" + double.Parse(txtHigh.Text.Trim()) + @" and WaterHigh>"
+                    + double.Parse(txtHigh.Text.Trim()) + @")  or (WaterLow>=" + double.Parse(txtLow.Text.Trim()) + @" and WaterLow<"
+                    + double.Parse(txtHigh.Text.Trim()) + @")  or (WaterHigh>" + double.Parse(txtLow.Text.Trim()) + @" and WaterHigh<="
+                    + double.Parse(txtHigh.Text.Trim()) + @") )";
                 // Any count above zero means a duplicate rule or an overlapping moisture range,
                 // and the insert is abandoned.
-                int result = operate.HumanNum(repeatsql);
-                if (result > 0)
+                if (operate.RecordCount(repeatsql) > 0)
                 {
                     MessageBox.Show("粮源信息已存在或已设置水分低/高值在现有粮食价格水分范围内！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -471,13 +470,13 @@ namespace WeightSysDB
                 Sql = "insert into T_SourcePrice(RegionName,MailzeFrom,Type,Grade,Price,WaterSTD,WaterAddQTY,WaterDeductQTY,InpSTD,InpDeductQTY,InpAddQTY,MildewSTD,MildewDeductQTY,DrySTD,DryDeductQTY,UnloadPrice,UnloadQty,SetBy,ProductName,WaterLow,WaterHigh,WaterDeductPrice,FullSunFees,InpDeductPrice) Values('";
                 // The Type column is always written with the fixed text '新' here. Values must stay
                 // in the same order as the column list on the line above.
-                Sql += SqlText(this.cmbRegionName.Text.ToString().Trim()) + "','" + SqlText(GlobalDefination.MailzeFrom.Trim()) + "','新','" + SqlText(this.cmbGrade.Text.ToString().Trim()) + "'," + SqlNumber(txtPrice.Text.Trim()) + "," + SqlNumber(txtWaterDTY.Text.Trim()) + ",";
+                Sql += SqlText(this.cmbRegionName.Text.Trim()) + "','" + SqlText(GlobalDefination.MailzeFrom.Trim()) + "','新','" + SqlText(this.cmbGrade.Text.Trim()) + "'," + SqlNumber(txtPrice.Text.Trim()) + "," + SqlNumber(txtWaterDTY.Text.Trim()) + ",";
               
                 Sql += SqlNumber(txtWaterAddQTY.Text.Trim()) + "," + SqlNumber(txtWaterDeductQTY.Text.Trim()) + "," + SqlNumber(txtInpSTD.Text.Trim()) + "," + SqlNumber(txtInpDeductQTY.Text.Trim()) + ",";
                 Sql += SqlNumber(txtInpAddQTY.Text.Trim()) + "," + SqlNumber(txtMildewSTD.Text.Trim()) + "," + SqlNumber(txtMildewDeductQTY.Text.Trim()) + "," + SqlNumber(txtDrySTD.Text.Trim()) + ",";
                
                 Sql += SqlNumber(txtDryDeductQTY.Text.Trim()) + "," + SqlNumber(txtUnloadPrice.Text.Trim()) + "," + SqlNumber(txtUnloadQty.Text.Trim()) + ",'" + SqlText(GlobalDefination.UserAlias) + "','";
-                Sql += SqlText(this.txtProductName.Text.ToString().Trim()) + "','" + SqlText(txtLow.Text.Trim().ToString()) + "','" + SqlText(txtHigh.Text.Trim().ToString()) + "'," + SqlNumber(txtWaterDeductPrice.Text.Trim()) + ",";
+                Sql += SqlText(this.txtProductName.Text.Trim()) + "','" + SqlText(txtLow.Text.Trim()) + "','" + SqlText(txtHigh.Text.Trim()) + "'," + SqlNumber(txtWaterDeductPrice.Text.Trim()) + ",";
 
                 Sql += SqlNumber(txtFullSunFees.Text.Trim()) + "," + SqlNumber(txtInpDeductPrice.Text.Trim()) + ")";
 
@@ -657,7 +656,7 @@ namespace WeightSysDB
                 return;
             }
 
-            if (double.Parse(txtLow.Text.Trim().ToString()) >= double.Parse(txtHigh.Text.Trim().ToString()))
+            if (double.Parse(txtLow.Text.Trim()) >= double.Parse(txtHigh.Text.Trim()))
             {
                 MessageBox.Show("水分低值不能大于等于高值！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -672,13 +671,12 @@ namespace WeightSysDB
             // "ID<>" leaves out the row being edited, so it is not counted against itself. nid
             // must hold the numeric ID set by the grid click, or int.Parse throws.
             string repeatsql = "select count(*) from T_SourcePrice where MailzeFrom='" + SqlText(GlobalDefination.MailzeFrom.Trim()) + "' and RegionName='"
-              + SqlText(cmbRegionName.Text.ToString().Trim()) + "' and Grade='" + SqlText(cmbGrade.Text.ToString().Trim()) + "' and ProductName='" + SqlText(txtProductName.Text.ToString().Trim()) + "' and ID<>" + int.Parse(nid) + @" and ((WaterLow<=" + double.Parse(txtLow.Text.Trim().ToString()) + @" and  WaterHigh>"
-              + double.Parse(txtLow.Text.Trim().ToString()) + @") or (WaterLow<" + double.Parse(txtHigh.Text.Trim().ToString()) + @" and WaterHigh>"
-              + double.Parse(txtHigh.Text.Trim().ToString()) + @")  or (WaterLow>=" + double.Parse(txtLow.Text.Trim().ToString()) + @" and WaterLow<"
-              + double.Parse(txtHigh.Text.Trim().ToString()) + @")  or (WaterHigh>" + double.Parse(txtLow.Text.Trim().ToString()) + @" and WaterHigh<="
-              + double.Parse(txtHigh.Text.Trim().ToString()) + @") )";
-            int result = operate.HumanNum(repeatsql);
-            if (result > 0)
+              + SqlText(cmbRegionName.Text.Trim()) + "' and Grade='" + SqlText(cmbGrade.Text.Trim()) + "' and ProductName='" + SqlText(txtProductName.Text.Trim()) + "' and ID<>" + int.Parse(nid) + @" and ((WaterLow<=" + double.Parse(txtLow.Text.Trim()) + @" and  WaterHigh>"
+              + double.Parse(txtLow.Text.Trim()) + @") or (WaterLow<" + double.Parse(txtHigh.Text.Trim()) + @" and WaterHigh>"
+              + double.Parse(txtHigh.Text.Trim()) + @")  or (WaterLow>=" + double.Parse(txtLow.Text.Trim()) + @" and WaterLow<"
+              + double.Parse(txtHigh.Text.Trim()) + @")  or (WaterHigh>" + double.Parse(txtLow.Text.Trim()) + @" and WaterHigh<="
+              + double.Parse(txtHigh.Text.Trim()) + @") )";
+            if (operate.RecordCount(repeatsql) > 0)
             {
                 MessageBox.Show("修改后价格信息中已设置水分低/高值在现有粮食价格水分范围内，请核实！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -687,16 +685,15 @@ namespace WeightSysDB
                 // The row may have been deleted since it was clicked. In that case the user is
                 // told, and nothing is written or logged.
                 string selectSql = @"select count(*)   from T_SourcePrice where  ID=" + int.Parse(nid);
-                int humanNum = operate.HumanNum(selectSql);
-                if (humanNum > 0)
+                if (operate.RecordCount(selectSql) > 0)
                 {
                     string Sql = "";
                     // The edited row's EffectedDate is set to the current local time in the
                     // current culture's format. WaterLow, WaterHigh and WaterDeductPrice are
                     // written as quoted text, unlike the other numeric fields.
                     Sql = "update T_SourcePrice set MailzeFrom='" + SqlText(GlobalDefination.MailzeFrom.Trim()) + "'"
-                        + ",RegionName='" + SqlText(this.cmbRegionName.Text.ToString().Trim()) + "'"
-                        + ",Grade='" + SqlText(this.cmbGrade.Text.ToString().Trim()) + "'"
+                        + ",RegionName='" + SqlText(this.cmbRegionName.Text.Trim()) + "'"
+                        + ",Grade='" + SqlText(this.cmbGrade.Text.Trim()) + "'"
                         + ",Price=" + SqlNumber(txtPrice.Text.Trim())
                         + ",WaterSTD=" + SqlNumber(txtWaterDTY.Text.Trim()) + ",WaterAddQTY=" + SqlNumber(txtWaterAddQTY.Text.Trim())
                         + ",WaterDeductQTY=" + SqlNumber(txtWaterDeductQTY.Text.Trim()) + ",FullSunFees=" + SqlNumber(txtFullSunFees.Text.Trim())
@@ -708,97 +705,97 @@ namespace WeightSysDB
                         + ",DrySTD=" + SqlNumber(txtDrySTD.Text.Trim()) + ",DryDeductQTY=" + SqlNumber(txtDryDeductQTY.Text.Trim())
                         + ",UnloadPrice=" + SqlNumber(txtUnloadPrice.Text.Trim())
                         + ",UnloadQty=" + SqlNumber(txtUnloadQty.Text.Trim()) + ",SetBy='" + SqlText(GlobalDefination.UserAlias) + "'"
-                        + ",ProductName='" + SqlText(this.txtProductName.Text.ToString().Trim()) + "'" + ",WaterLow='" + SqlText(txtLow.Text.Trim().ToString()) + "',WaterHigh='"
-                        + SqlText(txtHigh.Text.Trim().ToString()) + "',WaterDeductPrice='" + SqlText(txtWaterDeductPrice.Text.Trim().ToString())
+                        + ",ProductName='" + SqlText(this.txtProductName.Text.Trim()) + "'" + ",WaterLow='" + SqlText(txtLow.Text.Trim()) + "',WaterHigh='"
+                        + SqlText(txtHigh.Text.Trim()) + "',WaterDeductPrice='" + SqlText(txtWaterDeductPrice.Text.Trim())
                         + "',EffectedDate='" + DateTime.Now.ToString() + "' where ID='" + SqlText(nid) + "'";
                     operate.OperateData(Sql);
 
                     //修改粮源信息写入到系统日志中
                     if (String.Equals(txtLow.Text.Trim(), oldWaterLow) == false)
                     {
-                        operate.SysModify(nid.ToString()+"=>等级:"+cmbGrade.Text.Trim(), "水分低值", oldWaterLow, txtLow.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid+"=>等级:"+cmbGrade.Text.Trim(), "水分低值", oldWaterLow, txtLow.Text.Trim(), "", "价格设置");
                     }
 
                     if (String.Equals(txtHigh.Text.Trim(), oldWaterHigh) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "水分高值", oldWaterHigh, txtHigh.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "水分高值", oldWaterHigh, txtHigh.Text.Trim(), "", "价格设置");
                     }
 
                     if (String.Equals(cmbGrade.Text.Trim(), oldGrade) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "等级", oldGrade, cmbGrade.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "等级", oldGrade, cmbGrade.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtPrice.Text.Trim(), oldPrice) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "价格", oldPrice, txtPrice.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "价格", oldPrice, txtPrice.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtUnloadPrice.Text.Trim(), oldUnloadPrice) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "卸车费", oldUnloadPrice, txtUnloadPrice.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "卸车费", oldUnloadPrice, txtUnloadPrice.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtUnloadQty.Text.Trim(), oldUnloadQty) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "收费最高重量", oldUnloadQty, txtUnloadQty.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "收费最高重量", oldUnloadQty, txtUnloadQty.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtWaterDTY.Text.Trim(), oldWaterDTY) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "水分标准", oldWaterDTY, txtWaterDTY.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "水分标准", oldWaterDTY, txtWaterDTY.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtWaterDeductQTY.Text.Trim(), oldWaterDeductQTY) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "水分扣量", oldWaterDeductQTY, txtWaterDeductQTY.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "水分扣量", oldWaterDeductQTY, txtWaterDeductQTY.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtWaterAddQTY.Text.Trim(), oldWaterAddQTY) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "水分增量", oldWaterAddQTY, txtWaterAddQTY.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "水分增量", oldWaterAddQTY, txtWaterAddQTY.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtWaterDeductPrice.Text.Trim(), oldWaterDeductPrice) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "水分减价", oldWaterDeductPrice, txtWaterDeductPrice.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "水分减价", oldWaterDeductPrice, txtWaterDeductPrice.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtFullSunFees.Text.Trim(), oldFullSunFees) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "扣整晒费", oldFullSunFees, txtFullSunFees.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "扣整晒费", oldFullSunFees, txtFullSunFees.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtInpSTD.Text.Trim(), oldInpSTD) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "杂质标准", oldInpSTD, txtInpSTD.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "杂质标准", oldInpSTD, txtInpSTD.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtInpDeductQTY.Text.Trim(), oldInpDeductQTY) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "杂质扣量", oldInpDeductQTY, txtInpDeductQTY.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "杂质扣量", oldInpDeductQTY, txtInpDeductQTY.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtInpAddQTY.Text.Trim(), oldInpAddQTY) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "杂质增量", oldInpAddQTY, txtInpAddQTY.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "杂质增量", oldInpAddQTY, txtInpAddQTY.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtInpDeductPrice.Text.Trim(), oldInpDeductPrice) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "杂质减价", oldInpDeductPrice, txtInpDeductPrice.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "杂质减价", oldInpDeductPrice, txtInpDeductPrice.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtMildewSTD.Text.Trim(), oldMildewSTD) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "霉变标准", oldMildewSTD, txtMildewSTD.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "霉变标准", oldMildewSTD, txtMildewSTD.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtMildewDeductQTY.Text.Trim(), oldMildewDeductQTY) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "霉变扣量", oldMildewDeductQTY, txtMildewDeductQTY.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "霉变扣量", oldMildewDeductQTY, txtMildewDeductQTY.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtDrySTD.Text.Trim(), oldDrySTD) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "烘伤标准", oldDrySTD, txtDrySTD.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "烘伤标准", oldDrySTD, txtDrySTD.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtDryDeductQTY.Text.Trim(), oldDryDeductQTY) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "烘伤扣量", oldDryDeductQTY, txtDryDeductQTY.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "烘伤扣量", oldDryDeductQTY, txtDryDeductQTY.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(txtProductName.Text.Trim(), oldProductName) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "产品名称", oldProductName, txtProductName.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "产品名称", oldProductName, txtProductName.Text.Trim(), "", "价格设置");
                     }
                     if (String.Equals(cmbRegionName.Text.Trim(), oldRegion) == false)
                     {
-                        operate.SysModify(nid.ToString() + "=>等级:" + cmbGrade.Text.Trim(), "区域名称", oldRegion, cmbRegionName.Text.Trim(), "", "价格设置");
+                        operate.SysModify(nid + "=>等级:" + cmbGrade.Text.Trim(), "区域名称", oldRegion, cmbRegionName.Text.Trim(), "", "价格设置");
                     }
 
                     // A change to the pricing method is logged only when that option is on,
@@ -807,7 +804,7 @@ namespace WeightSysDB
                     {
                         if (String.Equals(txtName.Text.Trim(), oldMailzeFrom) == false)
                         {
-                            operate.SysModify(nid.ToString()+ "=>计件方式:" + txtName.Text.Trim(), "计价方式", oldMailzeFrom, txtName.Text.Trim(), "", "价格设置");
+                            operate.SysModify(nid+ "=>计件方式:" + txtName.Text.Trim(), "计价方式", oldMailzeFrom, txtName.Text.Trim(), "", "价格设置");
                         }
                     }
 
@@ -1173,11 +1170,11 @@ namespace WeightSysDB
                 return;
             }
 
-            FolderBrowserDialog ofd = new FolderBrowserDialog();
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
             path = "";
-            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (folderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                path = ofd.SelectedPath;
+                path = folderDialog.SelectedPath;
             }
             // Cancelling the dialog leaves path empty, and the export stops here.
             if (path == "")

@@ -20,11 +20,11 @@ namespace WeightSysDB
             InitializeComponent();
         }
 
+        private DBOperate operate = new DBOperate();
         /// <summary>
         /// A shared connection used by every adapter on this form, created when the form is
         /// constructed.
         /// </summary>
-        private DBOperate operate = new DBOperate();
         private SqlConnection conn = DBConnection.MyConnection();
 
         public string path = "";
@@ -33,31 +33,31 @@ namespace WeightSysDB
         {
             // Product names come from the price table, not from the records, so a product with no
             // purchases can still be picked and will produce no data.
-            string sql = "SELECT distinct ProductName FROM T_SourcePrice ";
-            cmbProductName.DataSource = publ.getcombo(sql);
+            string productSql = "SELECT distinct ProductName FROM T_SourcePrice ";
+            cmbProductName.DataSource = publ.getcombo(productSql);
             cmbProductName.DisplayMember = "ProductName";
 
             // Sorted by Flag descending so that the first bound row becomes the default grade.
             // Nothing on screen lets the user change it.
-            string sql1 = "SELECT  *  FROM  T_FoodProperties  order by Flag desc ";
+            string gradeSql = "SELECT  *  FROM  T_FoodProperties  order by Flag desc ";
             // DisplayMember and ValueMember are set before DataSource so the list binds once with
             // the right members.
             cmbDengJi.DisplayMember = "FoodProperties";
             cmbDengJi.ValueMember = "id";
-            cmbDengJi.DataSource = publ.getcombo(sql1);
+            cmbDengJi.DataSource = publ.getcombo(gradeSql);
 
 
             // The pricing methods are also taken from the price table. The selected text is
             // matched exactly against MailzeFrom in the records.
-            string sql2 = "SELECT distinct MailzeFrom FROM T_SourcePrice ";
-            cmbMailzeFrom.DataSource = publ.getcombo(sql2);
+            string mailzeFromSql = "SELECT distinct MailzeFrom FROM T_SourcePrice ";
+            cmbMailzeFrom.DataSource = publ.getcombo(mailzeFromSql);
             cmbMailzeFrom.DisplayMember = "MailzeFrom";
         }
 
         /// <summary>
         /// The SQL text is reused for each query in turn. Only the last assigned text is current.
         /// </summary>
-        private string tempString = "";
+        private string reportSql = "";
 
         /// <summary>
         /// Holds the sheet row for the band blocks from row 10 onwards. It is reassigned before
@@ -115,22 +115,20 @@ namespace WeightSysDB
 
             // First day of the picked month, the lower bound of the month-to-date rows. For
             // example, 2/17 gives 2/1.
-            string firstdt =new DateTime(dt.Year, dt.Month, 1).ToString();
-            DateTime mfirstdt = DateTime.Parse(firstdt);
+            DateTime monthStart = DateTime.Parse(new DateTime(dt.Year, dt.Month, 1).ToString());
 
             // First of January of the picked year, the lower bound of the year-to-date rows. For
             // example, 2/17 gives 1/1 of the same year.
-            string nfirstdt = new DateTime(dt.Date.Year, 1, 1).ToString();
-            DateTime nfirst = DateTime.Parse(nfirstdt);
+            DateTime yearStart = DateTime.Parse(new DateTime(dt.Date.Year, 1, 1).ToString());
              
 
             // This query only checks whether the chosen day has any settled record (TagBalance=1)
             // for the selected filters. Its rows are never read. The export stops early when it is
             // empty, even though the month and year totals might still have data.
-            tempString = "Select * from T_Record where TagBalance=1 and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi order by date ";
+            reportSql = "Select * from T_Record where TagBalance=1 and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi order by date ";
 
-            SqlDataAdapter sda0 = new SqlDataAdapter(tempString, conn);
-            AddQueryParameters(sda0, dt, mfirstdt, nfirst);
+            SqlDataAdapter sda0 = new SqlDataAdapter(reportSql, conn);
+            AddQueryParameters(sda0, dt, monthStart, yearStart);
             DataTable dtab0 = new DataTable();
             sda0.Fill(dtab0);
             // A day with no settled purchase ends the export before any folder is asked for or
@@ -142,7 +140,7 @@ namespace WeightSysDB
             }
               
             // The chosen folder is stored in the public field path. Cancelling the dialog leaves
-            // path as it was, so a folder picked on an earlier click is reused.
+            // path empty, and the export stops below.
             FolderBrowserDialog fd = new FolderBrowserDialog();
             path = "";
             if (fd.ShowDialog() == DialogResult.OK)
@@ -173,11 +171,11 @@ namespace WeightSysDB
                 // the executable.
                 Microsoft.Office.Interop.Excel._Workbook workbook = workbooks.Add(System.Windows.Forms.Application.StartupPath + "\\Template04.xls");//这里是excel模板的路径
 
-                Microsoft.Office.Interop.Excel.Sheets xlsheet = workbook.Sheets;
+                Microsoft.Office.Interop.Excel.Sheets sheets = workbook.Sheets;
 
                 // The report is written only to the first sheet of the template. The fixed cell
                 // addresses below assume its layout.
-                Microsoft.Office.Interop.Excel._Worksheet xlWorksheetNew = (Worksheet)xlsheet.get_Item(1);
+                Microsoft.Office.Interop.Excel._Worksheet xlWorksheetNew = (Worksheet)sheets.get_Item(1);
 
                 // Returning here leaves the Excel instance running, because the release calls come
                 // only at the end.
@@ -185,21 +183,20 @@ namespace WeightSysDB
                 {
                     return;
                 }
-                Range range = xlWorksheetNew.Cells;
                 // Row 2, column 1 holds the header: the unit name, report date and reporting user.
                 // Rows 4 to 18 are the data rows, columns 3 to 17 the figures.
-                range[2,1] = "单位名称：" + GlobalDefination.DWMC + "       报表日期：" + dt.ToString("yyyy-MM-dd") + "                报表人：" + GlobalDefination.UserAlias;
+                xlWorksheetNew.Cells[2, 1] = "单位名称：" + GlobalDefination.DWMC + "       报表日期：" + dt.ToString("yyyy-MM-dd") + "                报表人：" + GlobalDefination.UserAlias;
 
 
                 // Moisture bands are half-open on the upper edge: a record with ShuiFen exactly 20
                 // falls in the next band (20 to 25), not this one. Keep that boundary style in
                 // every band so that no record is counted twice or dropped between two bands.
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=14 and ShuiFen<20";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=14 and ShuiFen<20";
 
                 // Each band-and-period pair is a separate round trip with its own adapter. Fill
                 // opens and closes conn itself when it is not already open.
-                SqlDataAdapter sda1 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda1, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda1 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda1, dt, monthStart, yearStart);
                 DataTable dtab1 = new DataTable();
                 sda1.Fill(dtab1);
                 if (dtab1.Rows.Count > 0)
@@ -244,10 +241,10 @@ namespace WeightSysDB
 
                 // Month to date runs from the first of the month through the report day, inclusive
                 // on both ends. For example, 3/15 covers 3/1 through 3/15.
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@MonthStart  and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=14 and ShuiFen<20";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@MonthStart  and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=14 and ShuiFen<20";
 
-                SqlDataAdapter sda2 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda2, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda2 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda2, dt, monthStart, yearStart);
                 DataTable dtab2 = new DataTable();
                 sda2.Fill(dtab2);
                 if (dtab2.Rows.Count > 0)
@@ -278,10 +275,10 @@ namespace WeightSysDB
                 }
 
                 // Year to date runs from 1 January through the report day, inclusive.
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=14 and ShuiFen<20";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=14 and ShuiFen<20";
 
-                SqlDataAdapter sda3 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda3, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda3 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda3, dt, monthStart, yearStart);
                 DataTable dtab3 = new DataTable();
                 sda3.Fill(dtab3);
                 if (dtab3.Rows.Count > 0)
@@ -311,10 +308,10 @@ namespace WeightSysDB
 
                 // Second band, moisture from 20 up to but not including 25, written to rows 7 to
                 // 9.
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=20 and ShuiFen<25";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=20 and ShuiFen<25";
 
-                SqlDataAdapter sda4 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda4, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda4 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda4, dt, monthStart, yearStart);
                 DataTable dtab4 = new DataTable();
                 sda4.Fill(dtab4);
                 if (dtab4.Rows.Count > 0)
@@ -342,10 +339,10 @@ namespace WeightSysDB
                 }
 
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=20 and ShuiFen<25";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=20 and ShuiFen<25";
 
-                SqlDataAdapter sda5 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda5, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda5 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda5, dt, monthStart, yearStart);
                 DataTable dtab5 = new DataTable();
                 sda5.Fill(dtab5);
                 if (dtab5.Rows.Count > 0)
@@ -373,10 +370,10 @@ namespace WeightSysDB
 
                 }
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=20 and ShuiFen<25";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=20 and ShuiFen<25";
 
-                SqlDataAdapter sda6 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda6, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda6 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda6, dt, monthStart, yearStart);
                 DataTable dtab6 = new DataTable();
                 sda6.Fill(dtab6);
                 if (dtab6.Rows.Count > 0)
@@ -411,10 +408,10 @@ namespace WeightSysDB
 
                 // Third band, moisture from 25 up to but not including 27, written to rows 10 to
                 // 12.
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=25 and ShuiFen<27";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=25 and ShuiFen<27";
 
-                SqlDataAdapter sda7 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda7, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda7 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda7, dt, monthStart, yearStart);
                 DataTable dtab7 = new DataTable();
                 sda7.Fill(dtab7);
                 if (dtab7.Rows.Count > 0)
@@ -443,10 +440,10 @@ namespace WeightSysDB
 
                 row = 11;
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=25 and ShuiFen<27";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=25 and ShuiFen<27";
 
-                SqlDataAdapter sda8 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda8, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda8 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda8, dt, monthStart, yearStart);
                 DataTable dtab8 = new DataTable();
                 sda8.Fill(dtab8);
                 if (dtab8.Rows.Count > 0)
@@ -476,10 +473,10 @@ namespace WeightSysDB
 
                 row = 12;
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=25 and ShuiFen<27";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=25 and ShuiFen<27";
 
-                SqlDataAdapter sda9 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda9, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda9 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda9, dt, monthStart, yearStart);
                 DataTable dtab9 = new DataTable();
                 sda9.Fill(dtab9);
                 if (dtab9.Rows.Count > 0)
@@ -512,10 +509,10 @@ namespace WeightSysDB
 
                 // Fourth band, moisture from 27 up to but not including 30, written to rows 13 to
                 // 15.
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=27 and ShuiFen<30";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=27 and ShuiFen<30";
 
-                SqlDataAdapter sda10 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda10, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda10 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda10, dt, monthStart, yearStart);
                 DataTable dtab10 = new DataTable();
                 sda10.Fill(dtab10);
                 if (dtab10.Rows.Count > 0)
@@ -545,10 +542,10 @@ namespace WeightSysDB
 
                 row = 14;
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=27  and ShuiFen<30";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=27  and ShuiFen<30";
 
-                SqlDataAdapter sda11 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda11, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda11 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda11, dt, monthStart, yearStart);
                 DataTable dtab11 = new DataTable();
                 sda11.Fill(dtab11);
                 if (dtab11.Rows.Count > 0)
@@ -578,10 +575,10 @@ namespace WeightSysDB
 
                 row = 15;
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=27 and ShuiFen<30";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=27 and ShuiFen<30";
 
-                SqlDataAdapter sda12 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda12, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda12 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda12, dt, monthStart, yearStart);
                 DataTable dtab12 = new DataTable();
                 sda12.Fill(dtab12);
                 if (dtab12.Rows.Count > 0)
@@ -613,10 +610,10 @@ namespace WeightSysDB
 
                 // Last band, open-ended: every record with moisture of 30 or more, written to rows
                 // 16 to 18. Records below 14 appear in no band.
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=30";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1)   and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=30";
 
-                SqlDataAdapter sda13 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda13, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda13 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda13, dt, monthStart, yearStart);
                 DataTable dtab13 = new DataTable();
                 sda13.Fill(dtab13);
                 if (dtab13.Rows.Count > 0)
@@ -646,10 +643,10 @@ namespace WeightSysDB
 
                 row = 17;
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=30";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@MonthStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=30";
 
-                SqlDataAdapter sda14 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda14, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda14 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda14, dt, monthStart, yearStart);
                 DataTable dtab14 = new DataTable();
                 sda14.Fill(dtab14);
                 if (dtab14.Rows.Count > 0)
@@ -679,10 +676,10 @@ namespace WeightSysDB
 
                 row = 18;
 
-                tempString = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=30";
+                reportSql = "SELECT SUM(QTY_ShuiFen) AS QTY_ShuiFen,SUM(QTY_ZaZhi) AS QTY_ZaZhi,SUM(DQTY_EWai) AS DQTY_EWai,SUM(JingZhong) AS JingZhong,SUM(DQTY_heji) AS DQTY_heji,SUM(DQTY_ShuiFen) AS DQTY_ShuiFen,SUM(DQTY_ZaZhi) AS DQTY_ZaZhi,SUM(DQTY_MeiBian) AS DQTY_MeiBian,SUM(DQTY_HongShang) AS DQTY_HongShang,SUM(Net_JingZhong) AS Net_JingZhong,SUM(Amount) AS Amount,SUM(UnloadExpense) AS UnloadExpense,SUM(ActualAmount) AS ActualAmount,COUNT(*) AS sgjl  FROM T_Record WHERE (TagBalance = 1) and  date>=@YearStart and Date<=@Date and MailzeFrom=@MailzeFrom and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi and ShuiFen>=30";
 
-                SqlDataAdapter sda15 = new SqlDataAdapter(tempString, conn);
-                AddQueryParameters(sda15, dt, mfirstdt, nfirst);
+                SqlDataAdapter sda15 = new SqlDataAdapter(reportSql, conn);
+                AddQueryParameters(sda15, dt, monthStart, yearStart);
                 DataTable dtab15 = new DataTable();
                 sda15.Fill(dtab15);
                 if (dtab15.Rows.Count > 0)
@@ -714,16 +711,16 @@ namespace WeightSysDB
                 // The timestamp in the file name, down to the second, keeps repeated exports of
                 // the same report date from overwriting each other. For example, a second run
                 // gives a different suffix.
-                string strfile = path + "\\粮食质量水分统计表(" + dt.ToString("yyyy-MM-dd") + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
+                string savePath = path + "\\粮食质量水分统计表(" + dt.ToString("yyyy-MM-dd") + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
                 // Saved with the default file format of the running Excel, under an .xls name.
                 // xlNoChange keeps the access mode as it is.
-                workbook.SaveAs(strfile, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                workbook.SaveAs(savePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 
                 // References are released from innermost (sheet) to outermost (application), and
                 // Quit is called before the application object itself is released, so the Excel
                 // process can exit.
                 this.NAR(xlWorksheetNew);
-                this.NAR(xlsheet);
+                this.NAR(sheets);
                 this.NAR(workbook);
                 this.NAR(workbooks);
                 excel.Quit();

@@ -32,7 +32,7 @@ namespace WeightSysDB.WeightSysDBClass
         }
 
         //select count(*) 的结果
-        public int HumanNum(string strSql)
+        public int RecordCount(string strSql)
         {
             SqlCommand comm = new SqlCommand(strSql, conn);
             conn.Open();
