@@ -187,7 +187,7 @@ namespace WeightSysDB
                 {
                     RKSConn.Open();
                     SqlDataAdapter da = new SqlDataAdapter(sqlaut, RKSConn);
-                    AddParam(da.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
+                    AddParam(da.SelectCommand, "@RegionName", cmbRegion.Text);
                     AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
                     DataTable DT = new DataTable();
                     da.Fill(DT);
@@ -202,11 +202,11 @@ namespace WeightSysDB
                         // A new row only gets RegionName and CompanyName. Any upload_date or
                         // authorization flags are left to the remote table's defaults or to the
                         // remote administrator.
-                        string sqljgl = "Insert Into T_UploadAuth(RegionName,CompanyName) values (@RegionName,@CompanyName)";
-                        SqlCommand cmdjgl = new SqlCommand(sqljgl, RKSConn);
-                        AddParam(cmdjgl, "@RegionName", cmbRegion.Text.ToString());
-                        AddParam(cmdjgl, "@CompanyName", GlobalDefination.DWMC);
-                        int myresult = cmdjgl.ExecuteNonQuery();
+                        string sqlinsert = "Insert Into T_UploadAuth(RegionName,CompanyName) values (@RegionName,@CompanyName)";
+                        SqlCommand cmdinsert = new SqlCommand(sqlinsert, RKSConn);
+                        AddParam(cmdinsert, "@RegionName", cmbRegion.Text);
+                        AddParam(cmdinsert, "@CompanyName", GlobalDefination.DWMC);
+                        cmdinsert.ExecuteNonQuery();
                         RKSConn.Close();
                     }
                 }
@@ -225,17 +225,17 @@ namespace WeightSysDB
           "TagBalance=1 and Date=@Date and Region=@Region and CompanyName=@CompanyName";
             // The local read uses the form-level local connection. Only rows with TagBalance=1 are
             // candidates for upload, while the remote check below counts every row for the day.
-            SqlDataAdapter da1 = new SqlDataAdapter(sqlquery, conn);
+            SqlDataAdapter localAdapter = new SqlDataAdapter(sqlquery, conn);
             // These three filters define "one day's batch". The remote delete and remote existence
             // check use the same three values, so they must stay identical to this query.
-            AddParam(da1.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
-            AddParam(da1.SelectCommand, "@Region", cmbRegion.Text.ToString());
-            AddParam(da1.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-            DataTable dt11 = new DataTable();
-            da1.Fill(dt11);
+            AddParam(localAdapter.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
+            AddParam(localAdapter.SelectCommand, "@Region", cmbRegion.Text);
+            AddParam(localAdapter.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+            DataTable localRows = new DataTable();
+            localAdapter.Fill(localRows);
             // With no local rows, nothing on the remote side is touched and the "no records for
             // this day" message is shown.
-            if (dt11.Rows.Count > 0)
+            if (localRows.Rows.Count > 0)
             {
                 // Remote existence check without the TagBalance filter. Any remote row for the
                 // date, region and company makes this a re-upload.
@@ -252,40 +252,40 @@ namespace WeightSysDB
                         RKSConn.Open();
                         SqlDataAdapter da = new SqlDataAdapter(sqlquery1, RKSConn);
                         AddParam(da.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
-                        AddParam(da.SelectCommand, "@Region", cmbRegion.Text.ToString());
+                        AddParam(da.SelectCommand, "@Region", cmbRegion.Text);
                         AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-                        DataTable dt11s = new DataTable();
-                        da.Fill(dt11s);
+                        DataTable remoteRows = new DataTable();
+                        da.Fill(remoteRows);
 
                         // Remote rows already exist: compute their totals for the message and
                         // require authorization before replacing them.
-                        if (dt11s.Rows.Count > 0)
+                        if (remoteRows.Rows.Count > 0)
                         {
-                            for (int i = 0; i < dt11s.Rows.Count; i++)
+                            for (int i = 0; i < remoteRows.Rows.Count; i++)
                             {
                                 // JingZhong must be whole-number text and ActualAmount numeric
                                 // text in the current culture. Other text throws, which lands in
                                 // the outer catch and shows the connection-failure message
                                 // instead.
-                                kqzl = kqzl + int.Parse(dt11s.Rows[i]["JingZhong"].ToString());
-                                jsje = jsje + double.Parse(dt11s.Rows[i]["ActualAmount"].ToString());
+                                kqzl = kqzl + int.Parse(remoteRows.Rows[i]["JingZhong"].ToString());
+                                jsje = jsje + double.Parse(remoteRows.Rows[i]["ActualAmount"].ToString());
                             }
                             // Re-upload is allowed only when the remote administrator has set
                             // upload_auth=1 on the row for this region, company and exact date
                             // text.
-                            string sqltun = "select * from T_UploadAuth Where " +
+                            string sqlfindgrant = "select * from T_UploadAuth Where " +
                             "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and upload_auth=1";
-                            SqlDataAdapter da11 = new SqlDataAdapter(sqltun, RKSConn);
-                            AddParam(da11.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
-                            AddParam(da11.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("yyyy-MM-dd"));
-                            DataTable dt111 = new DataTable();
-                            da11.Fill(dt111);
-                            if (dt111.Rows.Count > 0)
+                            SqlDataAdapter authAdapter = new SqlDataAdapter(sqlfindgrant, RKSConn);
+                            AddParam(authAdapter.SelectCommand, "@RegionName", cmbRegion.Text);
+                            AddParam(authAdapter.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                            AddParam(authAdapter.SelectCommand, "@UploadDate", tm.ToString("yyyy-MM-dd"));
+                            DataTable authRows = new DataTable();
+                            authAdapter.Fill(authRows);
+                            if (authRows.Rows.Count > 0)
                             {
-                                // The count shown is the local batch size (dt11), not the number
-                                // of remote rows about to be deleted (dt11s).
-                                if (MessageBox.Show("要重新上传的记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                                // The count shown is the local batch size (localRows), not the number
+                                // of remote rows about to be deleted (remoteRows).
+                                if (MessageBox.Show("要重新上传的记录数为：" + localRows.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                 {
 
                                     //先删除远程服务器
@@ -294,17 +294,17 @@ namespace WeightSysDB
                                     // The delete and the inserts run in one transaction: a failure
                                     // rolls them all back, so the remote day stays as it was.
                                     SqlTransaction tran = RKSConn.BeginTransaction();
-                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn, tran);
-                                    AddParam(cmdss, "@Date", tm.ToString("yyyy-MM-dd"));
-                                    AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
-                                    AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
-                                    int ds = cmdss.ExecuteNonQuery();
+                                    SqlCommand cmddel = new SqlCommand(sqldel, RKSConn, tran);
+                                    AddParam(cmddel, "@Date", tm.ToString("yyyy-MM-dd"));
+                                    AddParam(cmddel, "@Region", cmbRegion.Text);
+                                    AddParam(cmddel, "@CompanyName", GlobalDefination.DWMC);
+                                    cmddel.ExecuteNonQuery();
                                     // Minimum stays at its default 0 and Maximum equals the row
                                     // count, which is at least 1 here, so the percentage never
                                     // divides by zero.
-                                    pgBar1.Maximum = dt11.Rows.Count;
+                                    pgBar1.Maximum = localRows.Rows.Count;
                                     pgBar1.Value = 0;
-                                    for (int i = 0; i < dt11.Rows.Count; i++)
+                                    for (int i = 0; i < localRows.Rows.Count; i++)
                                     {
                                         pgBar1.Value = i + 1;
                                         //显示进度条的百分比信息  
@@ -316,7 +316,7 @@ namespace WeightSysDB
                                         // bool.Parse needs the text "True" or "False". A DBNull
                                         // value gives "", which throws and is caught by the outer
                                         // catch, which rolls the delete back.
-                                        if (bool.Parse(dt11.Rows[i]["TagBalance"].ToString()) == true)
+                                        if (bool.Parse(localRows.Rows[i]["TagBalance"].ToString()) == true)
                                         {
                                             sqlflag = "1";
                                         }
@@ -328,7 +328,7 @@ namespace WeightSysDB
                                         // TagBalance, TagInv, TagPrint, TagPay, TagRefused. This
                                         // must match the column order in the INSERT list. Example:
                                         // balanced and printed only gives "1,0,1,0,0".
-                                        if (bool.Parse(dt11.Rows[i]["TagInv"].ToString()) == true)
+                                        if (bool.Parse(localRows.Rows[i]["TagInv"].ToString()) == true)
                                         {
                                             sqlflag = sqlflag + ",1";
                                         }
@@ -336,7 +336,7 @@ namespace WeightSysDB
                                         {
                                             sqlflag = sqlflag + ",0";
                                         }
-                                        if (bool.Parse(dt11.Rows[i]["TagPrint"].ToString()) == true)
+                                        if (bool.Parse(localRows.Rows[i]["TagPrint"].ToString()) == true)
                                         {
                                             sqlflag = sqlflag + ",1";
                                         }
@@ -344,7 +344,7 @@ namespace WeightSysDB
                                         {
                                             sqlflag = sqlflag + ",0";
                                         }
-                                        if (bool.Parse(dt11.Rows[i]["TagPay"].ToString()) == true)
+                                        if (bool.Parse(localRows.Rows[i]["TagPay"].ToString()) == true)
                                         {
                                             sqlflag = sqlflag + ",1";
                                         }
@@ -352,7 +352,7 @@ namespace WeightSysDB
                                         {
                                             sqlflag = sqlflag + ",0";
                                         }
-                                        if (bool.Parse(dt11.Rows[i]["TagRefused"].ToString()) == true)
+                                        if (bool.Parse(localRows.Rows[i]["TagRefused"].ToString()) == true)
                                         {
                                             sqlflag = sqlflag + ",1";
                                         }
@@ -383,87 +383,87 @@ namespace WeightSysDB
                                         +"freeitem02,freeitem03,freeitem04,freeitem05,freeitem06,freeitem07,freeitem08,freeitem09,freeitem10,"
                                         +"nfreeitem01,nfreeitem02,nfreeitem03,nfreeitem04,nfreeitem05,CompanyName)" +
                                          "values("
-                                        + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["SID"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["RongZhong"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["DengJi"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["MaoZhong"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["PiZhong"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["DQTY_EWai"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["JingZhong"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["ShuiFen"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["DQTY_ShuiFen"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["ZaZhi"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["DQTY_ZaZhi"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["MeiBian"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["DQTY_MeiBian"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["HongShang"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["DQTY_HongShang"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["BuWanShan"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["PoSun"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["DQTY_heji"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Net_JingZhong"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["UnloadExpense"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["ActualAmount"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Region"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["House"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InsTime"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Inspector"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InfoTime"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InfoPerson"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["xxdPrtTimes"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InTime"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InPerson"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["OutTime"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["OutBalance"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["OutPerson"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InvTime"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InvPerson"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["InvPrtTimes"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Seller"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["CerType"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["CerNo"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Address"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["PayTime"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["PayPerson"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["QTY_ShuiFen"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["QTY_ZaZhi"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["QTY_MeiBian"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["QTY_HongShang"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["QTY_Posun"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["QTY_JueGan"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["ProductName"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["ProductType"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["WorkGroup"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Model"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["CreateDate"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["ID"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Barcode"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Date"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["SID"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["VehicleNo"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["MailzeFrom"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["RongZhong"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["DengJi"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["MaoZhong"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["PiZhong"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["DQTY_EWai"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["JingZhong"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["ShuiFen"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["DQTY_ShuiFen"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["ZaZhi"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["DQTY_ZaZhi"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["MeiBian"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["DQTY_MeiBian"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["HongShang"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["DQTY_HongShang"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["BuWanShan"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["PoSun"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["DQTY_heji"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Net_JingZhong"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Price"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Amount"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["UnloadExpense"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["ActualAmount"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Region"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["House"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InsTime"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Inspector"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InfoTime"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InfoPerson"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["xxdPrtTimes"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InTime"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InBalance"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InPerson"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["OutTime"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["OutBalance"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["OutPerson"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InvTime"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InvPerson"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["InvPrtTimes"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Seller"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["CerType"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["CerNo"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Address"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["PayTime"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["PayPerson"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["QTY_ShuiFen"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["QTY_ZaZhi"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["QTY_MeiBian"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["QTY_HongShang"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["QTY_Posun"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["QTY_JueGan"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["ProductName"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["ProductType"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["WorkGroup"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Model"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["CreateDate"].ToString()) + ","
                                         + sqlflag + ","
-                                        + NewParam(ps, dt11.Rows[i]["BeiZhu"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Status"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["Allowed"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["WriteFlag"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem01"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem02"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem03"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem04"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem05"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem06"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem07"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem08"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem09"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["freeitem10"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["nfreeitem01"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["nfreeitem02"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["nfreeitem03"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["nfreeitem04"].ToString()) + ","
-                                        + NewParam(ps, dt11.Rows[i]["nfreeitem05"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["BeiZhu"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Status"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["Allowed"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["WriteFlag"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem01"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem02"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem03"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem04"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem05"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem06"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem07"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem08"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem09"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["freeitem10"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["nfreeitem01"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["nfreeitem02"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["nfreeitem03"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["nfreeitem04"].ToString()) + ","
+                                        + NewParam(ps, localRows.Rows[i]["nfreeitem05"].ToString()) + ","
                                         + NewParam(ps, GlobalDefination.DWMC) + ")";
                                         //每插入一行数据就记录下来   
                                         try
@@ -474,7 +474,7 @@ namespace WeightSysDB
                                             cmd.Parameters.AddRange(ps.ToArray());
                                             // The row count returned by the insert is not
                                             // checked.
-                                            int myresult = cmd.ExecuteNonQuery();
+                                            cmd.ExecuteNonQuery();
                                         }
                                         catch
                                         {
@@ -490,7 +490,7 @@ namespace WeightSysDB
                                     pgBar1.Value = 0;
                                     label5.Text = "数据上传：";
                                     //更新权限表
-                                    string sqltun1 = "update T_UploadAuth Set upload_auth=0  Where " +
+                                    string sqlcleargrant = "update T_UploadAuth Set upload_auth=0  Where " +
                                  "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and upload_auth=1";
                                     try
                                     {
@@ -501,11 +501,11 @@ namespace WeightSysDB
                                         else
                                         {
                                             RKSConn.Open();
-                                            SqlCommand cmd = new SqlCommand(sqltun1, RKSConn);
-                                            AddParam(cmd, "@RegionName", cmbRegion.Text.ToString());
+                                            SqlCommand cmd = new SqlCommand(sqlcleargrant, RKSConn);
+                                            AddParam(cmd, "@RegionName", cmbRegion.Text);
                                             AddParam(cmd, "@CompanyName", GlobalDefination.DWMC);
                                             AddParam(cmd, "@UploadDate", tm.ToString("yyyy-MM-dd"));
-                                            int myresult = cmd.ExecuteNonQuery();
+                                            cmd.ExecuteNonQuery();
                                             RKSConn.Close();
                                         }
                                     }
@@ -525,7 +525,7 @@ namespace WeightSysDB
                                 // Without authorization, nothing remote is changed. The message
                                 // reports the remote row count and the kqzl / jsje totals computed
                                 // above.
-                                MessageBox.Show("远程数据库端存在" + tm.ToString("d") + "数据，记录条数为：" + dt11s.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg 结算金额：" + jsje.ToString() + "元，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
+                                MessageBox.Show("远程数据库端存在" + tm.ToString("d") + "数据，记录条数为：" + remoteRows.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg 结算金额：" + jsje.ToString() + "元，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
                                 RKSConn.Close();
                                 return;
                             }
@@ -537,7 +537,7 @@ namespace WeightSysDB
                             RKSConn.Close();
                             // Cancelling skips the upload; the close after this block runs either
                             // way.
-                            if (MessageBox.Show("要上传的记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                            if (MessageBox.Show("要上传的记录数为：" + localRows.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                             {
                                 // All rows go in one transaction: all of them or none.
                                 RKSConn.Open();
@@ -545,9 +545,9 @@ namespace WeightSysDB
 
                                 // Same progress setup as the re-upload path. The row count is at
                                 // least 1 here, so the percentage denominator is never zero.
-                                pgBar1.Maximum = dt11.Rows.Count;
+                                pgBar1.Maximum = localRows.Rows.Count;
                                 pgBar1.Value = 0;
-                                for (int i = 0; i < dt11.Rows.Count; i++)
+                                for (int i = 0; i < localRows.Rows.Count; i++)
                                 {
                                     pgBar1.Value = i + 1;
                                     //显示进度条的百分比信息  
@@ -555,7 +555,7 @@ namespace WeightSysDB
                                     label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
                                     // Same tag building and ordering rules as in the re-upload
                                     // branch: TagBalance, TagInv, TagPrint, TagPay, TagRefused.
-                                    if (bool.Parse(dt11.Rows[i]["TagBalance"].ToString()) == true)
+                                    if (bool.Parse(localRows.Rows[i]["TagBalance"].ToString()) == true)
                                     {
                                         sqlflag = "1";
                                     }
@@ -563,7 +563,7 @@ namespace WeightSysDB
                                     {
                                         sqlflag = "0";
                                     }
-                                    if (bool.Parse(dt11.Rows[i]["TagInv"].ToString()) == true)
+                                    if (bool.Parse(localRows.Rows[i]["TagInv"].ToString()) == true)
                                     {
                                         sqlflag = sqlflag + ",1";
                                     }
@@ -571,7 +571,7 @@ namespace WeightSysDB
                                     {
                                         sqlflag = sqlflag + ",0";
                                     }
-                                    if (bool.Parse(dt11.Rows[i]["TagPrint"].ToString()) == true)
+                                    if (bool.Parse(localRows.Rows[i]["TagPrint"].ToString()) == true)
                                     {
                                         sqlflag = sqlflag + ",1";
                                     }
@@ -579,7 +579,7 @@ namespace WeightSysDB
                                     {
                                         sqlflag = sqlflag + ",0";
                                     }
-                                    if (bool.Parse(dt11.Rows[i]["TagPay"].ToString()) == true)
+                                    if (bool.Parse(localRows.Rows[i]["TagPay"].ToString()) == true)
                                     {
                                         sqlflag = sqlflag + ",1";
                                     }
@@ -587,7 +587,7 @@ namespace WeightSysDB
                                     {
                                         sqlflag = sqlflag + ",0";
                                     }
-                                    if (bool.Parse(dt11.Rows[i]["TagRefused"].ToString()) == true)
+                                    if (bool.Parse(localRows.Rows[i]["TagRefused"].ToString()) == true)
                                     {
                                         sqlflag = sqlflag + ",1";
                                     }
@@ -612,87 +612,87 @@ namespace WeightSysDB
                                 +"freeitem02,freeitem03,freeitem04,freeitem05,freeitem06,freeitem07,freeitem08,freeitem09,freeitem10,"
                                 +"nfreeitem01,nfreeitem02,nfreeitem03,nfreeitem04,nfreeitem05,CompanyName)" +
                                         "values("
-                                    + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["SID"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["RongZhong"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["DengJi"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["MaoZhong"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["PiZhong"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["DQTY_EWai"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["JingZhong"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["ShuiFen"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["DQTY_ShuiFen"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["ZaZhi"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["DQTY_ZaZhi"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["MeiBian"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["DQTY_MeiBian"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["HongShang"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["DQTY_HongShang"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["BuWanShan"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["PoSun"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["DQTY_heji"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Net_JingZhong"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["UnloadExpense"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["ActualAmount"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Region"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["House"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InsTime"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Inspector"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InfoTime"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InfoPerson"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["xxdPrtTimes"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InTime"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InPerson"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["OutTime"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["OutBalance"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["OutPerson"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InvTime"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InvPerson"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["InvPrtTimes"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Seller"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["CerType"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["CerNo"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Address"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["PayTime"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["PayPerson"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["QTY_ShuiFen"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["QTY_ZaZhi"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["QTY_MeiBian"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["QTY_HongShang"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["QTY_Posun"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["QTY_JueGan"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["ProductName"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["ProductType"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["WorkGroup"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Model"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["CreateDate"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["ID"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Barcode"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Date"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["SID"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["VehicleNo"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["MailzeFrom"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["RongZhong"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["DengJi"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["MaoZhong"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["PiZhong"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["DQTY_EWai"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["JingZhong"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["ShuiFen"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["DQTY_ShuiFen"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["ZaZhi"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["DQTY_ZaZhi"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["MeiBian"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["DQTY_MeiBian"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["HongShang"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["DQTY_HongShang"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["BuWanShan"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["PoSun"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["DQTY_heji"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Net_JingZhong"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Price"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Amount"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["UnloadExpense"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["ActualAmount"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Region"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["House"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InsTime"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Inspector"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InfoTime"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InfoPerson"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["xxdPrtTimes"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InTime"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InBalance"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InPerson"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["OutTime"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["OutBalance"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["OutPerson"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InvTime"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InvPerson"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["InvPrtTimes"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Seller"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["CerType"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["CerNo"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Address"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["PayTime"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["PayPerson"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["QTY_ShuiFen"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["QTY_ZaZhi"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["QTY_MeiBian"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["QTY_HongShang"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["QTY_Posun"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["QTY_JueGan"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["ProductName"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["ProductType"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["WorkGroup"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Model"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["CreateDate"].ToString()) + ","
                                     + sqlflag + ","
-                                    + NewParam(ps, dt11.Rows[i]["BeiZhu"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Status"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["Allowed"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["WriteFlag"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem01"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem02"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem03"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem04"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem05"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem06"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem07"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem08"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem09"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["freeitem10"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["nfreeitem01"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["nfreeitem02"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["nfreeitem03"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["nfreeitem04"].ToString()) + ","
-                                    + NewParam(ps, dt11.Rows[i]["nfreeitem05"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["BeiZhu"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Status"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["Allowed"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["WriteFlag"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem01"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem02"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem03"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem04"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem05"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem06"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem07"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem08"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem09"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["freeitem10"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["nfreeitem01"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["nfreeitem02"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["nfreeitem03"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["nfreeitem04"].ToString()) + ","
+                                    + NewParam(ps, localRows.Rows[i]["nfreeitem05"].ToString()) + ","
                                     + NewParam(ps, GlobalDefination.DWMC) + ")";
                                     //每插入一行数据就记录下来   
                                     textBox1.Text = sqlupdateload;                                    
@@ -703,7 +703,7 @@ namespace WeightSysDB
                                     {
                                         SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn, tran);
                                         cmd.Parameters.AddRange(ps.ToArray());
-                                        int myresult = cmd.ExecuteNonQuery();
+                                        cmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {
@@ -772,7 +772,7 @@ namespace WeightSysDB
                     {
                         RKSConn.Open();
                         SqlDataAdapter da = new SqlDataAdapter(sqlaut, RKSConn);
-                        AddParam(da.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
+                        AddParam(da.SelectCommand, "@RegionName", cmbRegion.Text);
                         AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
                         DataTable DT = new DataTable();
                         da.Fill(DT);
@@ -782,11 +782,11 @@ namespace WeightSysDB
                     }
                     else
                     {
-                        string sqljgl = "Insert Into T_UploadAuth(RegionName,CompanyName) values (@RegionName,@CompanyName)";
-                        SqlCommand cmdjgl = new SqlCommand(sqljgl, RKSConn);
-                        AddParam(cmdjgl, "@RegionName", cmbRegion.Text.ToString());
-                        AddParam(cmdjgl, "@CompanyName", GlobalDefination.DWMC);
-                        int myresult = cmdjgl.ExecuteNonQuery();
+                        string sqlinsert = "Insert Into T_UploadAuth(RegionName,CompanyName) values (@RegionName,@CompanyName)";
+                        SqlCommand cmdinsert = new SqlCommand(sqlinsert, RKSConn);
+                        AddParam(cmdinsert, "@RegionName", cmbRegion.Text);
+                        AddParam(cmdinsert, "@CompanyName", GlobalDefination.DWMC);
+                        cmdinsert.ExecuteNonQuery();
                         RKSConn.Close();
                     }
                 }
@@ -802,13 +802,13 @@ namespace WeightSysDB
 
             string sqlquery = "select * from T_Transfer Where " +
             "TagsInBalance=1 and Date=@Date AND Region=@Region and CompanyName=@CompanyName";
-            SqlDataAdapter da1 = new SqlDataAdapter(sqlquery, conn);
-            AddParam(da1.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
-            AddParam(da1.SelectCommand, "@Region", cmbRegion.Text.Trim());
-            AddParam(da1.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-            DataTable dt11 = new DataTable();
-            da1.Fill(dt11);
-            if (dt11.Rows.Count > 0)
+            SqlDataAdapter localAdapter = new SqlDataAdapter(sqlquery, conn);
+            AddParam(localAdapter.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
+            AddParam(localAdapter.SelectCommand, "@Region", cmbRegion.Text.Trim());
+            AddParam(localAdapter.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+            DataTable localRows = new DataTable();
+            localAdapter.Fill(localRows);
+            if (localRows.Rows.Count > 0)
             {
                 // Any remote transfer row for the day, whatever its flag, makes this a re-upload.
                 string sqlquery1 = "select * from T_Transfer Where " +
@@ -826,30 +826,30 @@ namespace WeightSysDB
                         AddParam(da.SelectCommand, "@Date", tm.ToString("yyyy-MM-dd"));
                         AddParam(da.SelectCommand, "@Region", cmbRegion.Text.Trim());
                         AddParam(da.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-                        DataTable dt11s = new DataTable();
-                        da.Fill(dt11s);
+                        DataTable remoteRows = new DataTable();
+                        da.Fill(remoteRows);
 
-                        if (dt11s.Rows.Count > 0)
+                        if (remoteRows.Rows.Count > 0)
                         {
-                            for (int i = 0; i < dt11s.Rows.Count; i++)
+                            for (int i = 0; i < remoteRows.Rows.Count; i++)
                             {
                                 // NetWeight must be whole-number text; other text throws into the
                                 // outer catch.
-                                kqzl = kqzl + int.Parse(dt11s.Rows[i]["NetWeight"].ToString());
+                                kqzl = kqzl + int.Parse(remoteRows.Rows[i]["NetWeight"].ToString());
                             }
                             // Transfer re-upload uses its own flag, Tune_auth, so purchase and
                             // transfer authorizations are granted independently for the same date.
-                            string sqltun = "select * from T_UploadAuth Where " +
+                            string sqlfindgrant = "select * from T_UploadAuth Where " +
                             "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and Tune_auth=1";
-                            SqlDataAdapter da11 = new SqlDataAdapter(sqltun, RKSConn);
-                            AddParam(da11.SelectCommand, "@RegionName", cmbRegion.Text.ToString());
-                            AddParam(da11.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
-                            AddParam(da11.SelectCommand, "@UploadDate", tm.ToString("yyyy-MM-dd"));
-                            DataTable dt111 = new DataTable();
-                            da11.Fill(dt111);
-                            if (dt111.Rows.Count > 0)
+                            SqlDataAdapter authAdapter = new SqlDataAdapter(sqlfindgrant, RKSConn);
+                            AddParam(authAdapter.SelectCommand, "@RegionName", cmbRegion.Text);
+                            AddParam(authAdapter.SelectCommand, "@CompanyName", GlobalDefination.DWMC);
+                            AddParam(authAdapter.SelectCommand, "@UploadDate", tm.ToString("yyyy-MM-dd"));
+                            DataTable authRows = new DataTable();
+                            authAdapter.Fill(authRows);
+                            if (authRows.Rows.Count > 0)
                             {
-                                if (MessageBox.Show("要重新上传的调拔记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                                if (MessageBox.Show("要重新上传的调拔记录数为：" + localRows.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                 {
 
                                     //先删除远程服务器
@@ -857,14 +857,14 @@ namespace WeightSysDB
                                     "Date=@Date and Region=@Region and CompanyName=@CompanyName";
                                     // The delete and the inserts run in one transaction, as above.
                                     SqlTransaction tran = RKSConn.BeginTransaction();
-                                    SqlCommand cmdss = new SqlCommand(sqldel, RKSConn, tran);
-                                    AddParam(cmdss, "@Date", tm.ToString("yyyy-MM-dd"));
-                                    AddParam(cmdss, "@Region", cmbRegion.Text.ToString());
-                                    AddParam(cmdss, "@CompanyName", GlobalDefination.DWMC);
-                                    int ds = cmdss.ExecuteNonQuery();
-                                    pgBar1.Maximum = dt11.Rows.Count;
+                                    SqlCommand cmddel = new SqlCommand(sqldel, RKSConn, tran);
+                                    AddParam(cmddel, "@Date", tm.ToString("yyyy-MM-dd"));
+                                    AddParam(cmddel, "@Region", cmbRegion.Text);
+                                    AddParam(cmddel, "@CompanyName", GlobalDefination.DWMC);
+                                    cmddel.ExecuteNonQuery();
+                                    pgBar1.Maximum = localRows.Rows.Count;
                                     pgBar1.Value = 0;
-                                    for (int i = 0; i < dt11.Rows.Count; i++)
+                                    for (int i = 0; i < localRows.Rows.Count; i++)
                                     {
                                         pgBar1.Value = i + 1;
                                         //显示进度条的百分比信息  
@@ -872,7 +872,7 @@ namespace WeightSysDB
                                         label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
                                         // Only one tag here, so sqlflag is just "1" or "0",
                                         // filling the TagsInBalance column.
-                                        if (bool.Parse(dt11.Rows[i]["TagsInBalance"].ToString()) == true)
+                                        if (bool.Parse(localRows.Rows[i]["TagsInBalance"].ToString()) == true)
                                         {
                                             sqlflag = "1";
                                         }
@@ -893,50 +893,50 @@ namespace WeightSysDB
                                                     + "NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,"
                                                     + "sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,"
                                                     + "CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region,CompanyName)"
-                                                    + "    values (" + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Sid"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Intime"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Outtime"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Water"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Inpurity"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Grade"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["PureRate"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Mildew"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["WHLoc"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Deduct"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["GrossWeight"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Weight"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["NetWeight"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["WaterDeduct"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["InpurityDeduct"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["MildewDeduct"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["DryDeduct"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["MildewQTY"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["NetTotal"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["InQty"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["DryQty"].ToString()) + ","
+                                                    + "    values (" + NewParam(ps, localRows.Rows[i]["ID"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Barcode"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Sid"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["VehicleNo"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Date"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Intime"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Outtime"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["InBalance"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["MailzeFrom"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Water"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Inpurity"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Grade"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["PureRate"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Mildew"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["WHLoc"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Deduct"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["GrossWeight"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Weight"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["NetWeight"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["WaterDeduct"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["InpurityDeduct"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["MildewDeduct"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["DryDeduct"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["MildewQTY"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["NetTotal"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["InQty"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["DryQty"].ToString()) + ","
                                                     + sqlflag + ","
-                                                    + NewParam(ps, dt11.Rows[i]["InInspector"].ToString().Trim()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["OutInspector"].ToString().Trim()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["create_date"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["sample_man"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["dry_injure"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["product_name"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["product_type"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["beizhu"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["JINCHEZHONGLIANG"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["CHUCHEZHONGLIANG"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["ReceUnit"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Freight"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["FreightAmount"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Sendreceive"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
-                                                    + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["InInspector"].ToString().Trim()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["OutInspector"].ToString().Trim()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["create_date"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["sample_man"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["dry_injure"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["product_name"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["product_type"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["beizhu"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["JINCHEZHONGLIANG"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["CHUCHEZHONGLIANG"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["ReceUnit"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Freight"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["FreightAmount"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Sendreceive"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Amount"].ToString()) + ","
+                                                    + NewParam(ps, localRows.Rows[i]["Price"].ToString()) + ","
                                                     + NewParam(ps, cmbRegion.Text.Trim()) + ","
                                                      + NewParam(ps, GlobalDefination.DWMC) + ")";
                                         //每插入一行数据就记录下来   
@@ -946,7 +946,7 @@ namespace WeightSysDB
                                             // message and rolls back the whole batch.
                                             SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn, tran);
                                             cmd.Parameters.AddRange(ps.ToArray());
-                                            int myresult = cmd.ExecuteNonQuery();
+                                            cmd.ExecuteNonQuery();
                                         }
                                         catch
                                         {
@@ -962,7 +962,7 @@ namespace WeightSysDB
                                     pgBar1.Value = 0;
                                     label5.Text = "数据上传：";
                                     //更新权限表
-                                    string sqltun1 = "update T_UploadAuth Set Tune_auth=0  Where " +
+                                    string sqlcleargrant = "update T_UploadAuth Set Tune_auth=0  Where " +
                                  "RegionName=@RegionName and CompanyName=@CompanyName and upload_date=@UploadDate and Tune_auth=1";
                                     try
                                     {
@@ -973,11 +973,11 @@ namespace WeightSysDB
                                         else
                                         {
                                             RKSConn.Open();
-                                            SqlCommand cmd = new SqlCommand(sqltun1, RKSConn);
-                                            AddParam(cmd, "@RegionName", cmbRegion.Text.ToString());
+                                            SqlCommand cmd = new SqlCommand(sqlcleargrant, RKSConn);
+                                            AddParam(cmd, "@RegionName", cmbRegion.Text);
                                             AddParam(cmd, "@CompanyName", GlobalDefination.DWMC);
                                             AddParam(cmd, "@UploadDate", tm.ToString("yyyy-MM-dd"));
-                                            int myresult = cmd.ExecuteNonQuery();
+                                            cmd.ExecuteNonQuery();
                                             RKSConn.Close();
                                         }
                                     }
@@ -995,7 +995,7 @@ namespace WeightSysDB
                             {
                                 // Without Tune_auth nothing remote changes. The message reports
                                 // the remote row count and the NetWeight total.
-                                MessageBox.Show("远程数据库端存在" + tm.ToString("d") + "数据，记录条数为：" + dt11s.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
+                                MessageBox.Show("远程数据库端存在" + tm.ToString("d") + "数据，记录条数为：" + remoteRows.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
                                 RKSConn.Close();
                                 return;
                             }
@@ -1004,7 +1004,7 @@ namespace WeightSysDB
                         {
                             // First upload: the connection is closed while the user is asked.
                             RKSConn.Close();
-                            if (MessageBox.Show("要上传的调拔记录数为：" + dt11.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                            if (MessageBox.Show("要上传的调拔记录数为：" + localRows.Rows.Count + "车，确认上传数据吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                             {
                                 // All rows go in one transaction: all of them or none.
                                 RKSConn.Open();
@@ -1012,15 +1012,15 @@ namespace WeightSysDB
 
                                 // The row count is at least 1, so the percentage denominator is
                                 // never zero.
-                                pgBar1.Maximum = dt11.Rows.Count;
+                                pgBar1.Maximum = localRows.Rows.Count;
                                 pgBar1.Value = 0;
-                                for (int i = 0; i < dt11.Rows.Count; i++)
+                                for (int i = 0; i < localRows.Rows.Count; i++)
                                 {
                                     pgBar1.Value = i + 1;
                                     //显示进度条的百分比信息  
                                     int percent = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
                                     label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
-                                    if (bool.Parse(dt11.Rows[i]["TagsInBalance"].ToString()) == true)
+                                    if (bool.Parse(localRows.Rows[i]["TagsInBalance"].ToString()) == true)
                                     {
                                         sqlflag = "1";
                                     }
@@ -1039,50 +1039,50 @@ namespace WeightSysDB
                                                 + "NetTotal, InQty, DryQty, TagsInBalance, InInspector, OutInspector, create_date,"
                                                 + "sample_man, dry_injure, product_name, product_type, beizhu, JINCHEZHONGLIANG,"
                                                 + "CHUCHEZHONGLIANG, ReceUnit, Freight, FreightAmount, Sendreceive, Amount,Price,Region,CompanyName)"
-                                                + "values (" + NewParam(ps, dt11.Rows[i]["ID"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Barcode"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Sid"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["VehicleNo"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Date"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Intime"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Outtime"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["InBalance"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["MailzeFrom"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Water"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Inpurity"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Grade"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["PureRate"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Mildew"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["WHLoc"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Deduct"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["GrossWeight"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Weight"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["NetWeight"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["WaterDeduct"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["InpurityDeduct"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["MildewDeduct"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["DryDeduct"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["MildewQTY"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["NetTotal"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["InQty"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["DryQty"].ToString()) + ","
+                                                + "values (" + NewParam(ps, localRows.Rows[i]["ID"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Barcode"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Sid"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["VehicleNo"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Date"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Intime"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Outtime"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["InBalance"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["MailzeFrom"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Water"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Inpurity"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Grade"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["PureRate"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Mildew"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["WHLoc"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Deduct"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["GrossWeight"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Weight"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["NetWeight"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["WaterDeduct"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["InpurityDeduct"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["MildewDeduct"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["DryDeduct"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["MildewQTY"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["NetTotal"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["InQty"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["DryQty"].ToString()) + ","
                                                 + sqlflag + ","
-                                                + NewParam(ps, dt11.Rows[i]["InInspector"].ToString().Trim()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["OutInspector"].ToString().Trim()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["create_date"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["sample_man"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["dry_injure"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["product_name"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["product_type"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["beizhu"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["JINCHEZHONGLIANG"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["CHUCHEZHONGLIANG"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["ReceUnit"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Freight"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["FreightAmount"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Sendreceive"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Amount"].ToString()) + ","
-                                                + NewParam(ps, dt11.Rows[i]["Price"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["InInspector"].ToString().Trim()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["OutInspector"].ToString().Trim()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["create_date"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["sample_man"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["dry_injure"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["product_name"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["product_type"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["beizhu"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["JINCHEZHONGLIANG"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["CHUCHEZHONGLIANG"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["ReceUnit"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Freight"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["FreightAmount"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Sendreceive"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Amount"].ToString()) + ","
+                                                + NewParam(ps, localRows.Rows[i]["Price"].ToString()) + ","
                                                 + NewParam(ps, cmbRegion.Text.Trim()) + ","
                                                 + NewParam(ps, GlobalDefination.DWMC) + ")";
                                     //每插入一行数据就记录下来   
@@ -1092,7 +1092,7 @@ namespace WeightSysDB
                                         // reported and rolls back the whole batch.
                                         SqlCommand cmd = new SqlCommand(sqlupdateload, RKSConn, tran);
                                         cmd.Parameters.AddRange(ps.ToArray());
-                                        int myresult = cmd.ExecuteNonQuery();
+                                        cmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {

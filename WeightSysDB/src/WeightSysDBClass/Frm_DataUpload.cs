@@ -82,7 +82,7 @@ namespace WeightSysDB.WeightSysDBClass
         // A transfer row's parameters: Region is the chosen region, the inspectors are trimmed, the rest as the row has them.
         private void AddTransferParameters(SqlCommand cmd, DataRow row)
         {
-            cmd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
+            cmd.Parameters.AddWithValue("@Region", this.cmbRegion.Text);
             cmd.Parameters.AddWithValue("@InInspector", row["InInspector"].ToString().Trim());
             cmd.Parameters.AddWithValue("@OutInspector", row["OutInspector"].ToString().Trim());
             AddRowParameters(cmd, row);
@@ -97,7 +97,7 @@ namespace WeightSysDB.WeightSysDBClass
         {
             kqzl = 0;
             SqlConnection RkConn = new SqlConnection(GlobalDefination.RKSCon_str);//连接服务器数据库
-            DateTime DateTimePicker1 = this.dateTimePicker1.Value;
+            DateTime uploadDate = this.dateTimePicker1.Value;
             string sqltest = "select * from T_UploadAuth where RegionName=@RegionName";
             try//检查B服务器上是否存在A服务器相应区域名称
             {
@@ -105,7 +105,7 @@ namespace WeightSysDB.WeightSysDBClass
                 {
                     RkConn.Open();
                     SqlDataAdapter daregion = new SqlDataAdapter(sqltest, RkConn);
-                    daregion.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
+                    daregion.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
                     DataTable dtregion = new DataTable();
                     daregion.Fill(dtregion);
                     if (dtregion.Rows.Count > 0)
@@ -117,8 +117,8 @@ namespace WeightSysDB.WeightSysDBClass
                     {//在B服务器T_UploadAuth，无对应区域名称的记录。插入A服务器T_UploadAuth区域名称的记录。
                         string sqlinsert = "Insert Into T_UploadAuth(RegionName) values (@RegionName)";
                         SqlCommand cmd = new SqlCommand(sqlinsert, RkConn);
-                        cmd.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                        int result = cmd.ExecuteNonQuery();
+                        cmd.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
+                        cmd.ExecuteNonQuery();
                         RkConn.Close();
                     }
                 }
@@ -131,8 +131,8 @@ namespace WeightSysDB.WeightSysDBClass
 
             string sqlselect = "select * from T_Record Where TagBalance=1 and Date=@Date and Region=@Region";//读取计量表本日记录中结算的车
             SqlDataAdapter da = new SqlDataAdapter(sqlselect, conn);
-            da.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
-            da.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
+            da.SelectCommand.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
+            da.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text);
             DataTable dt = new DataTable();
             da.Fill(dt);
             if (dt.Rows.Count > 0)//如果A服务器本日结算记录里有相应区域名称数据记录。
@@ -144,8 +144,8 @@ namespace WeightSysDB.WeightSysDBClass
                     {
                         RkConn.Open();
                         SqlDataAdapter datable = new SqlDataAdapter(sqlverfied, RkConn);
-                        datable.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
-                        datable.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
+                        datable.SelectCommand.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
+                        datable.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text);
                         DataTable dtable = new DataTable();
                         datable.Fill(dtable);
                         if (dtable.Rows.Count > 0)//在B服务器中已有当日的结算记录
@@ -156,8 +156,8 @@ namespace WeightSysDB.WeightSysDBClass
                             }
                             string sqlupdate = "select * from T_UploadAuth Where RegionName=@RegionName and upload_date=@Date and upload_auth=1";
                             SqlDataAdapter daupdate = new SqlDataAdapter(sqlupdate, RkConn);
-                            daupdate.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
+                            daupdate.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
+                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
                             DataTable dtupdate = new DataTable();
                             daupdate.Fill(dtupdate);
                             if (dtupdate.Rows.Count > 0)//如果B服务器的区域中为这天的开放授权。
@@ -166,18 +166,18 @@ namespace WeightSysDB.WeightSysDBClass
                                 {
                                     string delete = "delete  from T_RecordGD Where Date=@Date and Region=@Region";
                                     SqlTransaction tran = RkConn.BeginTransaction();//删除与重新插入在一个事务中，任一条失败则全部回滚
-                                    SqlCommand dagd = new SqlCommand(delete, RkConn, tran);
-                                    dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
-                                    dagd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
-                                    int resultgd = dagd.ExecuteNonQuery();
+                                    SqlCommand cmddelete = new SqlCommand(delete, RkConn, tran);
+                                    cmddelete.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
+                                    cmddelete.Parameters.AddWithValue("@Region", this.cmbRegion.Text);
+                                    cmddelete.ExecuteNonQuery();
 
                                     pgBar1.Maximum = dt.Rows.Count;
                                     pgBar1.Value = 0;
                                     for (int i = 0; i < dt.Rows.Count; i++)
                                     {
                                         pgBar1.Value = i + 1;
-                                        int n = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
-                                        this.label5.Text = "数据正在上传...，进度为：" + n.ToString() + "%";
+                                        int percent = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
+                                        this.label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
                                         if (bool.Parse(dt.Rows[i]["TagBalance"].ToString()) == true)//数据库中的真代表称重结算
                                         {
                                             sqlflag = "1";//数据库中的1,代表称重结算
@@ -222,9 +222,9 @@ namespace WeightSysDB.WeightSysDBClass
                                               + "values(@id,@Barcode,@Date,@SID,@VehicleNo,@MailzeFrom,@RongZhong,@DengJi,@MaoZhong,@PiZhong,@DQTY_EWai,@JingZhong,@ShuiFen,@DQTY_ShuiFen,@ZaZhi,@DQTY_ZaZhi,@MeiBian,@DQTY_MeiBian,@HongShang,@DQTY_HongShang,@BuWanShan,@PoSun,@DQTY_heji,@Net_JingZhong,@Price,@Amount,@UnloadExpense,@ActualAmount,@Region,@House,@InsTime,@Inspector,@InfoTime,@InfoPerson,@xxdPrtTimes,@InTime,@InBalance,@InPerson,@OutTime,@OutBalance,@OutPerson,@InvTime,@InvPerson,@InvPrtTimes,@Seller,@CerType,@CerNo,@Address,@PayTime,@PayPerson,@QTY_ShuiFen,@QTY_ZaZhi,@QTY_MeiBian,@QTY_HongShang,@QTY_Posun,@QTY_JueGan,@ProductName,@ProductType,@WorkGroup,@Model,@CreateDate," + sqlflag + ",@BeiZhu,@Status,@Allowed,@WriteFlag,@freeitem01,@freeitem02,@freeitem03,@freeitem04,@freeitem05,@freeitem06,@freeitem07,@freeitem08,@freeitem09,@freeitem10,@nfreeitem01,@nfreeitem02,@nfreeitem03,@nfreeitem04,@nfreeitem05)";
                                         try
                                         {
-                                            SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
-                                            AddRowParameters(idkquem, dt.Rows[i]);
-                                            int rs = idkquem.ExecuteNonQuery();
+                                            SqlCommand cmdinsert = new SqlCommand(sqlupdateload, RkConn, tran);
+                                            AddRowParameters(cmdinsert, dt.Rows[i]);
+                                            cmdinsert.ExecuteNonQuery();
                                         }
                                         catch
                                         {
@@ -245,9 +245,9 @@ namespace WeightSysDB.WeightSysDBClass
                                         {
                                             RkConn.Open();
                                             SqlCommand updatet = new SqlCommand(sqlupdatet, RkConn);
-                                            updatet.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                                            updatet.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
-                                            int retest = updatet.ExecuteNonQuery();
+                                            updatet.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
+                                            updatet.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
+                                            updatet.ExecuteNonQuery();
                                             RkConn.Close();
                                         }
                                     }
@@ -259,7 +259,7 @@ namespace WeightSysDB.WeightSysDBClass
                             }
                             else//不允许上传
                             {
-                                MessageBox.Show("远程数据库端存在" + DateTimePicker1.ToString("d") + "数据，记录条数为：" + dtable.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
+                                MessageBox.Show("远程数据库端存在" + uploadDate.ToString("d") + "数据，记录条数为：" + dtable.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
                                 RkConn.Close();
                             }
                         }
@@ -276,8 +276,8 @@ namespace WeightSysDB.WeightSysDBClass
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {
                                 pgBar1.Value = i + 1;
-                                int n = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
-                                this.label5.Text = "数据正在上传...，进度为：" + n.ToString() + "%";
+                                int percent = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
+                                this.label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
                                 if (bool.Parse(dt.Rows[i]["TagBalance"].ToString()) == true)//数据库中的真代表称重结算
                                 {
                                     sqlflag = "1";//数据库中的1,代表称重结算
@@ -324,9 +324,9 @@ namespace WeightSysDB.WeightSysDBClass
                                 textBox1.Text = sqlupdateload;
                                 try
                                 {
-                                    SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
-                                    AddRowParameters(idkquem, dt.Rows[i]);
-                                    int rs = idkquem.ExecuteNonQuery();
+                                    SqlCommand cmdinsert = new SqlCommand(sqlupdateload, RkConn, tran);
+                                    AddRowParameters(cmdinsert, dt.Rows[i]);
+                                    cmdinsert.ExecuteNonQuery();
                                 }
                                 catch
                                 {
@@ -363,7 +363,7 @@ namespace WeightSysDB.WeightSysDBClass
             kqzl = 0;
             SqlConnection RkConn = new SqlConnection(GlobalDefination.RKSCon_str);
             
-            DateTime DateTimePicker1 = this.dateTimePicker1.Value;
+            DateTime uploadDate = this.dateTimePicker1.Value;
             string sqltest = "select * from T_UploadAuth where RegionName=@RegionName";
             try
             {
@@ -371,7 +371,7 @@ namespace WeightSysDB.WeightSysDBClass
                 {
                     RkConn.Open();
                     SqlDataAdapter daregion = new SqlDataAdapter(sqltest, RkConn);
-                    daregion.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
+                    daregion.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
                     DataTable dtregion = new DataTable();
                     daregion.Fill(dtregion);
                     if (dtregion.Rows.Count > 0)
@@ -382,8 +382,8 @@ namespace WeightSysDB.WeightSysDBClass
                     {
                         string sqlinsert = "Insert Into T_UploadAuth(RegionName) values (@RegionName)";
                         SqlCommand cmd = new SqlCommand(sqlinsert, RkConn);
-                        cmd.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                        int result = cmd.ExecuteNonQuery();
+                        cmd.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
+                        cmd.ExecuteNonQuery();
                         RkConn.Close();
                     }
                 }
@@ -395,7 +395,7 @@ namespace WeightSysDB.WeightSysDBClass
             }
             string sqlselect = "select * from T_Transfer Where TagsInBalance=1 and Date=@Date";
             SqlDataAdapter da = new SqlDataAdapter(sqlselect, conn);
-            da.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
+            da.SelectCommand.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
             DataTable dt = new DataTable();
             da.Fill(dt);
             if (dt.Rows.Count > 0)
@@ -407,8 +407,8 @@ namespace WeightSysDB.WeightSysDBClass
                     {
                         RkConn.Open();
                         SqlDataAdapter datable = new SqlDataAdapter(sqlverfied, RkConn);
-                        datable.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
-                        datable.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
+                        datable.SelectCommand.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
+                        datable.SelectCommand.Parameters.AddWithValue("@Region", this.cmbRegion.Text);
                         DataTable dtable = new DataTable();
                         datable.Fill(dtable);
                         if (dtable.Rows.Count > 0)//在B服务器中已有当日的结算记录
@@ -419,8 +419,8 @@ namespace WeightSysDB.WeightSysDBClass
                             }
                             string sqlupdate = "select * from T_UploadAuth Where RegionName=@RegionName and upload_date=@Date and Tune_auth=1";
                             SqlDataAdapter daupdate = new SqlDataAdapter(sqlupdate, RkConn);
-                            daupdate.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
+                            daupdate.SelectCommand.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
+                            daupdate.SelectCommand.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
                             DataTable dtupdate = new DataTable();
                             daupdate.Fill(dtupdate);
                             if (dtupdate.Rows.Count > 0)//如果B服务器的日期中开放授权。
@@ -429,18 +429,18 @@ namespace WeightSysDB.WeightSysDBClass
                                 {
                                     string delete = "delete  from T_TransferGD Where Date=@Date and Region=@Region";
                                     SqlTransaction tran = RkConn.BeginTransaction();//删除与重新插入在一个事务中，任一条失败则全部回滚
-                                    SqlCommand dagd = new SqlCommand(delete, RkConn, tran);
-                                    dagd.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
-                                    dagd.Parameters.AddWithValue("@Region", this.cmbRegion.Text.ToString());
-                                    int resultgd = dagd.ExecuteNonQuery();
+                                    SqlCommand cmddelete = new SqlCommand(delete, RkConn, tran);
+                                    cmddelete.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
+                                    cmddelete.Parameters.AddWithValue("@Region", this.cmbRegion.Text);
+                                    cmddelete.ExecuteNonQuery();
 
                                     pgBar1.Maximum = dt.Rows.Count;
                                     pgBar1.Value = 0;
                                     for (int i = 0; i < dt.Rows.Count; i++)
                                     {
                                         pgBar1.Value = i + 1;
-                                        int n = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
-                                        this.label5.Text = "数据正在上传...，进度为：" + n.ToString() + "%";
+                                        int percent = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
+                                        this.label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
                                         if (bool.Parse(dt.Rows[i]["TagsInBalance"].ToString()) == true)//数据库中的真代表转入结算
                                         {
                                             sqlflag = "1";//数据库中的1,代表转入结算
@@ -454,9 +454,9 @@ namespace WeightSysDB.WeightSysDBClass
                                           + "    values (@ID,@BarCode,@SID,@VehicleNo,@Date,@Intime,@OutTime,@InBalance,@MailzeFrom,@Water,@Inpurity,@Grade,@PureRate,@Mildew,@WHLoc,@Deduct,@GrossWeight,@Weight,@NetWeight,@WaterDeduct,@InpurityDeduct,@MildewDeduct,@DryDeduct,@MildewQTY,@NetTotal,@InQty,@DryQty," + sqlflag + ",@InInspector,@OutInspector,@create_date,@sample_man,@dry_injure,@product_name,@product_type,@beizhu,@JINCHEZHONGLIANG,@CHUCHEZHONGLIANG,@ReceUnit,@Freight,@FreightAmount,@Sendreceive,@Amount,@Price,@Region)";
                                         try
                                         {
-                                            SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
-                                            AddTransferParameters(idkquem, dt.Rows[i]);
-                                            int rs = idkquem.ExecuteNonQuery();
+                                            SqlCommand cmdinsert = new SqlCommand(sqlupdateload, RkConn, tran);
+                                            AddTransferParameters(cmdinsert, dt.Rows[i]);
+                                            cmdinsert.ExecuteNonQuery();
                                         }
                                         catch
                                         {
@@ -477,9 +477,9 @@ namespace WeightSysDB.WeightSysDBClass
                                         {
                                             RkConn.Open();
                                             SqlCommand updatet = new SqlCommand(sqlupdatet, RkConn);
-                                            updatet.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text.ToString());
-                                            updatet.Parameters.AddWithValue("@Date", DateTimePicker1.ToString("yyyy-MM-dd"));
-                                            int retest = updatet.ExecuteNonQuery();
+                                            updatet.Parameters.AddWithValue("@RegionName", this.cmbRegion.Text);
+                                            updatet.Parameters.AddWithValue("@Date", uploadDate.ToString("yyyy-MM-dd"));
+                                            updatet.ExecuteNonQuery();
                                             RkConn.Close();
                                         }
                                     }
@@ -491,7 +491,7 @@ namespace WeightSysDB.WeightSysDBClass
                             }
                             else
                             {
-                                MessageBox.Show("远程数据库端存在" + DateTimePicker1.ToString("d") + "数据，记录条数为：" + dtable.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
+                                MessageBox.Show("远程数据库端存在" + uploadDate.ToString("d") + "数据，记录条数为：" + dtable.Rows.Count + "条，扣前重量为" + kqzl.ToString() + "Kg，    不能重新上传，如需重新上传需对方管理员授权方可重新上传！！！", "提示信息");
                                 RkConn.Close();
                             }
                         }
@@ -507,8 +507,8 @@ namespace WeightSysDB.WeightSysDBClass
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {
                                 pgBar1.Value = i + 1;
-                                int n = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
-                                this.label5.Text = "数据正在上传...，进度为：" + n.ToString() + "%";
+                                int percent = (100 * (this.pgBar1.Value - this.pgBar1.Minimum)) / (this.pgBar1.Maximum - this.pgBar1.Minimum);
+                                this.label5.Text = "数据正在上传...，进度为：" + percent.ToString() + "%";
                                 if (bool.Parse(dt.Rows[i]["TagsInBalance"].ToString()) == true)//数据库中的真代表转入结算
                                 {
                                     sqlflag = "1";//数据库中的1,代表转入结算
@@ -522,9 +522,9 @@ namespace WeightSysDB.WeightSysDBClass
                                           + "values (@ID,@BarCode,@SID,@VehicleNo,@Date,@Intime,@OutTime,@InBalance,@MailzeFrom,@Water,@Inpurity,@Grade,@PureRate,@Mildew,@WHLoc,@Deduct,@GrossWeight,@Weight,@NetWeight,@WaterDeduct,@InpurityDeduct,@MildewDeduct,@DryDeduct,@MildewQTY,@NetTotal,@InQty,@DryQty," + sqlflag + ",@InInspector,@OutInspector,@create_date,@sample_man,@dry_injure,@product_name,@product_type,@beizhu,@JINCHEZHONGLIANG,@CHUCHEZHONGLIANG,@ReceUnit,@Freight,@FreightAmount,@Sendreceive,@Amount,@Price,@Region)";
                                 try
                                 {
-                                    SqlCommand idkquem = new SqlCommand(sqlupdateload, RkConn, tran);
-                                    AddTransferParameters(idkquem, dt.Rows[i]);
-                                    int rs = idkquem.ExecuteNonQuery();
+                                    SqlCommand cmdinsert = new SqlCommand(sqlupdateload, RkConn, tran);
+                                    AddTransferParameters(cmdinsert, dt.Rows[i]);
+                                    cmdinsert.ExecuteNonQuery();
                                 }
                                 catch
                                 {
