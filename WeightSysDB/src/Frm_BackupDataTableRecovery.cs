@@ -42,33 +42,33 @@ namespace WeightSysDB
         
         private void button2_Click(object sender, EventArgs e)
         {
-            OpenFileDialog OpenFileDialog1 = new OpenFileDialog();
-            if (OpenFileDialog1.ShowDialog() != DialogResult.OK)
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            string newpath = OpenFileDialog1.FileName;
+            string newpath = openFileDialog.FileName;
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;
             document.Load(newpath);
             jls = 0;
-            foreach (XmlNode node in document.ChildNodes)
+            foreach (XmlNode root in document.ChildNodes)
             {
 
-                if (node.Name == "LSSG")
+                if (root.Name == "LSSG")
                 {
                     string CheckSql = "select * from T_RecordGD where Date>=@StartDate and date<=@EndDate and Region=@RegionName";
                     SqlDataAdapter Adapter = new SqlDataAdapter(CheckSql, conn);
-                    Adapter.SelectCommand.Parameters.AddWithValue("@StartDate", node.Attributes["StartDate"].Value.ToString());
-                    Adapter.SelectCommand.Parameters.AddWithValue("@EndDate", node.Attributes["EndDate"].Value.ToString());
-                    Adapter.SelectCommand.Parameters.AddWithValue("@RegionName", node.Attributes["RegionName"].Value.ToString());
+                    Adapter.SelectCommand.Parameters.AddWithValue("@StartDate", root.Attributes["StartDate"].Value);
+                    Adapter.SelectCommand.Parameters.AddWithValue("@EndDate", root.Attributes["EndDate"].Value);
+                    Adapter.SelectCommand.Parameters.AddWithValue("@RegionName", root.Attributes["RegionName"].Value);
                     DataTable dt = new DataTable();
                     Adapter.Fill(dt);
                     if (dt.Rows.Count > 0)
                     {
-                        if (MessageBox.Show(node.Attributes["RegionName"].Value.ToString() + "系统中存在" +
-                            node.Attributes["StartDate"].Value.ToString() + "至" +
-                            node.Attributes["EndDate"].Value.ToString() +
+                        if (MessageBox.Show(root.Attributes["RegionName"].Value + "系统中存在" +
+                            root.Attributes["StartDate"].Value + "至" +
+                            root.Attributes["EndDate"].Value +
                             "期间的数据，是否继续导入？",
                                 "注意",
                                 System.Windows.Forms.MessageBoxButtons.YesNo,
@@ -77,204 +77,204 @@ namespace WeightSysDB
                             return;
                         }
                     }
-                    foreach (XmlNode node1 in node.ChildNodes)
+                    foreach (XmlNode record in root.ChildNodes)
                     {
 
-                        if (node1.Name == "Record")
+                        if (record.Name == "Record")
                         {
                             jls += 1;
-                            foreach (XmlNode node2 in node1.ChildNodes)
+                            foreach (XmlNode field in record.ChildNodes)
                             {
-                                if (node2.Name == "Barcode")
+                                if (field.Name == "Barcode")
                                 {
-                                    sql = sql + "'" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "'" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "Date")
+                                if (field.Name == "Date")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "VehicleNo")
+                                if (field.Name == "VehicleNo")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "MailzeFrom")
+                                if (field.Name == "MailzeFrom")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "RongZhong")
+                                if (field.Name == "RongZhong")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-
-                                if (node2.Name == "DengJi")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "MaoZhong")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "PiZhong")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "DQTY_EWai")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "JingZhong")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "ShuiFen")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "DQTY_ShuiFen")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "ZaZhi")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "DQTY_ZaZhi")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "MeiBian")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "DQTY_MeiBian")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "HongShang")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "DQTY_HongShang")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "BuWanShan")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "PoSun")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "DQTY_heji")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "Net_JingZhong")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "Price")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "Amount")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "UnloadExpense")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "nfreeitem01")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "ActualAmount")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "Region")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "House")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "InTime")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "InBalance")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "InPerson")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "OutTime")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "OutBalance")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
-                                }
-                                if (node2.Name == "OutPerson")
-                                {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
 
-                                if (node2.Name == "Seller")
+                                if (field.Name == "DengJi")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "CerNo")
+                                if (field.Name == "MaoZhong")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "Address")
+                                if (field.Name == "PiZhong")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "QTY_ShuiFen")
+                                if (field.Name == "DQTY_EWai")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "QTY_ZaZhi")
+                                if (field.Name == "JingZhong")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "QTY_MeiBian")
+                                if (field.Name == "ShuiFen")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "QTY_HongShang")
+                                if (field.Name == "DQTY_ShuiFen")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "ZaZhi")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "DQTY_ZaZhi")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "MeiBian")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "DQTY_MeiBian")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "HongShang")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "DQTY_HongShang")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "BuWanShan")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "PoSun")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "DQTY_heji")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "Net_JingZhong")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "Price")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "Amount")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "UnloadExpense")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "nfreeitem01")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "ActualAmount")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "Region")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "House")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "InTime")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "InBalance")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "InPerson")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "OutTime")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "OutBalance")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "OutPerson")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
 
-                                if (node2.Name == "QTY_PoSun")
+                                if (field.Name == "Seller")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "QTY_JueGan")
+                                if (field.Name == "CerNo")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "ProductName")
+                                if (field.Name == "Address")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "ProductType")
+                                if (field.Name == "QTY_ShuiFen")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "TagBalance")
+                                if (field.Name == "QTY_ZaZhi")
                                 {
-                                    if (node2.InnerText.ToString() == "True")
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "QTY_MeiBian")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "QTY_HongShang")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+
+                                if (field.Name == "QTY_PoSun")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "QTY_JueGan")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "ProductName")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "ProductType")
+                                {
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
+                                }
+                                if (field.Name == "TagBalance")
+                                {
+                                    if (field.InnerText == "True")
                                     {
                                         sql = sql + "','1";
                                     }
@@ -283,9 +283,9 @@ namespace WeightSysDB
                                         sql = sql + "','0";
                                     }
                                 }
-                                if (node2.Name == "TagInV")
+                                if (field.Name == "TagInV")
                                 {
-                                    if (node2.InnerText.ToString() == "True")
+                                    if (field.InnerText == "True")
                                     {
                                         sql = sql + "','1";
                                     }
@@ -294,55 +294,55 @@ namespace WeightSysDB
                                         sql = sql + "','0";
                                     }
                                 }
-                                if (node2.Name == "WriteFlag")
+                                if (field.Name == "WriteFlag")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "freeitem01")
+                                if (field.Name == "freeitem01")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "freeitem02")
+                                if (field.Name == "freeitem02")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "freeitem03")
+                                if (field.Name == "freeitem03")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "freeitem04")
+                                if (field.Name == "freeitem04")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "freeitem05")
+                                if (field.Name == "freeitem05")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "freeitem06")
+                                if (field.Name == "freeitem06")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "CardState")
+                                if (field.Name == "CardState")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "VehicleType")
+                                if (field.Name == "VehicleType")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''");
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''");
                                 }
-                                if (node2.Name == "xiang")
+                                if (field.Name == "xiang")
                                 {
-                                    sql = sql + "','" + node2.InnerText.Replace("'", "''") + "'";
+                                    sql = sql + "','" + field.InnerText.Replace("'", "''") + "'";
                                 }
 
                             }
-                            string sql1 = "Insert Into T_RecordGD(Barcode,Date,VehicleNo,MailzeFrom,RongZhong,DengJi,MaoZhong,PiZhong," +
+                            string insertSql = "Insert Into T_RecordGD(Barcode,Date,VehicleNo,MailzeFrom,RongZhong,DengJi,MaoZhong,PiZhong," +
                             "DQTY_EWai,JingZhong,ShuiFen,DQTY_ShuiFen,ZaZhi,DQTY_ZaZhi,MeiBian,DQTY_MeiBian,HongShang,DQTY_HongShang,BuWanShan,PoSun," +
                             "DQTY_heji,Net_JingZhong,Price,Amount,UnloadExpense,nfreeitem01,ActualAmount,Region,House,InTime,InBalance,InPerson," +
                             "OutTime,OutBalance,OutPerson,Seller,CerNo,Address,QTY_ShuiFen,QTY_ZaZhi,QTY_MeiBian,QTY_HongShang,QTY_PoSun," +
                             "QTY_JueGan,ProductName,ProductType,TagBalance,TagInV,WriteFlag,freeitem01,freeitem02,freeitem03,freeitem04,freeitem05,freeitem06,CardState," +
                             "VehicleType,xiang) values ("+sql+")";
-                            operate.OperateData(sql1);
+                            operate.OperateData(insertSql);
                             sql = "";
                         }
                     }

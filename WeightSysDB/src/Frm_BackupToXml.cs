@@ -36,17 +36,17 @@ namespace WeightSysDB
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            DateTime DTPStr1 = DateTime.Parse(DTP1.Value.ToString());
-            DateTime DTPStr2 = DateTime.Parse(DTP2.Value.ToString());
+            DateTime startDate = DTP1.Value;
+            DateTime endDate = DTP2.Value;
             SqlConnection conn1 = DBConnection.MyConnection();
             string strSql1 = "select * from T_Record where date>=@StartDate and date<=@EndDate and ActualAmount>0 and TagInV=1 and Region=@Region";
             SqlDataAdapter da1 = new SqlDataAdapter(strSql1, conn1);
-            da1.SelectCommand.Parameters.AddWithValue("@StartDate", DTPStr1.ToString("yyyy-MM-dd"));
-            da1.SelectCommand.Parameters.AddWithValue("@EndDate", DTPStr2.ToString("yyyy-MM-dd"));
+            da1.SelectCommand.Parameters.AddWithValue("@StartDate", startDate.ToString("yyyy-MM-dd"));
+            da1.SelectCommand.Parameters.AddWithValue("@EndDate", endDate.ToString("yyyy-MM-dd"));
             da1.SelectCommand.Parameters.AddWithValue("@Region", GlobalDefination.RegionName ?? "");
             DataTable dt1 = new DataTable();
             da1.Fill(dt1);
-            if (int.Parse(dt1.Rows.Count.ToString()) == 0)
+            if (dt1.Rows.Count == 0)
             {
                 MessageBox.Show("该日没有数据导出，请重新核实！！！", "提示信息");
                 return;
@@ -72,20 +72,20 @@ namespace WeightSysDB
                     XmlElement root = doc.CreateElement("LSSG");
                     root.SetAttribute("DWMC", GlobalDefination.DWMC);
                     root.SetAttribute("RegionName", GlobalDefination.RegionName);
-                    root.SetAttribute("StartDate", DTPStr1.ToString("yyyy-MM-dd"));
-                    root.SetAttribute("EndDate", DTPStr2.ToString("yyyy-MM-dd"));
+                    root.SetAttribute("StartDate", startDate.ToString("yyyy-MM-dd"));
+                    root.SetAttribute("EndDate", endDate.ToString("yyyy-MM-dd"));
                     root.SetAttribute("Num", dt1.Rows.Count.ToString());
                     doc.AppendChild(root);
                     for (int i = 0; i < dt1.Rows.Count; i++)
                     {
-                        DateTime DT = DateTime.Parse(dt1.Rows[i]["date"].ToString());
+                        DateTime recordDate = DateTime.Parse(dt1.Rows[i]["date"].ToString());
                         XmlElement Record = doc.CreateElement("Record");
                         root.AppendChild(Record);
                         XmlElement Barcode = doc.CreateElement("Barcode");
                         Barcode.InnerText = dt1.Rows[i]["barcode"].ToString();
                         Record.AppendChild(Barcode);
                         XmlElement Date = doc.CreateElement("Date");
-                        Date.InnerText = DT.ToString("yyyy-MM-dd");
+                        Date.InnerText = recordDate.ToString("yyyy-MM-dd");
                         Record.AppendChild(Date);
                         XmlElement VehicleNo = doc.CreateElement("VehicleNo");
                         VehicleNo.InnerText = dt1.Rows[i]["VehicleNo"].ToString();
@@ -259,8 +259,8 @@ namespace WeightSysDB
                         nfreeitem02.InnerText = dt1.Rows[i]["nfreeitem02"].ToString();
                         Record.AppendChild(nfreeitem02);
                     }
-                    doc.Save(path + "\\" + DTPStr1.ToString("yyyyMMdd") + "至" + DTPStr2.ToString("yyyyMMdd") + "BackUp.xml");
-                    MessageBox.Show("生成" + path + "\\" + DTPStr1.ToString("yyyyMMdd") + "至" + DTPStr2.ToString("yyyyMMdd") + "BackUp.xml   成功!!!", "提示信息");
+                    doc.Save(path + "\\" + startDate.ToString("yyyyMMdd") + "至" + endDate.ToString("yyyyMMdd") + "BackUp.xml");
+                    MessageBox.Show("生成" + path + "\\" + startDate.ToString("yyyyMMdd") + "至" + endDate.ToString("yyyyMMdd") + "BackUp.xml   成功!!!", "提示信息");
                 }
             }
         }
@@ -285,20 +285,20 @@ namespace WeightSysDB
             {
                 if (LSSG.Name == "LSSG")
                 {
-                    if (GlobalDefination.DWMC != LSSG.Attributes["DWMC"].Value.ToString() || GlobalDefination.RegionName != LSSG.Attributes["RegionName"].Value.ToString())
+                    if (GlobalDefination.DWMC != LSSG.Attributes["DWMC"].Value || GlobalDefination.RegionName != LSSG.Attributes["RegionName"].Value)
                     {
                         MessageBox.Show("不是本库数据不能在这里做数据导入");
                         return;
                     }
                     string strSql1 = "select * from T_Record where Date>=@StartDate and date<=@EndDate";
                     SqlDataAdapter da1 = new SqlDataAdapter(strSql1, conn);
-                    da1.SelectCommand.Parameters.AddWithValue("@StartDate", LSSG.Attributes["StartDate"].Value.ToString());
-                    da1.SelectCommand.Parameters.AddWithValue("@EndDate", LSSG.Attributes["EndDate"].Value.ToString());
+                    da1.SelectCommand.Parameters.AddWithValue("@StartDate", LSSG.Attributes["StartDate"].Value);
+                    da1.SelectCommand.Parameters.AddWithValue("@EndDate", LSSG.Attributes["EndDate"].Value);
                     DataTable dt1 = new DataTable();
                     da1.Fill(dt1);
                     if (dt1.Rows.Count > 0)
                     {
-                        if (MessageBox.Show("系统中存在" + LSSG.Attributes["StartDate"].Value.ToString() + "至" + LSSG.Attributes["EndDate"].Value.ToString() + "期间的数据，是否继续导入？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
+                        if (MessageBox.Show("系统中存在" + LSSG.Attributes["StartDate"].Value + "至" + LSSG.Attributes["EndDate"].Value + "期间的数据，是否继续导入？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
                         {
                             return;
                         }
@@ -308,257 +308,257 @@ namespace WeightSysDB
                         if (Record.Name == "Record")
                         {
                             jls = jls + 1;
-                            foreach (XmlNode attribute in Record.ChildNodes)
+                            foreach (XmlNode field in Record.ChildNodes)
                             {
-                                if (attribute.Name == "Barcode")
+                                if (field.Name == "Barcode")
                                 {
-                                    sql = sql + "'" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "'" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "Date")
+                                if (field.Name == "Date")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "VehicleNo")
+                                if (field.Name == "VehicleNo")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "MailzeFrom")
+                                if (field.Name == "MailzeFrom")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "RongZhong")
+                                if (field.Name == "RongZhong")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "DengJi")
+                                if (field.Name == "DengJi")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "MaoZhong")
+                                if (field.Name == "MaoZhong")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "PiZhong")
+                                if (field.Name == "PiZhong")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "DQTY_EWai")
+                                if (field.Name == "DQTY_EWai")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "JingZhong")
+                                if (field.Name == "JingZhong")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "ShuiFen")
+                                if (field.Name == "ShuiFen")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "DQTY_ShuiFen")
+                                if (field.Name == "DQTY_ShuiFen")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "ZaZhi")
+                                if (field.Name == "ZaZhi")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "DQTY_ZaZhi")
+                                if (field.Name == "DQTY_ZaZhi")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "MeiBian")
+                                if (field.Name == "MeiBian")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "DQTY_MeiBian")
+                                if (field.Name == "DQTY_MeiBian")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "HongShang")
+                                if (field.Name == "HongShang")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "DQTY_HongShang")
+                                if (field.Name == "DQTY_HongShang")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "BuWanShan")
+                                if (field.Name == "BuWanShan")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "PoSun")
+                                if (field.Name == "PoSun")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "DQTY_heji")
+                                if (field.Name == "DQTY_heji")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "Net_JingZhong")
+                                if (field.Name == "Net_JingZhong")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "Price")
+                                if (field.Name == "Price")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "Amount")
+                                if (field.Name == "Amount")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "UnloadExpense")
+                                if (field.Name == "UnloadExpense")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "nfreeitem01")
+                                if (field.Name == "nfreeitem01")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "ActualAmount")
+                                if (field.Name == "ActualAmount")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "Region")
+                                if (field.Name == "Region")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "House")
+                                if (field.Name == "House")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "InTime")
+                                if (field.Name == "InTime")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "InBalance")
+                                if (field.Name == "InBalance")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "InPerson")
+                                if (field.Name == "InPerson")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "OutTime")
+                                if (field.Name == "OutTime")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "OutBalance")
+                                if (field.Name == "OutBalance")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "OutPerson")
+                                if (field.Name == "OutPerson")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "Seller")
+                                if (field.Name == "Seller")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "CerNo")
+                                if (field.Name == "CerNo")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "Address")
+                                if (field.Name == "Address")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "QTY_ShuiFen")
+                                if (field.Name == "QTY_ShuiFen")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "QTY_ZaZhi")
+                                if (field.Name == "QTY_ZaZhi")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "QTY_MeiBian")
+                                if (field.Name == "QTY_MeiBian")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "QTY_HongShang")
+                                if (field.Name == "QTY_HongShang")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "QTY_PoSun")
+                                if (field.Name == "QTY_PoSun")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "QTY_JueGan")
+                                if (field.Name == "QTY_JueGan")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "ProductName")
+                                if (field.Name == "ProductName")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "ProductType")
+                                if (field.Name == "ProductType")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "TagBalance")
+                                if (field.Name == "TagBalance")
                                 {
-                                    if (attribute.InnerText.ToString() == "True")
+                                    if (field.InnerText == "True")
                                     {
-                                        sql = sql + "','" + "1";
+                                        sql = sql + "','1";
                                     }
                                     else
                                     {
-                                        sql = sql + "','" + "0";
+                                        sql = sql + "','0";
                                     }
                                 }
-                                if (attribute.Name == "TagInV")
+                                if (field.Name == "TagInV")
                                 {
-                                    if (attribute.InnerText.ToString() == "True")
+                                    if (field.InnerText == "True")
                                     {
-                                        sql = sql + "','" + "1";
+                                        sql = sql + "','1";
                                     }
                                     else
                                     {
-                                        sql = sql + "','" + "0";
+                                        sql = sql + "','0";
                                     }
                                 }
-                                if (attribute.Name == "WriteFlag")
+                                if (field.Name == "WriteFlag")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "freeitem01")
+                                if (field.Name == "freeitem01")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "freeitem02")
+                                if (field.Name == "freeitem02")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "freeitem03")
+                                if (field.Name == "freeitem03")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "freeitem04")
+                                if (field.Name == "freeitem04")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "freeitem05")
+                                if (field.Name == "freeitem05")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "freeitem06")
+                                if (field.Name == "freeitem06")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "CardState")
+                                if (field.Name == "CardState")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "VehicleType")
+                                if (field.Name == "VehicleType")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "xiang")
+                                if (field.Name == "xiang")
                                 {
-                                    sql = sql + "','" + EscapeSql(attribute.InnerText.ToString());
+                                    sql = sql + "','" + EscapeSql(field.InnerText);
                                 }
-                                if (attribute.Name == "nfreeitem02")
+                                if (field.Name == "nfreeitem02")
                                 {
-                                    sql = sql + (GlobalDefination.MidDeductPriceFlag == "1" ? "','" + EscapeSql(attribute.InnerText.ToString()) : "") + "'";
+                                    sql = sql + (GlobalDefination.MidDeductPriceFlag == "1" ? "','" + EscapeSql(field.InnerText) : "") + "'";
                                 }
                             }
                             string strSQL = "";
