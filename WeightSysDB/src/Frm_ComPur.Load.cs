@@ -34,7 +34,7 @@ namespace WeightSysDB
         public string sqlInsert = "";
         //摄像机
         public uint iLastErr = 0;
-        public string str = "";
+        public string cameraError = "";
         public int m_lUserID = -1;
         public int m_lUserID1 = -1;
 
@@ -84,8 +84,8 @@ namespace WeightSysDB
 
             //秤位信息
             string sql = "select count(*) from T_Balance where CName=@CName";
-            int acount = Convert.ToInt32(Query(sql, new SqlParameter("@CName", GlobalDefination.LoginCP ?? "")).Tables[0].Rows[0][0]);
-            if (acount > 0)
+            int balanceCount = Convert.ToInt32(Query(sql, new SqlParameter("@CName", GlobalDefination.LoginCP ?? "")).Tables[0].Rows[0][0]);
+            if (balanceCount > 0)
             {
                 if (GlobalDefination.DoubleScaleSG == "")
                 {
@@ -95,17 +95,17 @@ namespace WeightSysDB
                 {
                     sql = "select * from T_Balance where CName=@CName and id=@Id";
                 }
-                DataSet m = Query(sql,
+                DataSet dsBalance = Query(sql,
                     new SqlParameter("@CName", GlobalDefination.LoginCP ?? ""),
                     new SqlParameter("@Id", GlobalDefination.DoubleScaleSG ?? ""));
-                m.Dispose();
-                GlobalDefination.nBalance = m.Tables[0].Rows[0][1].ToString();
-                GlobalDefination.BaudRate = int.Parse(m.Tables[0].Rows[0][4].ToString());
+                dsBalance.Dispose();
+                GlobalDefination.nBalance = dsBalance.Tables[0].Rows[0][1].ToString();
+                GlobalDefination.BaudRate = int.Parse(dsBalance.Tables[0].Rows[0][4].ToString());
                 serialPort1.BaudRate = GlobalDefination.BaudRate;
-                GlobalDefination.DataBits = int.Parse(m.Tables[0].Rows[0][5].ToString());
+                GlobalDefination.DataBits = int.Parse(dsBalance.Tables[0].Rows[0][5].ToString());
                 serialPort1.DataBits = GlobalDefination.DataBits;
                 //获得校验位>
-                GlobalDefination.jo = m.Tables[0].Rows[0][6].ToString();
+                GlobalDefination.jo = dsBalance.Tables[0].Rows[0][6].ToString();
                 switch (GlobalDefination.jo)
                 {
                     case "None":
@@ -125,7 +125,7 @@ namespace WeightSysDB
                         break;
                 }
                 //获得停止位>
-                GlobalDefination.tzw = m.Tables[0].Rows[0][7].ToString().Trim();
+                GlobalDefination.tzw = dsBalance.Tables[0].Rows[0][7].ToString().Trim();
                 switch (GlobalDefination.tzw)
                 {
                     case "None":
@@ -141,9 +141,9 @@ namespace WeightSysDB
                         serialPort1.StopBits = System.IO.Ports.StopBits.Two;
                         break;
                 }
-                GlobalDefination.Ports = m.Tables[0].Rows[0][8].ToString();
+                GlobalDefination.Ports = dsBalance.Tables[0].Rows[0][8].ToString();
                 serialPort1.PortName = GlobalDefination.Ports;
-                Biao = m.Tables[0].Rows[0][9].ToString();
+                Biao = dsBalance.Tables[0].Rows[0][9].ToString();
                 GlobalDefination.BiaoDefault = Biao;
             }
             else
@@ -153,17 +153,17 @@ namespace WeightSysDB
                 return;
             }
             sql = "select count(*) from T_Meter where Biao=@Biao";
-            int bcount = Convert.ToInt32(Query(sql, new SqlParameter("@Biao", Biao ?? "")).Tables[0].Rows[0][0]);
-            if (bcount > 0)
+            int meterCount = Convert.ToInt32(Query(sql, new SqlParameter("@Biao", Biao ?? "")).Tables[0].Rows[0][0]);
+            if (meterCount > 0)
             {
                 sql = "select * from T_Meter where Biao=@Biao";
-                DataSet b = Query(sql, new SqlParameter("@Biao", Biao ?? ""));
-                b.Dispose();
-                GlobalDefination.Bsign = b.Tables[0].Rows[0][1].ToString();
-                GlobalDefination.Bstart = int.Parse(b.Tables[0].Rows[0][2].ToString());
-                GlobalDefination.Blen = int.Parse(b.Tables[0].Rows[0][3].ToString());
-                GlobalDefination.Bflow = int.Parse(b.Tables[0].Rows[0][4].ToString());
-                GlobalDefination.TimerInterval = int.Parse(b.Tables[0].Rows[0][5].ToString());
+                DataSet dsMeter = Query(sql, new SqlParameter("@Biao", Biao ?? ""));
+                dsMeter.Dispose();
+                GlobalDefination.Bsign = dsMeter.Tables[0].Rows[0][1].ToString();
+                GlobalDefination.Bstart = int.Parse(dsMeter.Tables[0].Rows[0][2].ToString());
+                GlobalDefination.Blen = int.Parse(dsMeter.Tables[0].Rows[0][3].ToString());
+                GlobalDefination.Bflow = int.Parse(dsMeter.Tables[0].Rows[0][4].ToString());
+                GlobalDefination.TimerInterval = int.Parse(dsMeter.Tables[0].Rows[0][5].ToString());
                 timer1.Interval = GlobalDefination.TimerInterval;
             }
             else
@@ -174,9 +174,9 @@ namespace WeightSysDB
             }
             //判断串口是否存在
             string[] ports = System.IO.Ports.SerialPort.GetPortNames();
-            if (!ports.Contains(serialPort1.PortName.ToString()))
+            if (!ports.Contains(serialPort1.PortName))
             {
-                MessageBox.Show("没有发现【" + serialPort1.PortName.ToString() + "】口", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("没有发现【" + serialPort1.PortName + "】口", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.Close();
             }
             else
@@ -258,7 +258,7 @@ namespace WeightSysDB
         }
 
         //清空录入项，准备下一车
-        void txtDataDump()
+        void ClearInputs()
         {
             this.txtBarcode.Text = "";
             this.txtAddress.Text = "";
@@ -318,8 +318,8 @@ namespace WeightSysDB
                 if (m_lUserID < 0)
                 {
                     iLastErr = CHCNetSDK.NET_DVR_GetLastError();
-                    str = "NET_DVR_Login_V30 failed, error code= " + iLastErr;
-                    MessageBox.Show(str);
+                    cameraError = "NET_DVR_Login_V30 failed, error code= " + iLastErr;
+                    MessageBox.Show(cameraError);
                     return;
                 }
                 CHCNetSDK.NET_DVR_DEVICEINFO_V30 DeviceInfo1 = new CHCNetSDK.NET_DVR_DEVICEINFO_V30();
@@ -327,10 +327,10 @@ namespace WeightSysDB
                 if (m_lUserID1 < 0)
                 {
                     iLastErr = CHCNetSDK.NET_DVR_GetLastError();
-                    str = "NET_DVR_Login_V30 failed, error code= " + iLastErr;
+                    cameraError = "NET_DVR_Login_V30 failed, error code= " + iLastErr;
                     CHCNetSDK.NET_DVR_Logout(m_lUserID);
                     m_lUserID = -1;
-                    MessageBox.Show(str);
+                    MessageBox.Show(cameraError);
                     return;
                 }
                 button12.Text = "End";

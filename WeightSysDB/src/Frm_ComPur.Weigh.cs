@@ -118,15 +118,14 @@ namespace WeightSysDB
                 this.textBox2.Focus();
                 return;
             }
-            if (txtRongZhong.Text.ToString().Trim().Length != 0)
+            if (txtRongZhong.Text.Trim().Length != 0)
             {
                 string sql = "select * from T_DRTable where RZG>@RongZhong and RZD<=@RongZhong";
                 SqlDataAdapter daGrade = new SqlDataAdapter(sql, conn);
                 daGrade.SelectCommand.Parameters.AddWithValue("@RongZhong", decimal.Parse(txtRongZhong.Text.Trim(), System.Globalization.CultureInfo.InvariantCulture));
                 DataTable dtGrade = new DataTable();
                 daGrade.Fill(dtGrade);
-                int ErrLV = dtGrade.Rows.Count;
-                if (ErrLV > 0)
+                if (dtGrade.Rows.Count > 0)
                 {
                     cmbGrade.Text = dtGrade.Rows[0]["Grade"].ToString();
                 }
@@ -137,7 +136,7 @@ namespace WeightSysDB
                     return;
                 }
             }
-            DateTime mailzedate = System.DateTime.Parse(dateTimePicker1.Value.ToString());
+            DateTime mailzedate = dateTimePicker1.Value;
             DateTime Outtime = System.DateTime.Now;
             if (GlobalDefination.CardMustFill)
             {
@@ -150,11 +149,11 @@ namespace WeightSysDB
             }
             if (GlobalDefination.SS_InvoiceType != 3 && GlobalDefination.SS_InvoiceType != 5)
             {
-                this.addressstr = txtAddress.Text.Trim().ToString();
+                this.addressstr = txtAddress.Text.Trim();
             }
             else
             {
-                this.addressstr = txtAddress.Text.Trim().ToString() + "乡" + this.textBox3.Text.Trim() + "村" + this.textBox8.Text.Trim() + "屯";
+                this.addressstr = txtAddress.Text.Trim() + "乡" + this.textBox3.Text.Trim() + "村" + this.textBox8.Text.Trim() + "屯";
             }
             if (txtBarcode.Text == "" || txtSeller.Text == "" || txtZaZhi.Text == "" ||
                 txtShuiFen.Text == "" || txtVehicleno.Text == "" || this.textBox5.Text == "" ||
@@ -164,7 +163,7 @@ namespace WeightSysDB
                 return;
             }
 
-            GlobalDefination.TiaoMa = this.txtBarcode.Text.ToString().Trim();
+            GlobalDefination.TiaoMa = this.txtBarcode.Text.Trim();
             if (GlobalDefination.SS_ReSetBalance)
             {
                 if (GlobalDefination.ZSetting == false)
@@ -184,13 +183,13 @@ namespace WeightSysDB
                     {
                         String sqlcerna = "SELECT *  FROM  T_Record  WHERE TagInV=1  and  Cerno=@CerNo AND Region=@Region";
                         SqlDataAdapter dacerna = new SqlDataAdapter(sqlcerna, conn);
-                        AddSelectParameter(dacerna, "@CerNo", txtCerNo.Text.ToString().Trim());
+                        AddSelectParameter(dacerna, "@CerNo", txtCerNo.Text.Trim());
                         AddSelectParameter(dacerna, "@Region", GlobalDefination.RegionName);
                         DataTable dtcerna = new DataTable();
                         dacerna.Fill(dtcerna);
                         if (dtcerna.Rows.Count > 0)
                         {
-                            if (double.Parse(dtcerna.Rows.Count.ToString()) >= GlobalDefination.SS_WeightLimit)
+                            if (dtcerna.Rows.Count >= GlobalDefination.SS_WeightLimit)
                             {
                                 MessageBox.Show("此身份证号送粮次数：" + dtcerna.Rows.Count + "  超过最大使用次数,请更换身份证！！！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 this.txtSeller.SelectAll();
@@ -203,7 +202,7 @@ namespace WeightSysDB
             }
 
 
-            if (int.Parse(lbJianJin.Text.Trim().ToString()) <= 0)
+            if (int.Parse(lbJianJin.Text.Trim()) <= 0)
             {
                 MessageBox.Show("仪表数据没有传过来,不能检斤！！！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -211,7 +210,7 @@ namespace WeightSysDB
 
             string sqlMz = "SELECT * FROM  T_Record  WHERE Barcode=@Barcode AND Region=@Region and CompanyName=@CompanyName";
             SqlDataAdapter daMz = new SqlDataAdapter(sqlMz, conn);
-            AddSelectParameter(daMz, "@Barcode", this.txtBarcode.Text.ToString().Trim());
+            AddSelectParameter(daMz, "@Barcode", this.txtBarcode.Text.Trim());
             AddSelectParameter(daMz, "@Region", GlobalDefination.RegionName);
             AddSelectParameter(daMz, "@CompanyName", GlobalDefination.DWMC);
             DataTable dtMz = new DataTable();
@@ -223,31 +222,31 @@ namespace WeightSysDB
                 if (int.Parse(dtMz.Rows[0]["MaoZhong"].ToString()) == 0)
                 {
                     GlobalDefination.ZSetting = false;
-                    this.txtMZ.Text = this.lbJianJin.Text.Trim().ToString();
+                    this.txtMZ.Text = this.lbJianJin.Text.Trim();
                     string updateSql = "Update T_Record Set  MailzeFrom=@MailzeFrom,MaoZhong=@MaoZhong,InTime=@InTime,InBalance=@InBalance,InPerson=@InPerson Where Barcode=@Barcode AND Region=@Region and CompanyName=@CompanyName";
                     SqlCommand updateCmd = new SqlCommand(updateSql, conn);
                     AddCommandParameter(updateCmd, "@MailzeFrom", this.cmbMailzeFrom.Text.Trim());
-                    AddCommandParameter(updateCmd, "@MaoZhong", this.txtMZ.Text.Trim().ToString());
+                    AddCommandParameter(updateCmd, "@MaoZhong", this.txtMZ.Text.Trim());
                     AddCommandParameter(updateCmd, "@InTime", System.DateTime.Now.ToString());
-                    AddCommandParameter(updateCmd, "@InBalance", Convert.ToString(GlobalDefination.nBalance));
-                    AddCommandParameter(updateCmd, "@InPerson", Convert.ToString(GlobalDefination.UserAlias));
-                    AddCommandParameter(updateCmd, "@Barcode", this.txtBarcode.Text.Trim().ToString());
+                    AddCommandParameter(updateCmd, "@InBalance", GlobalDefination.nBalance);
+                    AddCommandParameter(updateCmd, "@InPerson", GlobalDefination.UserAlias);
+                    AddCommandParameter(updateCmd, "@Barcode", this.txtBarcode.Text.Trim());
                     AddCommandParameter(updateCmd, "@Region", GlobalDefination.RegionName);
                     AddCommandParameter(updateCmd, "@CompanyName", GlobalDefination.DWMC);
                     ExecuteCommand(updateCmd);
 
                     if (GlobalDefination.Sign22 == true)
                     {
-                        GlobalDefination.SS_CH = txtVehicleno.Text.Trim().ToString();
+                        GlobalDefination.SS_CH = txtVehicleno.Text.Trim();
                         GlobalDefination.SS_ZL = int.Parse(txtMZ.Text.Trim()).ToString();
-                        System.Speech.Synthesis.SpeechSynthesizer av = new System.Speech.Synthesis.SpeechSynthesizer();
-                        av.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
-                        av.Rate = -2;
-                        av.Volume = 100;
-                        av.SpeakCompleted += delegate { av.Dispose(); };
-                        av.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",毛重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
+                        System.Speech.Synthesis.SpeechSynthesizer synth = new System.Speech.Synthesis.SpeechSynthesizer();
+                        synth.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
+                        synth.Rate = -2;
+                        synth.Volume = 100;
+                        synth.SpeakCompleted += delegate { synth.Dispose(); };
+                        synth.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",毛重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
                     }
-                    txtDataDump();//数据备份***
+                    ClearInputs();
                     this.txtBarcode.Focus();
                 }
                 else
@@ -256,12 +255,12 @@ namespace WeightSysDB
                     //这个区是皮重检斤部分
                     if (this.button2.Text == "皮重检斤")
                     {
-                        this.txtPZ.Text = this.lbJianJin.Text.Trim().ToString();
+                        this.txtPZ.Text = this.lbJianJin.Text.Trim();
 
-                        if (int.Parse(this.txtPZ.Text.Trim().ToString()) >= int.Parse(this.txtMZ.Text.Trim().ToString()))
+                        if (int.Parse(this.txtPZ.Text.Trim()) >= int.Parse(this.txtMZ.Text.Trim()))
                         {
-                            System.Windows.Forms.MessageBox.Show("皮重：" + this.txtPZ.Text.Trim().ToString() + "> 毛重：" + this.txtMZ.Text.Trim().ToString() + " 不能取数，请核实车辆，重新取数", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
-                            txtDataDump();//数据备份***
+                            System.Windows.Forms.MessageBox.Show("皮重：" + this.txtPZ.Text.Trim() + "> 毛重：" + this.txtMZ.Text.Trim() + " 不能取数，请核实车辆，重新取数", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                            ClearInputs();
                             this.txtBarcode.Focus();
                             this.txtBarcode.Focus();
                             return;
@@ -275,7 +274,7 @@ namespace WeightSysDB
                                 {
                                     String sqlSumcerna = "SELECT sum(JingZhong) JingZhong  FROM  T_Record  WHERE TagInV=1  and  Cerno=@CerNo AND Region=@Region";
                                     SqlDataAdapter dacerna = new SqlDataAdapter(sqlSumcerna, conn);
-                                    AddSelectParameter(dacerna, "@CerNo", txtCerNo.Text.ToString().Trim());
+                                    AddSelectParameter(dacerna, "@CerNo", txtCerNo.Text.Trim());
                                     AddSelectParameter(dacerna, "@Region", GlobalDefination.RegionName);
                                     DataTable dtcerna = new DataTable();
                                     dacerna.Fill(dtcerna);
@@ -311,13 +310,13 @@ namespace WeightSysDB
                             freeitem2 = "否";
                         }
 
-                        string updateSql1;
+                        string updateSql;
                         GlobalDefination.ZSetting = false;//称重后,重新置为未null档位
 
 
                         if (GlobalDefination.RecordInVFunction)
                         {
-                            updateSql1 = "Update T_Record Set nfreeitem03=@NFreeItem03,MeiBian=@MeiBian,MailzeFrom=@MailzeFrom,InvoiceCode=@InvoiceCode," +
+                            updateSql = "Update T_Record Set nfreeitem03=@NFreeItem03,MeiBian=@MeiBian,MailzeFrom=@MailzeFrom,InvoiceCode=@InvoiceCode," +
                             "InvoiceNumber=@InvoiceNumber,House=@House,freeitem01=@FreeItem01,Date=@Date,Address=@Address," +
                             "Seller=@Seller,CerNo=@CerNo,PiZhong=@PiZhong,DQTY_EWai=@DQTY_EWai" +
                             ",OutTime=@OutTime,OutBalance=@OutBalance,OutPerson=@OutPerson,freeitem02=@FreeItem02,freeitem05=@FreeItem05,freeitem06=@FreeItem06," +
@@ -326,57 +325,57 @@ namespace WeightSysDB
                         }
                         else
                         {
-                            updateSql1 = "Update T_Record Set nfreeitem03=@NFreeItem03,MeiBian=@MeiBian, MailzeFrom=@MailzeFrom,House=@House,freeitem01=@FreeItem01,Date=@Date,Address=@Address," +
+                            updateSql = "Update T_Record Set nfreeitem03=@NFreeItem03,MeiBian=@MeiBian, MailzeFrom=@MailzeFrom,House=@House,freeitem01=@FreeItem01,Date=@Date,Address=@Address," +
                             "Seller=@Seller,CerNo=@CerNo,PiZhong=@PiZhong,DQTY_EWai=@DQTY_EWai" +
                             ",OutTime=@OutTime,OutBalance=@OutBalance,OutPerson=@OutPerson,freeitem02=@FreeItem02,freeitem05=@FreeItem05,freeitem06=@FreeItem06," +
                             "freeitem07=@FreeItem07,xiang=@Xiang,cun=@Cun,tun=@Tun" +
                             ",TagBalance=1,TagInV=1" + "  Where Barcode=@Barcode AND Region=@Region and CompanyName=@CompanyName";
                         }
-                        SqlCommand updateCmd1 = new SqlCommand(updateSql1, conn);
+                        SqlCommand updateCmd = new SqlCommand(updateSql, conn);
                         if (GlobalDefination.RecordInVFunction)
                         {
-                            AddCommandParameter(updateCmd1, "@InvoiceCode", Convert.ToString(GlobalDefination.InvoiceCode));
-                            AddCommandParameter(updateCmd1, "@InvoiceNumber", Convert.ToString(GlobalDefination.InvoiceNumber));
+                            AddCommandParameter(updateCmd, "@InvoiceCode", GlobalDefination.InvoiceCode);
+                            AddCommandParameter(updateCmd, "@InvoiceNumber", GlobalDefination.InvoiceNumber);
                         }
-                        AddCommandParameter(updateCmd1, "@NFreeItem03", this.textBox9.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@MeiBian", this.textBox6.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@MailzeFrom", this.cmbMailzeFrom.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@House", this.cmbWholc.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@FreeItem01", this.comboBox3.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@Date", Outtime.ToString("yyyy-MM-dd"));
-                        AddCommandParameter(updateCmd1, "@Address", this.addressstr.ToString().Trim());
-                        AddCommandParameter(updateCmd1, "@Seller", txtSeller.Text.Trim().ToString());
-                        AddCommandParameter(updateCmd1, "@CerNo", txtCerNo.Text.Trim().ToString());
-                        AddCommandParameter(updateCmd1, "@PiZhong", txtPZ.Text.Trim().ToString());
-                        AddCommandParameter(updateCmd1, "@DQTY_EWai", txtdeduct.Text.Trim().ToString());
-                        AddCommandParameter(updateCmd1, "@OutTime", System.DateTime.Now.ToString());
-                        AddCommandParameter(updateCmd1, "@OutBalance", Convert.ToString(GlobalDefination.nBalance));
-                        AddCommandParameter(updateCmd1, "@OutPerson", Convert.ToString(GlobalDefination.UserAlias));
-                        AddCommandParameter(updateCmd1, "@FreeItem02", freeitem2.ToString().Trim());
-                        AddCommandParameter(updateCmd1, "@FreeItem05", this.comboBox1.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@FreeItem06", this.textBox1.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@FreeItem07", this.textBox2.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@Xiang", this.txtAddress.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@Cun", this.textBox3.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@Tun", this.textBox8.Text.Trim());
-                        AddCommandParameter(updateCmd1, "@Barcode", this.txtBarcode.Text.Trim().ToString());
-                        AddCommandParameter(updateCmd1, "@Region", GlobalDefination.RegionName);
-                        AddCommandParameter(updateCmd1, "@CompanyName", GlobalDefination.DWMC);
-                        ExecuteCommand(updateCmd1);
+                        AddCommandParameter(updateCmd, "@NFreeItem03", this.textBox9.Text.Trim());
+                        AddCommandParameter(updateCmd, "@MeiBian", this.textBox6.Text.Trim());
+                        AddCommandParameter(updateCmd, "@MailzeFrom", this.cmbMailzeFrom.Text.Trim());
+                        AddCommandParameter(updateCmd, "@House", this.cmbWholc.Text.Trim());
+                        AddCommandParameter(updateCmd, "@FreeItem01", this.comboBox3.Text.Trim());
+                        AddCommandParameter(updateCmd, "@Date", Outtime.ToString("yyyy-MM-dd"));
+                        AddCommandParameter(updateCmd, "@Address", this.addressstr.ToString().Trim());
+                        AddCommandParameter(updateCmd, "@Seller", txtSeller.Text.Trim());
+                        AddCommandParameter(updateCmd, "@CerNo", txtCerNo.Text.Trim());
+                        AddCommandParameter(updateCmd, "@PiZhong", txtPZ.Text.Trim());
+                        AddCommandParameter(updateCmd, "@DQTY_EWai", txtdeduct.Text.Trim());
+                        AddCommandParameter(updateCmd, "@OutTime", System.DateTime.Now.ToString());
+                        AddCommandParameter(updateCmd, "@OutBalance", GlobalDefination.nBalance);
+                        AddCommandParameter(updateCmd, "@OutPerson", GlobalDefination.UserAlias);
+                        AddCommandParameter(updateCmd, "@FreeItem02", freeitem2.ToString().Trim());
+                        AddCommandParameter(updateCmd, "@FreeItem05", this.comboBox1.Text.Trim());
+                        AddCommandParameter(updateCmd, "@FreeItem06", this.textBox1.Text.Trim());
+                        AddCommandParameter(updateCmd, "@FreeItem07", this.textBox2.Text.Trim());
+                        AddCommandParameter(updateCmd, "@Xiang", this.txtAddress.Text.Trim());
+                        AddCommandParameter(updateCmd, "@Cun", this.textBox3.Text.Trim());
+                        AddCommandParameter(updateCmd, "@Tun", this.textBox8.Text.Trim());
+                        AddCommandParameter(updateCmd, "@Barcode", this.txtBarcode.Text.Trim());
+                        AddCommandParameter(updateCmd, "@Region", GlobalDefination.RegionName);
+                        AddCommandParameter(updateCmd, "@CompanyName", GlobalDefination.DWMC);
+                        ExecuteCommand(updateCmd);
 
-                        operate.CalcAmount(txtBarcode.Text.Trim().ToString(), GlobalDefination.RegionName);//计算金额*****
+                        operate.CalcAmount(txtBarcode.Text.Trim(), GlobalDefination.RegionName);//计算金额*****
 
                         #region 语音播报
                         if (GlobalDefination.Sign22 == true)
                         {
-                            GlobalDefination.SS_CH = txtVehicleno.Text.Trim().ToString();
+                            GlobalDefination.SS_CH = txtVehicleno.Text.Trim();
                             GlobalDefination.SS_ZL = int.Parse(txtPZ.Text.Trim()).ToString();
-                            System.Speech.Synthesis.SpeechSynthesizer av = new System.Speech.Synthesis.SpeechSynthesizer();
-                            av.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
-                            av.Rate = -2;
-                            av.Volume = 100;
-                            av.SpeakCompleted += delegate { av.Dispose(); };
-                            av.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",皮重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
+                            System.Speech.Synthesis.SpeechSynthesizer synth = new System.Speech.Synthesis.SpeechSynthesizer();
+                            synth.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
+                            synth.Rate = -2;
+                            synth.Volume = 100;
+                            synth.SpeakCompleted += delegate { synth.Dispose(); };
+                            synth.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",皮重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
                         }
                         #endregion
 
@@ -405,17 +404,17 @@ namespace WeightSysDB
                                 mstrFPHM = GetCode(outsStr, "FPHM");
                             }
                             System.Windows.Forms.MessageBox.Show("当前发票代码：" + mstrFPDM.ToString() + "  发票号码：" + mstrFPHM.ToString() + ",请核实开具发票！", "发票信息提示");
-                            String dakaipiao = "SELECT * FROM  T_Record  WHERE TagBalance=1 and  Barcode=@Barcode AND Region=@Region and CompanyName=@CompanyName";
-                            SqlDataAdapter dapiao = new SqlDataAdapter(dakaipiao, conn);
-                            AddSelectParameter(dapiao, "@Barcode", this.txtBarcode.Text.ToString().Trim());
+                            String sqlPiao = "SELECT * FROM  T_Record  WHERE TagBalance=1 and  Barcode=@Barcode AND Region=@Region and CompanyName=@CompanyName";
+                            SqlDataAdapter dapiao = new SqlDataAdapter(sqlPiao, conn);
+                            AddSelectParameter(dapiao, "@Barcode", this.txtBarcode.Text.Trim());
                             AddSelectParameter(dapiao, "@Region", GlobalDefination.RegionName);
                             AddSelectParameter(dapiao, "@CompanyName", GlobalDefination.DWMC);
                             DataTable dt = new DataTable();
                             dapiao.Fill(dt);
                             if (dt.Rows.Count > 0)
                             {
-                                DateTime mailzeDate;
-                                mailzeDate = System.DateTime.Parse(dt.Rows[0]["Date"].ToString().Trim());
+                                DateTime recordDate;
+                                recordDate = System.DateTime.Parse(dt.Rows[0]["Date"].ToString().Trim());
 
                                 if (GlobalDefination.Sing14 == false)
                                 {
@@ -423,7 +422,7 @@ namespace WeightSysDB
                                     insStr = insStr + "<ROOT>\n<SG_FP_XX>\n<FPT class=\"FPT\">\n";
 
                                     insStr = insStr + "<PYCODE>TYSG6</PYCODE>\n<KPLX>1</KPLX>\n<FP_DM>" + mstrFPDM + "</FP_DM>\n";
-                                    this.insStr = this.insStr + "<FPHM>" + mstrFPHM + "</FPHM>\n<KPRQ>" + mailzeDate.ToString("yyyy-MM-dd") + "</KPRQ>\n";
+                                    this.insStr = this.insStr + "<FPHM>" + mstrFPHM + "</FPHM>\n<KPRQ>" + recordDate.ToString("yyyy-MM-dd") + "</KPRQ>\n";
                                     insStr = insStr + "<YFPDM></YFPDM>\n<YFPHM></YFPHM>\n<KPHJJE>" + dt.Rows[0]["ActualAmount"].ToString().Trim() + "</KPHJJE>\n";
                                     insStr = insStr + "<KPY>开票员</KPY>\n<BZ>检质证号：" + dt.Rows[0]["Barcode"].ToString().Trim() + " 等级：" + dt.Rows[0]["dengji"].ToString().Trim() + " 水分：" + dt.Rows[0]["ShuiFen"].ToString().Trim() + " 杂质：" + dt.Rows[0]["ZaZhi"].ToString().Trim() + " 扣前：" + dt.Rows[0]["JingZhong"].ToString().Trim() + " 扣水：" + dt.Rows[0]["DQTY_ShuiFen"].ToString().Trim() + " 扣杂：" + dt.Rows[0]["DQTY_ZaZhi"].ToString().Trim() + "</BZ>\n<SPLYD>" + GlobalDefination.RegionAddress.ToString() + "</SPLYD>\n<XHFBH></XHFBH>\n";
                                     this.insStr = this.insStr + "<XHFMC>" + System.Security.SecurityElement.Escape(dt.Rows[0]["Seller"].ToString().Trim()) + "</XHFMC>\n<XHFDZ>" + System.Security.SecurityElement.Escape(dt.Rows[0]["Address"].ToString().Trim()) + "</XHFDZ>\n<XHFDH></XHFDH>\n";
@@ -440,7 +439,7 @@ namespace WeightSysDB
                                     insStr = insStr + "<ROOT>\n<LSSG_FPZT_JLS class=\"LSSG_FPZT_JL;\" size=\"1\">\n";
 
                                     insStr = insStr + "<LSSG_FPZT_JL>\n<LSSG_FPT class=\"LSSG_FPT\">\n<PYCODE>LSSG6</PYCODE>\n<KPLX>1</KPLX>\n<FP_DM>" + mstrFPDM + "</FP_DM>\n";
-                                    this.insStr = this.insStr + "<FPHM>" + mstrFPHM + "</FPHM>\n<KPRQ>" + mailzeDate.ToString("yyyy-MM-dd").Trim() + "</KPRQ>\n";
+                                    this.insStr = this.insStr + "<FPHM>" + mstrFPHM + "</FPHM>\n<KPRQ>" + recordDate.ToString("yyyy-MM-dd").Trim() + "</KPRQ>\n";
                                     insStr = insStr + "<YFPDM></YFPDM>\n<YFPHM></YFPHM>\n<KPHJJE>" + dt.Rows[0]["ActualAmount"].ToString().Trim() + "</KPHJJE>\n";
                                     if (double.Parse(dt.Rows[0]["UnloadExpense"].ToString().Trim()) > 0)
                                     {
@@ -472,15 +471,15 @@ namespace WeightSysDB
                                 }
                                 else
                                 {
-                                    updateSql1 = "Update T_Record Set InvoiceCode=@InvoiceCode,InvoiceNumber=@InvoiceNumber,freeitem10='已开'" +
+                                    updateSql = "Update T_Record Set InvoiceCode=@InvoiceCode,InvoiceNumber=@InvoiceNumber,freeitem10='已开'" +
                                     "  Where Barcode=@Barcode AND Region=@Region and CompanyName=@CompanyName";
-                                    SqlCommand updateCmd2 = new SqlCommand(updateSql1, conn);
-                                    AddCommandParameter(updateCmd2, "@InvoiceCode", Convert.ToString(mstrFPDM));
-                                    AddCommandParameter(updateCmd2, "@InvoiceNumber", Convert.ToString(mstrFPHM));
-                                    AddCommandParameter(updateCmd2, "@Barcode", this.txtBarcode.Text.Trim().ToString());
-                                    AddCommandParameter(updateCmd2, "@Region", GlobalDefination.RegionName);
-                                    AddCommandParameter(updateCmd2, "@CompanyName", GlobalDefination.DWMC);
-                                    ExecuteCommand(updateCmd2);
+                                    SqlCommand invoiceCmd = new SqlCommand(updateSql, conn);
+                                    AddCommandParameter(invoiceCmd, "@InvoiceCode", mstrFPDM);
+                                    AddCommandParameter(invoiceCmd, "@InvoiceNumber", mstrFPHM);
+                                    AddCommandParameter(invoiceCmd, "@Barcode", this.txtBarcode.Text.Trim());
+                                    AddCommandParameter(invoiceCmd, "@Region", GlobalDefination.RegionName);
+                                    AddCommandParameter(invoiceCmd, "@CompanyName", GlobalDefination.DWMC);
+                                    ExecuteCommand(invoiceCmd);
                                 }
                             }
                             else
@@ -494,7 +493,7 @@ namespace WeightSysDB
                         if (checkBox1.Checked)//检查是否填写金额正确，也可以开卖粮结算单标记是否开单
                         {
                             operate.UpdInvoicedTag(txtBarcode.Text.Trim());
-                            GlobalDefination.TiaoMa = this.txtBarcode.Text.ToString().Trim();
+                            GlobalDefination.TiaoMa = this.txtBarcode.Text.Trim();
                             if (GlobalDefination.InvoicePrinter != "")
                             {
                                 printDocument.PrinterSettings.PrinterName = GlobalDefination.InvoicePrinter;
@@ -545,7 +544,7 @@ namespace WeightSysDB
                             }
                         }
                         #endregion
-                        txtDataDump();//数据备份***
+                        ClearInputs();
                         this.txtBarcode.Focus();
                         #region 售粮抓拍照片
                         if (GlobalDefination.Sign06)
@@ -588,51 +587,51 @@ namespace WeightSysDB
                                     AddCommandParameter(insertPicCmd, "@Region", GlobalDefination.RegionName);
                                     ExecuteCommand(insertPicCmd);
                                 }
-                                string sFileNameA;
-                                Int16 dwRetA;
+                                string photoFolder;
+                                Int16 channelA;
                                 CHCNetSDK.NET_DVR_JPEGPARA strPicPara;
-                                sFileNameA = @"d:\SamplePhoto";
-                                if (sFileNameA.Length < 1)
+                                photoFolder = @"d:\SamplePhoto";
+                                if (photoFolder.Length < 1)
                                 {
                                     return;
                                 }
-                                if (!Directory.Exists(sFileNameA))
+                                if (!Directory.Exists(photoFolder))
                                 {
-                                    Directory.CreateDirectory(sFileNameA);
+                                    Directory.CreateDirectory(photoFolder);
                                 }
                                 //图片保存路径和文件名
-                                string sPictureA = sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa + "2.jpg";
-                                dwRetA = Int16.Parse(GlobalDefination.Channel1.Trim());
+                                string sPictureA = photoFolder + "\\" + GlobalDefination.TiaoMa + "2.jpg";
+                                channelA = Int16.Parse(GlobalDefination.Channel1.Trim());
                                 strPicPara = new CHCNetSDK.NET_DVR_JPEGPARA();
                                 strPicPara.wPicQuality = 0;  //图像质量
                                 strPicPara.wPicSize = 0xff;//抓图分辨率  
-                                if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID, dwRetA, ref strPicPara, sPictureA))
+                                if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID, channelA, ref strPicPara, sPictureA))
                                 {
                                     iLastErr = CHCNetSDK.NET_DVR_GetLastError();
-                                    str = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
-                                    MessageBox.Show(str);
+                                    cameraError = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
+                                    MessageBox.Show(cameraError);
                                     return;
                                 }
 
 
-                                string sFileNameB;
-                                Int16 dwRetB;
+                                string sPictureB;
+                                Int16 channelB;
                                 CHCNetSDK.NET_DVR_JPEGPARA strPicParaB;
-                                sFileNameB = sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa.Trim() + "3.jpg";
-                                dwRetB = Int16.Parse(GlobalDefination.Channel2.Trim());
+                                sPictureB = photoFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "3.jpg";
+                                channelB = Int16.Parse(GlobalDefination.Channel2.Trim());
                                 strPicParaB = new CHCNetSDK.NET_DVR_JPEGPARA();
                                 strPicParaB.wPicQuality = 0;  //图像质量
                                 strPicParaB.wPicSize = 0xff;   //抓图分辨率 
 
-                                if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID1, dwRetB, ref strPicParaB, sFileNameB))
+                                if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID1, channelB, ref strPicParaB, sPictureB))
                                 {
                                     iLastErr = CHCNetSDK.NET_DVR_GetLastError();
-                                    str = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
-                                    MessageBox.Show(str);
+                                    cameraError = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
+                                    MessageBox.Show(cameraError);
                                     return;
                                 }
-                                operate.SaveImageC(GlobalDefination.TiaoMa, sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa.Trim() + "2.jpg");
-                                operate.SaveImageD(GlobalDefination.TiaoMa, sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa.Trim() + "3.jpg");
+                                operate.SaveImageC(GlobalDefination.TiaoMa, photoFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "2.jpg");
+                                operate.SaveImageD(GlobalDefination.TiaoMa, photoFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "3.jpg");
                             }
                         }
                         #endregion
@@ -644,7 +643,7 @@ namespace WeightSysDB
             else//这个区是毛重自动检斤部分
             {
                 GlobalDefination.ZSetting = false;
-                this.txtMZ.Text = this.lbJianJin.Text.Trim().ToString();
+                this.txtMZ.Text = this.lbJianJin.Text.Trim();
 
                 string insertSql = "Insert Into T_Record(Date,ProductName,Barcode,RongZhong,DengJi,ShuiFen,ZaZhi,BuWanShan,MeiBian,HongShang"
                      + ",Address,Seller,Cerno,MaoZhong,InTime,InBalance,InPerson,VehicleNo,VehicleType,freeitem01,Region,House,Vbatchcode,freeitem05"
@@ -657,28 +656,28 @@ namespace WeightSysDB
                      + ",@Xiang,@Cun,@Tun,@NFreeItem03,@CompanyName)";
                 SqlCommand insertCmd = new SqlCommand(insertSql, conn);
                 AddCommandParameter(insertCmd, "@Date", mailzedate.ToString("yyyy-MM-dd"));
-                AddCommandParameter(insertCmd, "@ProductName", this.cmbProductName.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@Barcode", this.txtBarcode.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@RongZhong", this.txtRongZhong.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@DengJi", this.cmbGrade.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@ShuiFen", this.txtShuiFen.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@ZaZhi", this.txtZaZhi.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@BuWanShan", this.textBox5.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@MeiBian", this.textBox6.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@HongShang", this.textBox7.Text.Trim().ToString());
+                AddCommandParameter(insertCmd, "@ProductName", this.cmbProductName.Text.Trim());
+                AddCommandParameter(insertCmd, "@Barcode", this.txtBarcode.Text.Trim());
+                AddCommandParameter(insertCmd, "@RongZhong", this.txtRongZhong.Text.Trim());
+                AddCommandParameter(insertCmd, "@DengJi", this.cmbGrade.Text.Trim());
+                AddCommandParameter(insertCmd, "@ShuiFen", this.txtShuiFen.Text.Trim());
+                AddCommandParameter(insertCmd, "@ZaZhi", this.txtZaZhi.Text.Trim());
+                AddCommandParameter(insertCmd, "@BuWanShan", this.textBox5.Text.Trim());
+                AddCommandParameter(insertCmd, "@MeiBian", this.textBox6.Text.Trim());
+                AddCommandParameter(insertCmd, "@HongShang", this.textBox7.Text.Trim());
                 AddCommandParameter(insertCmd, "@Address", this.addressstr.ToString().Trim());
-                AddCommandParameter(insertCmd, "@Seller", this.txtSeller.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@Cerno", this.txtCerNo.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@MaoZhong", this.txtMZ.Text.Trim().ToString());
+                AddCommandParameter(insertCmd, "@Seller", this.txtSeller.Text.Trim());
+                AddCommandParameter(insertCmd, "@Cerno", this.txtCerNo.Text.Trim());
+                AddCommandParameter(insertCmd, "@MaoZhong", this.txtMZ.Text.Trim());
                 AddCommandParameter(insertCmd, "@InTime", System.DateTime.Now.ToString());
-                AddCommandParameter(insertCmd, "@InBalance", Convert.ToString(GlobalDefination.nBalance));
-                AddCommandParameter(insertCmd, "@InPerson", Convert.ToString(GlobalDefination.UserAlias));
-                AddCommandParameter(insertCmd, "@VehicleNo", this.txtVehicleno.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@VehicleType", this.cmbVehType.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@FreeItem01", this.comboBox3.Text.Trim().ToString());
+                AddCommandParameter(insertCmd, "@InBalance", GlobalDefination.nBalance);
+                AddCommandParameter(insertCmd, "@InPerson", GlobalDefination.UserAlias);
+                AddCommandParameter(insertCmd, "@VehicleNo", this.txtVehicleno.Text.Trim());
+                AddCommandParameter(insertCmd, "@VehicleType", this.cmbVehType.Text.Trim());
+                AddCommandParameter(insertCmd, "@FreeItem01", this.comboBox3.Text.Trim());
                 AddCommandParameter(insertCmd, "@Region", GlobalDefination.RegionName);
-                AddCommandParameter(insertCmd, "@House", this.cmbWholc.Text.Trim().ToString());
-                AddCommandParameter(insertCmd, "@Vbatchcode", Convert.ToString(GlobalDefination.BatchNumber));
+                AddCommandParameter(insertCmd, "@House", this.cmbWholc.Text.Trim());
+                AddCommandParameter(insertCmd, "@Vbatchcode", GlobalDefination.BatchNumber);
                 AddCommandParameter(insertCmd, "@FreeItem05", this.comboBox1.Text.Trim());
                 AddCommandParameter(insertCmd, "@FreeItem06", this.textBox1.Text.Trim());
                 AddCommandParameter(insertCmd, "@FreeItem07", this.textBox2.Text.Trim());
@@ -694,18 +693,18 @@ namespace WeightSysDB
 
                 if (GlobalDefination.Sign22 == true)
                 {
-                    GlobalDefination.SS_CH = txtVehicleno.Text.Trim().ToString();
+                    GlobalDefination.SS_CH = txtVehicleno.Text.Trim();
                     GlobalDefination.SS_ZL = int.Parse(txtMZ.Text.Trim()).ToString();
-                    System.Speech.Synthesis.SpeechSynthesizer av = new System.Speech.Synthesis.SpeechSynthesizer();
-                    av.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
-                    av.Rate = -2;
-                    av.Volume = 100;
-                    av.SpeakCompleted += delegate { av.Dispose(); };
-                    av.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",毛重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
+                    System.Speech.Synthesis.SpeechSynthesizer synth = new System.Speech.Synthesis.SpeechSynthesizer();
+                    synth.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Adult, 2, System.Globalization.CultureInfo.CurrentCulture); //设置语音合成器语音，此外还可以设置语音的语言类型和国家别
+                    synth.Rate = -2;
+                    synth.Volume = 100;
+                    synth.SpeakCompleted += delegate { synth.Dispose(); };
+                    synth.SpeakAsync("车号:" + GlobalDefination.SS_CH + ",毛重重量为:" + GlobalDefination.SS_ZL + "公斤;称重完毕,请下秤!!!");
                 }
 
 
-                txtDataDump();//数据备份***
+                ClearInputs();
                 this.txtBarcode.Focus();
 
                 #region 售粮抓拍照片
@@ -747,52 +746,52 @@ namespace WeightSysDB
                             AddCommandParameter(insertPicCmd, "@Region", GlobalDefination.RegionName);
                             ExecuteCommand(insertPicCmd);
                         }
-                        string sFileNameA;
-                        Int16 dwRetA;
+                        string photoFolder;
+                        Int16 channelA;
                         CHCNetSDK.NET_DVR_JPEGPARA strPicPara;
-                        sFileNameA = @"d:\SamplePhoto";
-                        if (sFileNameA.Length < 1)
+                        photoFolder = @"d:\SamplePhoto";
+                        if (photoFolder.Length < 1)
                         {
                             return;
                         }
-                        if (!Directory.Exists(sFileNameA))
+                        if (!Directory.Exists(photoFolder))
                         {
-                            Directory.CreateDirectory(sFileNameA);
+                            Directory.CreateDirectory(photoFolder);
                         }
                         //图片保存路径和文件名
-                        string sPictureA = sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa + "0.jpg";
-                        dwRetA = Int16.Parse(GlobalDefination.Channel1.Trim());
+                        string sPictureA = photoFolder + "\\" + GlobalDefination.TiaoMa + "0.jpg";
+                        channelA = Int16.Parse(GlobalDefination.Channel1.Trim());
                         strPicPara = new CHCNetSDK.NET_DVR_JPEGPARA();
                         strPicPara.wPicQuality = 0;  //图像质量
                         strPicPara.wPicSize = 0xff;   //抓图分辨率 
 
-                        if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID, dwRetA, ref strPicPara, sPictureA))
+                        if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID, channelA, ref strPicPara, sPictureA))
                         {
                             iLastErr = CHCNetSDK.NET_DVR_GetLastError();
-                            str = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
-                            MessageBox.Show(str);
+                            cameraError = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
+                            MessageBox.Show(cameraError);
                             return;
                         }
 
 
-                        string sFileNameB;
-                        Int16 dwRetB;
+                        string sPictureB;
+                        Int16 channelB;
                         CHCNetSDK.NET_DVR_JPEGPARA strPicParaB;
-                        sFileNameB = sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa.Trim() + "1.jpg";
-                        dwRetB = Int16.Parse(GlobalDefination.Channel2.Trim());
+                        sPictureB = photoFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "1.jpg";
+                        channelB = Int16.Parse(GlobalDefination.Channel2.Trim());
                         strPicParaB = new CHCNetSDK.NET_DVR_JPEGPARA();
                         strPicParaB.wPicQuality = 0;  //图像质量
                         strPicParaB.wPicSize = 0xff;   //抓图分辨率 
 
-                        if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID1, dwRetB, ref strPicParaB, sFileNameB))
+                        if (!CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID1, channelB, ref strPicParaB, sPictureB))
                         {
                             iLastErr = CHCNetSDK.NET_DVR_GetLastError();
-                            str = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
-                            MessageBox.Show(str);
+                            cameraError = "NET_DVR_CaptureJPEGPicture failed, error code= " + iLastErr;
+                            MessageBox.Show(cameraError);
                             return;
                         }
-                        operate.SaveImageA(GlobalDefination.TiaoMa, sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa.Trim() + "0.jpg");
-                        operate.SaveImageB(GlobalDefination.TiaoMa, sFileNameA.ToString() + "\\" + GlobalDefination.TiaoMa.Trim() + "1.jpg");
+                        operate.SaveImageA(GlobalDefination.TiaoMa, photoFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "0.jpg");
+                        operate.SaveImageB(GlobalDefination.TiaoMa, photoFolder + "\\" + GlobalDefination.TiaoMa.Trim() + "1.jpg");
                     }
                 }
                 #endregion

@@ -47,8 +47,8 @@ namespace WeightSysDB
 				{
 					// Only balanced records that have a non-empty address are used to refill
 					// seller details. The first matching row wins.
-					string strTemp = "SELECT * FROM  T_Record  WHERE CerNo=@CerNo and TagBalance=1 and Address<>''" ;
-					SqlDataAdapter sqldataadapter=new SqlDataAdapter(strTemp,conn);
+					string sql = "SELECT * FROM  T_Record  WHERE CerNo=@CerNo and TagBalance=1 and Address<>''" ;
+					SqlDataAdapter sqldataadapter=new SqlDataAdapter(sql,conn);
 					sqldataadapter.SelectCommand.Parameters.AddWithValue("@CerNo", txtCerNo.Text.Trim());
 					DataTable dt=new DataTable();
 					sqldataadapter.Fill(dt);
@@ -91,16 +91,16 @@ namespace WeightSysDB
 		
 		void txtShuiFen_TextChanged(object sender,EventArgs e)
 		{
-			// Substring(0) is the whole text. A lone "0" is cleared, and a lone "." becomes "0."
+			// A lone "0" is cleared, and a lone "." becomes "0."
 			// with the caret placed after the point.
-			if (txtShuiFen.Text.Substring(0) == Convert.ToString(0))
+			if (txtShuiFen.Text == "0")
 			{
 				txtShuiFen.Text="";
 			}
 			
 			else
 			{
-				if (txtShuiFen.Text.Substring(0) =="."  )
+				if (txtShuiFen.Text == ".")
 				{
 					txtShuiFen.Text= "0.";
 					txtShuiFen.SelectionStart=2;
@@ -128,20 +128,20 @@ namespace WeightSysDB
 		void cmbGrade_Validated(object sender,EventArgs e)
 		{
 			// Single quotes are doubled to keep the grade inside the SQL string literal.
-			string s="SELECT * FROM T_DRTable Where Grade='"+cmbGrade.Text.Trim().ToString().Replace("'", "''")+"'";
-			DataSet ds1=operate.GetTable(s );
-			ds1.Dispose();
-			if (ds1.Tables[0].Rows.Count > 0)
-				txtRongZhong.Text=ds1.Tables[0].Rows[0]["RZD"].ToString();
+			string sql="SELECT * FROM T_DRTable Where Grade='"+cmbGrade.Text.Trim().Replace("'", "''")+"'";
+			DataSet ds=operate.GetTable(sql);
+			ds.Dispose();
+			if (ds.Tables[0].Rows.Count > 0)
+				txtRongZhong.Text=ds.Tables[0].Rows[0]["RZD"].ToString();
 		}
 		
 		void cmbGrade_Click(object sender,EventArgs e)
 		{
-			string s="SELECT * FROM T_DRTable Where Grade='"+cmbGrade.Text.Trim().ToString().Replace("'", "''")+"'";
-			DataSet ds1=operate.GetTable(s );
-			ds1.Dispose();
-			if (ds1.Tables[0].Rows.Count > 0)
-				txtRongZhong.Text=ds1.Tables[0].Rows[0]["RZD"].ToString();
+			string sql="SELECT * FROM T_DRTable Where Grade='"+cmbGrade.Text.Trim().Replace("'", "''")+"'";
+			DataSet ds=operate.GetTable(sql);
+			ds.Dispose();
+			if (ds.Tables[0].Rows.Count > 0)
+				txtRongZhong.Text=ds.Tables[0].Rows[0]["RZD"].ToString();
 		}
 		
 		void timer1_Tick(object sender,EventArgs e)
@@ -161,7 +161,7 @@ namespace WeightSysDB
 				{
 					if (BPosinew >= 0)
 					{
-						zhongliang = (Bsj.Substring(BPosinew + 2, 6));
+						zhongliang = Bsj.Substring(BPosinew + 2, 6);
 						lbJianJin.Text = zhongliang;
 						// A reading under 200 counts as the scale having been zeroed, as below.
 						if (System.Int32.TryParse(zhongliang, out int kg) && kg < 200)
@@ -205,11 +205,11 @@ namespace WeightSysDB
 							// When Bflow is not 1, the indicator sends the weight digits in
 							// reverse order. They are trimmed and then reversed back, so "0521"
 							// becomes "1250".
-							zhongliang = Bsj.Substring(GlobalDefination.BPosi + GlobalDefination.Bstart, GlobalDefination.Blen).ToString().Trim();
+							zhongliang = Bsj.Substring(GlobalDefination.BPosi + GlobalDefination.Bstart, GlobalDefination.Blen).Trim();
 
-							char[] a = zhongliang.ToCharArray();
-							System.Array.Reverse(a);
-							zhongliang = new string(a);
+							char[] digits = zhongliang.ToCharArray();
+							System.Array.Reverse(digits);
+							zhongliang = new string(digits);
 							
 							lbJianJin.Text = zhongliang;
 						}

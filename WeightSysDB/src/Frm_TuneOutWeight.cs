@@ -193,9 +193,9 @@ namespace WeightSysDB
             }
             //书写SQL语句       
             string sql = "select count(*) from T_Balance where CName=@CName";
-            int acount = Convert.ToInt32(Query(sql, new SqlParameter("@CName", GlobalDefination.LoginCP ?? "")).Tables[0].Rows[0][0]);
+            int balanceCount = Convert.ToInt32(Query(sql, new SqlParameter("@CName", GlobalDefination.LoginCP ?? "")).Tables[0].Rows[0][0]);
 
-            if (acount > 0)
+            if (balanceCount > 0)
             {
                 // With no DoubleScaleTune id, the first T_Balance row for this login is used.
                 // Otherwise the row with that id is used.
@@ -207,20 +207,20 @@ namespace WeightSysDB
                 {
                     sql = "select * from T_Balance where CName=@CName and id=@Id";
                 }
-                DataSet m = Query(sql,
+                DataSet dsBalance = Query(sql,
                     new SqlParameter("@CName", GlobalDefination.LoginCP ?? ""),
                     new SqlParameter("@Id", GlobalDefination.DoubleScaleTune ?? ""));
-                m.Dispose();
+                dsBalance.Dispose();
                 // T_Balance is read by column position: 1 is the scale name, 4 the baud rate, 5
                 // the data bits, 6 the parity, 7 the stop bits, 8 the port name and 9 the meter
                 // type.
-                GlobalDefination.nBalance = m.Tables[0].Rows[0][1].ToString();
-                GlobalDefination.BaudRate = int.Parse(m.Tables[0].Rows[0][4].ToString());
+                GlobalDefination.nBalance = dsBalance.Tables[0].Rows[0][1].ToString();
+                GlobalDefination.BaudRate = int.Parse(dsBalance.Tables[0].Rows[0][4].ToString());
                 serialPort1.BaudRate = GlobalDefination.BaudRate;
-                GlobalDefination.DataBits = int.Parse(m.Tables[0].Rows[0][5].ToString());
+                GlobalDefination.DataBits = int.Parse(dsBalance.Tables[0].Rows[0][5].ToString());
                 serialPort1.DataBits = GlobalDefination.DataBits;
                 //获得校验位>
-                GlobalDefination.jo = m.Tables[0].Rows[0][6].ToString();
+                GlobalDefination.jo = dsBalance.Tables[0].Rows[0][6].ToString();
                 // A parity text not listed here leaves the port's current parity unchanged. The
                 // same holds for the stop bits below.
                 switch (GlobalDefination.jo)
@@ -242,7 +242,7 @@ namespace WeightSysDB
                         break;
                 }
                 //获得停止位>
-                GlobalDefination.tzw = m.Tables[0].Rows[0][7].ToString().Trim();
+                GlobalDefination.tzw = dsBalance.Tables[0].Rows[0][7].ToString().Trim();
                 switch (GlobalDefination.tzw)
                 {
                     case "None":
@@ -258,11 +258,11 @@ namespace WeightSysDB
                         serialPort1.StopBits = System.IO.Ports.StopBits.Two;
                         break;
                 }
-                GlobalDefination.Ports = m.Tables[0].Rows[0][8].ToString();
+                GlobalDefination.Ports = dsBalance.Tables[0].Rows[0][8].ToString();
                 serialPort1.PortName = GlobalDefination.Ports;
                 // Biao selects both the T_Meter row and, in timer1_Tick, the fixed XK3106 frame
                 // handling.
-                Biao = m.Tables[0].Rows[0][9].ToString();
+                Biao = dsBalance.Tables[0].Rows[0][9].ToString();
                 GlobalDefination.BiaoDefault = Biao;
             }
             else
@@ -272,19 +272,19 @@ namespace WeightSysDB
                 return;
             }
             sql = "select count(*) from T_Meter where Biao=@Biao";
-            int bcount = Convert.ToInt32(Query(sql, new SqlParameter("@Biao", Biao ?? "")).Tables[0].Rows[0][0]);
-            if (bcount > 0)
+            int meterCount = Convert.ToInt32(Query(sql, new SqlParameter("@Biao", Biao ?? "")).Tables[0].Rows[0][0]);
+            if (meterCount > 0)
             {
                 sql = "select * from T_Meter where Biao=@Biao";
-                DataSet b = Query(sql, new SqlParameter("@Biao", Biao ?? ""));
-                b.Dispose();
+                DataSet dsMeter = Query(sql, new SqlParameter("@Biao", Biao ?? ""));
+                dsMeter.Dispose();
                 // T_Meter is read by column position: 1 is the frame mark, 2 the start offset, 3
                 // the length, 4 the digit order flag and 5 the timer interval in ms.
-                GlobalDefination.Bsign = b.Tables[0].Rows[0][1].ToString();
-                GlobalDefination.Bstart = int.Parse(b.Tables[0].Rows[0][2].ToString());
-                GlobalDefination.Blen = int.Parse(b.Tables[0].Rows[0][3].ToString());
-                GlobalDefination.Bflow = int.Parse(b.Tables[0].Rows[0][4].ToString());
-                GlobalDefination.TimerInterval = int.Parse(b.Tables[0].Rows[0][5].ToString());
+                GlobalDefination.Bsign = dsMeter.Tables[0].Rows[0][1].ToString();
+                GlobalDefination.Bstart = int.Parse(dsMeter.Tables[0].Rows[0][2].ToString());
+                GlobalDefination.Blen = int.Parse(dsMeter.Tables[0].Rows[0][3].ToString());
+                GlobalDefination.Bflow = int.Parse(dsMeter.Tables[0].Rows[0][4].ToString());
+                GlobalDefination.TimerInterval = int.Parse(dsMeter.Tables[0].Rows[0][5].ToString());
                 timer1.Interval = GlobalDefination.TimerInterval;
             }
             else
@@ -297,9 +297,9 @@ namespace WeightSysDB
             string[] ports = System.IO.Ports.SerialPort.GetPortNames();//获取所有可用串口到一个字符串列表中
             // The port is checked against the ports Windows lists, so a missing port closes the
             // form instead of failing in Open.
-            if (!ports.Contains(serialPort1.PortName.ToString()))  //如果没有扫描到设定好的COM口
+            if (!ports.Contains(serialPort1.PortName))  //如果没有扫描到设定好的COM口
             {
-                MessageBox.Show("没有发现【" + serialPort1.PortName.ToString() + "】口", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("没有发现【" + serialPort1.PortName + "】口", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.Close();
             }
             else
@@ -383,10 +383,10 @@ namespace WeightSysDB
                         }
                         else
                         {
-                            zhongliang = Bsj.Substring(GlobalDefination.BPosi + GlobalDefination.Bstart, GlobalDefination.Blen).ToString().Trim();
-                            Char[] bb = zhongliang.ToCharArray();
-                            Array.Reverse(bb);
-                            zhongliang = new String(bb);
+                            zhongliang = Bsj.Substring(GlobalDefination.BPosi + GlobalDefination.Bstart, GlobalDefination.Blen).Trim();
+                            Char[] digits = zhongliang.ToCharArray();
+                            Array.Reverse(digits);
+                            zhongliang = new String(digits);
                             lbJianJin.Text = zhongliang;
                         }
                         // A reading under 200 counts as the scale having been zeroed. ZSetting is
@@ -625,8 +625,7 @@ namespace WeightSysDB
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;   // a header click selects no slip
-            string strbarcode = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
-            txtbarcode.Text = strbarcode;
+            txtbarcode.Text = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
 
         }
 
