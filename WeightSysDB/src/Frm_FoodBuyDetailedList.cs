@@ -39,16 +39,16 @@ namespace WeightSysDB
             this.cmbDengJi.DataSource = publ.getcombo(cmbDengJiSQL);
 
 
-            string strFoodclass = "SELECT distinct MailzeFrom FROM T_SourcePrice ";
-            this.cmbMailzeFrom.DataSource = publ.getcombo(strFoodclass);
+            string strMailzeFrom = "SELECT distinct MailzeFrom FROM T_SourcePrice ";
+            this.cmbMailzeFrom.DataSource = publ.getcombo(strMailzeFrom);
             this.cmbMailzeFrom.DisplayMember = "MailzeFrom";
 
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            DateTime Satrt = DateTime.Parse(dateTimePicker1.Value.ToString());
-            DateTime End = DateTime.Parse(dateTimePicker2.Value.ToString());
+            DateTime start = dateTimePicker1.Value;
+            DateTime end = dateTimePicker2.Value;
             // Only records with TagBalance = 1 that match every chosen filter are exported. The
             // dates are passed as yyyy-MM-dd strings with no time part, so the comparison depends
             // on how the database converts them. When Date holds a time of day, rows on the end
@@ -58,11 +58,11 @@ namespace WeightSysDB
 
 
             SqlDataAdapter sda = new SqlDataAdapter(strSQL, conn);
-            sda.SelectCommand.Parameters.AddWithValue("@Start", Satrt.ToString("yyyy-MM-dd"));
-            sda.SelectCommand.Parameters.AddWithValue("@End", End.ToString("yyyy-MM-dd"));
+            sda.SelectCommand.Parameters.AddWithValue("@Start", start.ToString("yyyy-MM-dd"));
+            sda.SelectCommand.Parameters.AddWithValue("@End", end.ToString("yyyy-MM-dd"));
             // The combo Text is used, not SelectedValue, so the filters compare against the
             // displayed names. cmbDengJi is hidden, but its text still filters on freeitem01.
-            sda.SelectCommand.Parameters.AddWithValue("@MailzeFrom", cmbMailzeFrom.Text.Trim().ToString());
+            sda.SelectCommand.Parameters.AddWithValue("@MailzeFrom", cmbMailzeFrom.Text.Trim());
             sda.SelectCommand.Parameters.AddWithValue("@Region", GlobalDefination.RegionName ?? "");
             sda.SelectCommand.Parameters.AddWithValue("@ProductName", cmbProductName.Text.Trim());
             sda.SelectCommand.Parameters.AddWithValue("@DengJi", cmbDengJi.Text.Trim());
@@ -125,7 +125,7 @@ namespace WeightSysDB
 
 
                         ws.get_Range(ws.Cells[2, 1], ws.Cells[2, 6]).Merge(Type.Missing);
-                        ws.Cells[2, 1] = "单位名称:" + GlobalDefination.DWMC + "      报表日期:" + Convert.ToDateTime(Satrt).ToString("yyyy-MM-dd") + " 至 " + Convert.ToDateTime(End).ToString("yyyy-MM-dd");
+                        ws.Cells[2, 1] = "单位名称:" + GlobalDefination.DWMC + "      报表日期:" + start.ToString("yyyy-MM-dd") + " 至 " + end.ToString("yyyy-MM-dd");
                         if (checkBox1.Checked == false)
                         {
                             ws.Cells[3, 1] = "序号";
@@ -156,8 +156,8 @@ namespace WeightSysDB
                             ws.Cells[3, 26] = "检质证号";
 
                             int rowint = 0;
-                            int Ri = 4;
-                            int Fi = 0;
+                            int blockFirstRow = 4;
+                            int subtotalCount = 0;
                             string strK = "0", strL = "0", strM = "0", strN = "0", strP = "0", strQ = "0", strR = "0";
 
                             pgBar1.Maximum = rowCount;
@@ -170,10 +170,10 @@ namespace WeightSysDB
                                 // Maximum is rowCount and Minimum is 0 by default, so this gives a
                                 // whole-number percentage. Integer division rounds down, so 1 of 3
                                 // rows shows 33%.
-                                int pro = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
-                                this.label9.Text = "数据正在导出...,进度为:" + pro.ToString() + "%";
+                                int percent = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
+                                this.label9.Text = "数据正在导出...,进度为:" + percent.ToString() + "%";
 
-                                rowint = 3 + i + Fi;
+                                rowint = 3 + i + subtotalCount;
                                 int j = i - 1;
 
 
@@ -224,17 +224,17 @@ namespace WeightSysDB
 
 
                                 // Every 29 data rows get a subtotal row, which pushes later rows
-                                // down one. Fi counts the subtotal rows inserted so far, so data
-                                // row i lands on sheet row 3 + i + Fi. For example, i = 30 with Fi
+                                // down one. subtotalCount counts the subtotal rows inserted so far, so data
+                                // row i lands on sheet row 3 + i + subtotalCount. For example, i = 30 with subtotalCount
                                 // = 1 lands on row 34, just after the first subtotal on row 33.
                                 if ((i % 29) == 0)
                                 {
                                     rowint = rowint + 1;
                                     ws.Cells[rowint, 1] = "小计";
-                                    ws.Cells[rowint, 11] = "=SUM(K" + Ri + ":K" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 12] = "=SUM(L" + Ri + ":L" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 13] = "=SUM(M" + Ri + ":M" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 14] = "=SUM(N" + Ri + ":N" + Convert.ToInt32(rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 11] = "=SUM(K" + blockFirstRow + ":K" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 12] = "=SUM(L" + blockFirstRow + ":L" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 13] = "=SUM(M" + blockFirstRow + ":M" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 14] = "=SUM(N" + blockFirstRow + ":N" + (rowint - 1).ToString() + ")";
 
                                     if (GlobalDefination.APriceMethods == false)
                                     {
@@ -251,15 +251,15 @@ namespace WeightSysDB
 
                                     }
 
-                                    ws.Cells[rowint, 16] = "=SUM(P" + Ri + ":P" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 17] = "=SUM(Q" + Ri + ":Q" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 18] = "=SUM(R" + Ri + ":R" + Convert.ToInt32(rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 16] = "=SUM(P" + blockFirstRow + ":P" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 17] = "=SUM(Q" + blockFirstRow + ":Q" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 18] = "=SUM(R" + blockFirstRow + ":R" + (rowint - 1).ToString() + ")";
                                     // The next block's data starts 30 rows further down: 29 data
                                     // rows plus this subtotal row. The first block runs over rows
                                     // 4 to 32, and the second starts at row 34.
-                                    Ri = Ri + 30;
+                                    blockFirstRow = blockFirstRow + 30;
 
-                                    Fi = Fi + 1;
+                                    subtotalCount = subtotalCount + 1;
 
                                     // Each subtotal cell address is added to a running "+"-joined
                                     // list so the grand total can add subtotals instead of summing
@@ -279,16 +279,16 @@ namespace WeightSysDB
                             }
 
                             // When the row count is not a multiple of 29, the last partial block
-                            // still needs its own subtotal, placed at rowint + 1 and covering Ri
+                            // still needs its own subtotal, placed at rowint + 1 and covering blockFirstRow
                             // to rowint. The grand total two rows below then adds that subtotal to
                             // all the earlier full-block subtotals.
                             if ((rowCount % 29) != 0)
                             {
                                 ws.Cells[rowint + 1, 1] = "小计";
-                                ws.Cells[rowint + 1, 11] = "=SUM(K" + Ri + ":K" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 12] = "=SUM(L" + Ri + ":L" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 13] = "=SUM(M" + Ri + ":M" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 14] = "=SUM(N" + Ri + ":N" + Convert.ToInt32(rowint).ToString() + ")";
+                                ws.Cells[rowint + 1, 11] = "=SUM(K" + blockFirstRow + ":K" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 12] = "=SUM(L" + blockFirstRow + ":L" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 13] = "=SUM(M" + blockFirstRow + ":M" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 14] = "=SUM(N" + blockFirstRow + ":N" + rowint.ToString() + ")";
 
                                 if (GlobalDefination.APriceMethods == false)
                                 {
@@ -300,9 +300,9 @@ namespace WeightSysDB
 
                                 }
 
-                                ws.Cells[rowint + 1, 16] = "=SUM(P" + Ri + ":P" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 17] = "=SUM(Q" + Ri + ":Q" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 18] = "=SUM(R" + Ri + ":R" + Convert.ToInt32(rowint).ToString() + ")";
+                                ws.Cells[rowint + 1, 16] = "=SUM(P" + blockFirstRow + ":P" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 17] = "=SUM(Q" + blockFirstRow + ":Q" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 18] = "=SUM(R" + blockFirstRow + ":R" + rowint.ToString() + ")";
                                 ws.Cells[rowint + 3, 1] = "合计";
                                 ws.Cells[rowint + 3, 11] = "=K" + (rowint + 1).ToString() + "+" + strK;
                                 ws.Cells[rowint + 3, 12] = "=L" + (rowint + 1).ToString() + "+" + strL;
@@ -405,8 +405,8 @@ namespace WeightSysDB
 
 
                             int rowint = 0;
-                            int Ri = 4;
-                            int Fi = 0;
+                            int blockFirstRow = 4;
+                            int subtotalCount = 0;
                             string strE = "0", strF = "0", strH = "0", strI = "0", strJ = "0";
 
                             pgBar1.Maximum = rowCount;
@@ -416,10 +416,10 @@ namespace WeightSysDB
                             {
                                 pgBar1.Value = i;
 
-                                int pro = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
-                                this.label9.Text = "数据正在导出...,进度为:" + pro.ToString() + "%";
+                                int percent = (100 * (pgBar1.Value - pgBar1.Minimum)) / (pgBar1.Maximum - pgBar1.Minimum);
+                                this.label9.Text = "数据正在导出...,进度为:" + percent.ToString() + "%";
 
-                                rowint = 3 + i + Fi;
+                                rowint = 3 + i + subtotalCount;
                                 int j = i - 1;
 
 
@@ -445,21 +445,21 @@ namespace WeightSysDB
                                     rowint = rowint + 1;
                                     ws.Cells[rowint, 1] = "小计";
 
-                                    ws.Cells[rowint, 5] = "=SUM(E" + Ri + ":E" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 6] = "=SUM(F" + Ri + ":F" + Convert.ToInt32(rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 5] = "=SUM(E" + blockFirstRow + ":E" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 6] = "=SUM(F" + blockFirstRow + ":F" + (rowint - 1).ToString() + ")";
 
                                     // In the condensed layout the unit price is always amount
                                     // divided by net weight before deductions (F), whatever
                                     // APriceMethods is set to.
                                     ws.Cells[rowint, 7] = "=H" + rowint.ToString() + "/F" + rowint.ToString();
 
-                                    ws.Cells[rowint, 8] = "=SUM(H" + Ri + ":H" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 9] = "=SUM(I" + Ri + ":I" + Convert.ToInt32(rowint - 1).ToString() + ")";
-                                    ws.Cells[rowint, 10] = "=SUM(J" + Ri + ":J" + Convert.ToInt32(rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 8] = "=SUM(H" + blockFirstRow + ":H" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 9] = "=SUM(I" + blockFirstRow + ":I" + (rowint - 1).ToString() + ")";
+                                    ws.Cells[rowint, 10] = "=SUM(J" + blockFirstRow + ":J" + (rowint - 1).ToString() + ")";
 
-                                    Ri = Ri + 30;
+                                    blockFirstRow = blockFirstRow + 30;
 
-                                    Fi = Fi + 1;
+                                    subtotalCount = subtotalCount + 1;
 
                                     strE = strE + "+E" + rowint.ToString();
                                     strF = strF + "+F" + rowint.ToString();
@@ -477,14 +477,14 @@ namespace WeightSysDB
                             {
                                 ws.Cells[rowint + 1, 1] = "小计";
 
-                                ws.Cells[rowint + 1, 5] = "=SUM(E" + Ri + ":E" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 6] = "=SUM(F" + Ri + ":F" + Convert.ToInt32(rowint).ToString() + ")";
+                                ws.Cells[rowint + 1, 5] = "=SUM(E" + blockFirstRow + ":E" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 6] = "=SUM(F" + blockFirstRow + ":F" + rowint.ToString() + ")";
 
                                 ws.Cells[rowint + 1, 7] = "=H" + (rowint + 1).ToString() + "/F" + (rowint + 1).ToString();
 
-                                ws.Cells[rowint + 1, 8] = "=SUM(H" + Ri + ":H" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 9] = "=SUM(I" + Ri + ":I" + Convert.ToInt32(rowint).ToString() + ")";
-                                ws.Cells[rowint + 1, 10] = "=SUM(J" + Ri + ":J" + Convert.ToInt32(rowint).ToString() + ")";
+                                ws.Cells[rowint + 1, 8] = "=SUM(H" + blockFirstRow + ":H" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 9] = "=SUM(I" + blockFirstRow + ":I" + rowint.ToString() + ")";
+                                ws.Cells[rowint + 1, 10] = "=SUM(J" + blockFirstRow + ":J" + rowint.ToString() + ")";
 
                                 ws.Cells[rowint + 3, 1] = "合计";
                                 ws.Cells[rowint + 3, 5] = "=E" + (rowint + 1).ToString() + "+" + strE;
@@ -535,7 +535,7 @@ namespace WeightSysDB
 
                         //路径和名称
 
-                        string filename = path + "\\粮食收购清单(" + Convert.ToDateTime(Satrt).ToString("yyyy-MM-dd") + " 至 " + Convert.ToDateTime(End).ToString("yyyy-MM-dd") + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
+                        string filename = path + "\\粮食收购清单(" + start.ToString("yyyy-MM-dd") + " 至 " + end.ToString("yyyy-MM-dd") + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
                         // The file name carries the date range plus a timestamp to the second, so
                         // repeated exports do not overwrite each other. The workbook is saved in
                         // shared access mode.

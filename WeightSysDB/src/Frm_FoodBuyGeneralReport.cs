@@ -27,19 +27,19 @@ namespace WeightSysDB
 
         private void Frm_FoodBuyGeneralReport_Load(object sender, EventArgs e)
         {
-            string sqlW28 = "SELECT distinct ProductName FROM T_SourcePrice ";
-            cmbProductName.DataSource = publ.getcombo(sqlW28);
+            string productSql = "SELECT distinct ProductName FROM T_SourcePrice ";
+            cmbProductName.DataSource = publ.getcombo(productSql);
             cmbProductName.DisplayMember = "ProductName";
 
             // Ordered by Flag descending, so the item selected first, and used while the combo
             // stays hidden, is the one with the highest Flag.
-            string sqlW27 = "SELECT  *  FROM  T_FoodProperties  order by Flag desc ";
+            string foodPropertiesSql = "SELECT  *  FROM  T_FoodProperties  order by Flag desc ";
             cmbDengJi.DisplayMember = "FoodProperties";
             cmbDengJi.ValueMember = "id";
-            cmbDengJi.DataSource = publ.getcombo(sqlW27);
+            cmbDengJi.DataSource = publ.getcombo(foodPropertiesSql);
 
-            string sqlW = "SELECT distinct MailzeFrom FROM T_SourcePrice ";
-            cmbMailzeFrom.DataSource = publ.getcombo(sqlW);
+            string mailzeFromSql = "SELECT distinct MailzeFrom FROM T_SourcePrice ";
+            cmbMailzeFrom.DataSource = publ.getcombo(mailzeFromSql);
             cmbMailzeFrom.DisplayMember = "MailzeFrom";
 
             //是否有预售模块
@@ -47,8 +47,7 @@ namespace WeightSysDB
             // The result of this scalar decides fkflag. fkflag controls whether the paid-amount
             // and cash-drawn cells (rows 15 and 17) are filled.
             SqlCommand cm = new SqlCommand("SELECT * FROM T_Menu where MenuID in ('206','207','406','321')", conn);
-            int rectord = Convert.ToInt32(cm.ExecuteScalar());
-            if (rectord > 0)
+            if (Convert.ToInt32(cm.ExecuteScalar()) > 0)
             {
                 // fkflag stays true for the life of the form, because Load runs once.
                 fkflag = true;
@@ -112,19 +111,19 @@ namespace WeightSysDB
         private void button1_Click(object sender, EventArgs e)
         {
             // Only the date part is used afterwards; every query formats it as "yyyy-MM-dd".
-            DateTime dt1 = DateTime.Parse(dateTimePicker1.Value.ToString());
+            DateTime reportDate = dateTimePicker1.Value;
             //没有收购记录询问是否生成当日报表
             string sql = "Select * from T_Record where TagBalance=1 and Date=@Date and MailzeFrom=@MailzeFrom and Region=@Region"
                         + " and  ProductName=@ProductName and freeitem01=@DengJi order by date ";
             SqlDataAdapter adapter1 = new SqlDataAdapter(sql, conn);
-            AddQueryParameters(adapter1, dt1);
+            AddQueryParameters(adapter1, reportDate);
             DataTable dt = new DataTable();
             adapter1.Fill(dt);
             // The prompt appears only when the date has no balanced purchase record. Choosing Yes
             // still produces a report from the other totals.
             if (dt.Rows.Count < 1)
             {
-                if (MessageBox.Show("日期：" + dt1.ToString("yyyy-MM-dd")+"无收购数据，确认继续生成当日报表吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                if (MessageBox.Show("日期：" + reportDate.ToString("yyyy-MM-dd")+"无收购数据，确认继续生成当日报表吗？", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
                     return;
                 }
@@ -166,7 +165,7 @@ namespace WeightSysDB
 
                 // The header text names the product as fixed text, whatever the product combo
                 // shows.
-                ws01.Cells[2, 1] = "品种：玉米" + "报表日期：" + dt1.ToString("yyyy-MM-dd");
+                ws01.Cells[2, 1] = "品种：玉米" + "报表日期：" + reportDate.ToString("yyyy-MM-dd");
 
                 //报表日之前累计
                 string sql03 = "SELECT SUM(JingZhong) as JingZhong,SUM(DQTY_ShuiFen) as DQTY_ShuiFen,SUM(DQTY_ZaZhi) as DQTY_ZaZhi,SUM(Net_JingZhong) as Net_JingZhong,SUM(Amount) as Amount,SUM(UnloadExpense+nfreeitem01) as UnloadExpense,SUM(nfreeitem02) as nfreeitem02,SUM(ActualAmount) as ActualAmount,SUM(QTY_ShuiFen) as QTY_ShuiFen,count(*) as sgjl "
@@ -176,7 +175,7 @@ namespace WeightSysDB
                 // UnloadExpense here is UnloadExpense plus nfreeitem01 per record. The
                 // moisture-band queries below sum UnloadExpense alone.
                 SqlDataAdapter adap = new SqlDataAdapter(sql03, conn);
-                AddQueryParameters(adap, dt1);
+                AddQueryParameters(adap, reportDate);
                 DataTable t = new DataTable();
                 adap.Fill(t);
                 if (t.Rows.Count > 0)
@@ -213,7 +212,7 @@ namespace WeightSysDB
                                          + "  FROM T_Record WHERE (TagBalance = 1) and TagPay=1  and  Convert(char(10),PayTime,120)<@Date and MailzeFrom=@MailzeFrom"
                                          + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi";
                             SqlDataAdapter adap0301 = new SqlDataAdapter(sql0301, conn);
-                            AddQueryParameters(adap0301, dt1);
+                            AddQueryParameters(adap0301, reportDate);
                             DataTable t0301 = new DataTable();
                             adap0301.Fill(t0301);
                             if (t0301.Rows.Count > 0)
@@ -229,7 +228,7 @@ namespace WeightSysDB
                             SqlDataAdapter adap0302 = new SqlDataAdapter(sql0302, conn);
                             // Only @Date is added here, because this query names no other
                             // parameter.
-                            adap0302.SelectCommand.Parameters.AddWithValue("@Date", dt1.ToString("yyyy-MM-dd"));
+                            adap0302.SelectCommand.Parameters.AddWithValue("@Date", reportDate.ToString("yyyy-MM-dd"));
                             DataTable t0302 = new DataTable();
                             adap0302.Fill(t0302);
                             if (t0302.Rows.Count > 0)
@@ -250,7 +249,7 @@ namespace WeightSysDB
                             + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi";
 
                 SqlDataAdapter adap2 = new SqlDataAdapter(sql04, conn);
-                AddQueryParameters(adap2, dt1);
+                AddQueryParameters(adap2, reportDate);
                 DataTable t2 = new DataTable();
                 adap2.Fill(t2);
                 if (t2.Rows.Count > 0)
@@ -281,7 +280,7 @@ namespace WeightSysDB
                                  + "  FROM T_Record WHERE (TagBalance = 1) and TagPay=1  and  Convert(char(10),PayTime,120)=@Date and MailzeFrom=@MailzeFrom"
                                  + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi";
                     SqlDataAdapter adap0401 = new SqlDataAdapter(sql0401, conn);
-                    AddQueryParameters(adap0401, dt1);
+                    AddQueryParameters(adap0401, reportDate);
                     DataTable t0401 = new DataTable();
                     adap0401.Fill(t0401);
                     if (t0401.Rows.Count > 0)
@@ -295,7 +294,7 @@ namespace WeightSysDB
                     string sql0402 = "SELECT SUM(PullIntoCapital) as PullIntoCapital,count(*) as sgjl "
                                  + "  FROM T_PullIntoCapital WHERE PullIntoDate=@Date";
                     SqlDataAdapter adap0402 = new SqlDataAdapter(sql0402, conn);
-                    adap0402.SelectCommand.Parameters.AddWithValue("@Date", dt1.ToString("yyyy-MM-dd"));
+                    adap0402.SelectCommand.Parameters.AddWithValue("@Date", reportDate.ToString("yyyy-MM-dd"));
                     DataTable t0402 = new DataTable();
                     adap0402.Fill(t0402);
                     if (t0402.Rows.Count > 0)
@@ -313,7 +312,7 @@ namespace WeightSysDB
                     + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi";
 
                 SqlDataAdapter adap3 = new SqlDataAdapter(sql05, conn);
-                AddQueryParameters(adap3, dt1);
+                AddQueryParameters(adap3, reportDate);
                 DataTable t3 = new DataTable();
                 adap3.Fill(t3);
                 if (t3.Rows.Count > 0)
@@ -339,7 +338,7 @@ namespace WeightSysDB
                                          + "  FROM T_Record WHERE (TagBalance = 1) and TagPay=1  and  Convert(char(10),PayTime,120)<=@Date and MailzeFrom=@MailzeFrom"
                                          + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi";
                             SqlDataAdapter adap0501 = new SqlDataAdapter(sql0501, conn);
-                            AddQueryParameters(adap0501, dt1);
+                            AddQueryParameters(adap0501, reportDate);
                             DataTable t0501 = new DataTable();
                             adap0501.Fill(t0501);
                             if (t0501.Rows.Count > 0)
@@ -353,7 +352,7 @@ namespace WeightSysDB
                             string sql0502 = "SELECT SUM(PullIntoCapital) as PullIntoCapital,count(*) as sgjl "
                                          + "  FROM T_PullIntoCapital WHERE PullIntoDate<=@Date";
                             SqlDataAdapter adap0502 = new SqlDataAdapter(sql0502, conn);
-                            adap0502.SelectCommand.Parameters.AddWithValue("@Date", dt1.ToString("yyyy-MM-dd"));
+                            adap0502.SelectCommand.Parameters.AddWithValue("@Date", reportDate.ToString("yyyy-MM-dd"));
                             DataTable t0502 = new DataTable();
                             adap0502.Fill(t0502);
                             if (t0502.Rows.Count > 0)
@@ -378,7 +377,7 @@ namespace WeightSysDB
                 // 14-20. Records below 14 fall in no band. Row 21 holds on-date weights and row 22
                 // cumulative weights, with one column per band from 2 to 6.
                 SqlDataAdapter adap4 = new SqlDataAdapter(sql17, conn);
-                AddQueryParameters(adap4, dt1);
+                AddQueryParameters(adap4, reportDate);
                 DataTable t4 = new DataTable();
                 adap4.Fill(t4);
                 if (t4.Rows.Count > 0)
@@ -395,7 +394,7 @@ namespace WeightSysDB
                + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=14 and ShuiFen<20";
                 SqlDataAdapter adap41 = new SqlDataAdapter(sql171, conn);
-                AddQueryParameters(adap41, dt1);
+                AddQueryParameters(adap41, reportDate);
                 DataTable t41 = new DataTable();
                 adap41.Fill(t41);
                 if (t41.Rows.Count > 0)
@@ -412,7 +411,7 @@ namespace WeightSysDB
               + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=20 and ShuiFen<25";
                 SqlDataAdapter adap5 = new SqlDataAdapter(sql27, conn);
-                AddQueryParameters(adap5, dt1);
+                AddQueryParameters(adap5, reportDate);
                 DataTable t5 = new DataTable();
                 adap5.Fill(t5);
                 if (t5.Rows.Count > 0)
@@ -427,7 +426,7 @@ namespace WeightSysDB
               + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=20 and ShuiFen<25";
                 SqlDataAdapter adap51 = new SqlDataAdapter(sql271, conn);
-                AddQueryParameters(adap51, dt1);
+                AddQueryParameters(adap51, reportDate);
                 DataTable t51 = new DataTable();
                 adap51.Fill(t51);
                 if (t51.Rows.Count > 0)
@@ -444,7 +443,7 @@ namespace WeightSysDB
               + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=25 and ShuiFen<27";
                 SqlDataAdapter adap6 = new SqlDataAdapter(sql37, conn);
-                AddQueryParameters(adap6, dt1);
+                AddQueryParameters(adap6, reportDate);
                 DataTable t6 = new DataTable();
                 adap6.Fill(t6);
                 if (t6.Rows.Count > 0)
@@ -459,7 +458,7 @@ namespace WeightSysDB
               + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=25 and ShuiFen<27";
                 SqlDataAdapter adap61 = new SqlDataAdapter(sql371, conn);
-                AddQueryParameters(adap61, dt1);
+                AddQueryParameters(adap61, reportDate);
                 DataTable t61 = new DataTable();
                 adap61.Fill(t61);
                 if (t61.Rows.Count > 0)
@@ -476,7 +475,7 @@ namespace WeightSysDB
               + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=27 and ShuiFen<30";
                 SqlDataAdapter adap7 = new SqlDataAdapter(sql47, conn);
-                AddQueryParameters(adap7, dt1);
+                AddQueryParameters(adap7, reportDate);
                 DataTable t7 = new DataTable();
                 adap7.Fill(t7);
                 if (t7.Rows.Count > 0)
@@ -491,7 +490,7 @@ namespace WeightSysDB
               + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=27 and ShuiFen<30";
                 SqlDataAdapter adap71 = new SqlDataAdapter(sql471, conn);
-                AddQueryParameters(adap71, dt1);
+                AddQueryParameters(adap71, reportDate);
                 DataTable t71 = new DataTable();
                 adap71.Fill(t71);
                 if (t71.Rows.Count > 0)
@@ -511,7 +510,7 @@ namespace WeightSysDB
                 // The top band has no upper bound, so every record with moisture of 30 or more is
                 // counted here.
                 SqlDataAdapter adap8 = new SqlDataAdapter(sql57, conn);
-                AddQueryParameters(adap8, dt1);
+                AddQueryParameters(adap8, reportDate);
                 DataTable t8 = new DataTable();
                 adap8.Fill(t8);
                 if (t8.Rows.Count > 0)
@@ -526,7 +525,7 @@ namespace WeightSysDB
               + " and Region=@Region and  ProductName=@ProductName and freeitem01=@DengJi"
               + " and ShuiFen>=30";
                 SqlDataAdapter adap81 = new SqlDataAdapter(sql571, conn);
-                AddQueryParameters(adap81, dt1);
+                AddQueryParameters(adap81, reportDate);
                 DataTable t81 = new DataTable();
                 adap81.Fill(t81);
                 if (t81.Rows.Count > 0)
@@ -539,8 +538,8 @@ namespace WeightSysDB
 
 
                 //导出EXCEL后另存
-                string path1 = path + "\\粮食收购汇总表(" + dt1.ToString("yyyy-MM-dd") + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
-                wb.SaveAs(path1, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                string fileName = path + "\\粮食收购汇总表(" + reportDate.ToString("yyyy-MM-dd") + ")_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
+                wb.SaveAs(fileName, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                 // COM objects are released from the innermost (sheet) outward to the workbook
                 // collection, then Excel quits before the application object is released, so no
                 // reference keeps the Excel process alive.
