@@ -115,11 +115,11 @@ namespace WeightSysDB
 
             // First day of the picked month, the lower bound of the month-to-date rows. For
             // example, 2/17 gives 2/1.
-            DateTime monthStart = DateTime.Parse(new DateTime(dt.Year, dt.Month, 1).ToString());
+            DateTime monthStart = new DateTime(dt.Year, dt.Month, 1);
 
             // First of January of the picked year, the lower bound of the year-to-date rows. For
             // example, 2/17 gives 1/1 of the same year.
-            DateTime yearStart = DateTime.Parse(new DateTime(dt.Date.Year, 1, 1).ToString());
+            DateTime yearStart = new DateTime(dt.Date.Year, 1, 1);
              
 
             // This query only checks whether the chosen day has any settled record (TagBalance=1)
